@@ -1,0 +1,944 @@
+internal partial class Module1 {
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool ComPtrNotEquals(ATL.gq* b, IOleControl* pT) {
+        return (byte)((byte)(*(int*)b == (nint)pT ? 1 : 0) == 0 ? 1 : 0) != 0;
+    }
+
+    internal static unsafe uint ObjectAddRef(ATL.gs* b) {
+        // Interlocked, unlike HostAddRef, which bumps its count at offset 4 with a plain add.
+        return (uint)InterlockedIncrement((int*)((nint)b + 4));
+    }
+    internal static unsafe uint ObjectAddRef(ATL.gt* b) {
+        return (uint)InterlockedIncrement((int*)((nint)b + 4));
+    }
+
+    internal static unsafe uint ObjectAddRef(ATL.gu* b) {
+        return (uint)InterlockedIncrement((int*)((nint)b + 24));
+    }
+
+    internal static unsafe int EnumReset(ATL.gv* b) {
+        *(int*)((nint)b + 16) = *(int*)((nint)b + 8);
+        return 0;
+    }
+
+    internal static unsafe IAdviseSink* ComPtrGet(ATL.gw* b) {
+        return (IAdviseSink*)*(int*)b;
+    }
+
+    internal static unsafe ATL.gx* MallocaBufferInit(ATL.gx* b, sbyte* p) {
+        *(int*)b = (int)p;
+        return b;
+    }
+
+    /// <summary>
+    /// Steps back 8 bytes to a header word and frees the block only when that word is 56797. The
+    /// pointer is zeroed in every case, so a second call does nothing.
+    /// </summary>
+    internal static unsafe void MallocaBufferFree(ATL.gx* b) {
+        void* e = (void*)*(int*)b;
+        if (e != null) {
+            e = (void*)((nint)e - 8);
+            if (*(int*)e == 56797) {
+                free(e);
+            }
+        }
+        *(int*)b = 0;
+    }
+
+    internal static unsafe sbyte* MallocaBufferGet(ATL.gx* b) {
+        return (sbyte*)*(int*)b;
+    }
+
+    internal static unsafe ATL.ds* ComPtrInit(ATL.ds* b) {
+        *(int*)b = 0;
+        return b;
+    }
+
+    internal static unsafe IAxWinHostWindowLic** ComPtrAddress(ATL.gz* b) {
+        return (IAxWinHostWindowLic**)b;
+    }
+
+    internal static unsafe ATL.ha* ComPtrGet(ATL.gz* b) {
+        return (ATL.ha*)*(int*)b;
+    }
+
+    internal static unsafe WTL.ou* DcInit(WTL.ou* b, HDC__* hDC) {
+        *(int*)b = (int)hDC;
+        return b;
+    }
+
+    /// <summary>
+    /// The field is cleared before DeleteDC, so a repeat call is a no-op even if the delete fails.
+    /// </summary>
+    internal static unsafe void DcDestroy(WTL.ou* b) {
+        uint e = (uint)(*(int*)b);
+        if (e != 0u) {
+            uint f = e;
+            *(int*)b = 0;
+            DeleteDC((HDC__*)f);
+        }
+    }
+
+    /// <summary>
+    /// Hands ownership to the caller. DcDestroy afterwards deletes nothing.
+    /// </summary>
+    internal static unsafe HDC__* DcDetach(WTL.ou* b) {
+        int e = *(int*)b;
+        *(int*)b = 0;
+        return (HDC__*)e;
+    }
+
+    internal static unsafe HDC__* DcCreateCompatible(WTL.ou* b, HDC__* hDC) {
+        HDC__* e = CreateCompatibleDC(hDC);
+        *(int*)b = (int)e;
+        return e;
+    }
+
+    internal static unsafe HPEN__* DcSelectPen(WTL.ou* b, HPEN__* hPen) {
+        return (HPEN__*)SelectObject((HDC__*)*(int*)b, (void*)hPen);
+    }
+
+    internal static unsafe HFONT__* DcSelectFont(WTL.ou* b, HFONT__* hFont) {
+        return (HFONT__*)SelectObject((HDC__*)*(int*)b, (void*)hFont);
+    }
+
+    internal static unsafe HBITMAP__* DcSelectBitmap(WTL.ou* b, HBITMAP__* hBitmap) {
+        return (HBITMAP__*)SelectObject((HDC__*)*(int*)b, (void*)hBitmap);
+    }
+
+    internal static unsafe uint DcSetBkColor(WTL.ou* b, uint crColor) {
+        return SetBkColor((HDC__*)*(int*)b, crColor);
+    }
+
+    internal static unsafe uint DcSetTextColor(WTL.ou* b, uint crColor) {
+        return SetTextColor((HDC__*)*(int*)b, crColor);
+    }
+
+    internal static unsafe int DcMoveTo(WTL.ou* b, int x, int y, tagPOINT* lpPoint) {
+        return MoveToEx((HDC__*)*(int*)b, x, y, lpPoint);
+    }
+
+    internal static unsafe int DcLineTo(WTL.ou* b, int x, int y) {
+        return LineTo((HDC__*)*(int*)b, x, y);
+    }
+
+    internal static unsafe int DcPolyline(WTL.ou* b, tagPOINT* lpPoints, int nCount) {
+        return Polyline((HDC__*)*(int*)b, lpPoints, nCount);
+    }
+
+    internal static unsafe int DcFillRect(WTL.ou* b, tagRECT* lpRect, HBRUSH__* hBrush) {
+        return FillRect((HDC__*)*(int*)b, lpRect, hBrush);
+    }
+
+    internal static unsafe int DcBitBlt(WTL.ou* b, int x, int y, int nWidth, int nHeight, HDC__* hSrcDC, int xSrc, int ySrc, uint dwRop) {
+        return BitBlt((HDC__*)*(int*)b, x, y, nWidth, nHeight, hSrcDC, xSrc, ySrc, dwRop);
+    }
+    internal static unsafe int DcTextOut(WTL.ou* b, int x, int y, sbyte* lpszString, int nCount) {
+        // A count of −1 means the string is NUL-terminated, and its length is measured.
+        if (nCount == -1) {
+            nCount = lstrlenA(lpszString);
+        }
+        return TextOutA((HDC__*)*(int*)b, x, y, lpszString, nCount);
+    }
+
+    internal static unsafe int DcGetTextExtent(WTL.ou* b, sbyte* lpszString, int nCount, tagSIZE* lpSize) {
+        if (nCount == -1) {
+            nCount = lstrlenA(lpszString);
+        }
+        return GetTextExtentPoint32A((HDC__*)*(int*)b, lpszString, nCount, lpSize);
+    }
+
+    internal static unsafe WTL.ov* BitmapInit(WTL.ov* b, HBITMAP__* hBitmap) {
+        *(int*)b = (int)hBitmap;
+        return b;
+    }
+
+    /// <summary>
+    /// The handle is cleared only when DeleteObject succeeds. After a failed delete the handle
+    /// stays stored.
+    /// </summary>
+    internal static unsafe void BitmapDestroy(WTL.ov* b) {
+        uint e = (uint)(*(int*)b);
+        if (e != 0u && DeleteObject((void*)e) != 0) {
+            *(int*)b = 0;
+        }
+    }
+
+    internal static unsafe HBITMAP__* BitmapCreateCompatible(WTL.ov* b, HDC__* hDC, int nWidth, int nHeight) {
+        HBITMAP__* e = CreateCompatibleBitmap(hDC, nWidth, nHeight);
+        *(int*)b = (int)e;
+        return e;
+    }
+
+    internal static unsafe int BitmapDelete(WTL.ov* b) {
+        int e = DeleteObject((void*)*(int*)b);
+        if (e != 0) {
+            *(int*)b = 0;
+        }
+        return e;
+    }
+
+    internal static unsafe WTL.oz* DcHandleInit(WTL.oz* b, HDC__* hDC) {
+        *(int*)b = (int)hDC;
+        return b;
+    }
+
+    internal static unsafe void DcHandleDestroy(WTL.oz* b) {
+    }
+
+    internal static unsafe HDC__* DcHandleGet(WTL.oz* b) {
+        return (HDC__*)*(int*)b;
+    }
+
+    internal static unsafe int DcHandleBitBlt(WTL.oz* b, int x, int y, int nWidth, int nHeight, HDC__* hSrcDC, int xSrc, int ySrc, uint dwRop) {
+        return BitBlt((HDC__*)*(int*)b, x, y, nWidth, nHeight, hSrcDC, xSrc, ySrc, dwRop);
+    }
+
+    internal static unsafe WTL.pa* PenInit(WTL.pa* b, HPEN__* hPen) {
+        *(int*)b = (int)hPen;
+        return b;
+    }
+
+    internal static unsafe void PenDestroy(WTL.pa* b) {
+        uint e = (uint)(*(int*)b);
+        if (e != 0u && DeleteObject((void*)e) != 0) {
+            *(int*)b = 0;
+        }
+    }
+
+    internal static unsafe HPEN__* PenGet(WTL.pa* b) {
+        return (HPEN__*)*(int*)b;
+    }
+
+    internal static unsafe HPEN__* PenCreate(WTL.pa* b, int nPenStyle, int nWidth, uint crColor) {
+        HPEN__* e = CreatePen(nPenStyle, nWidth, crColor);
+        *(int*)b = (int)e;
+        return e;
+    }
+
+    internal static unsafe int PenDelete(WTL.pa* b) {
+        int e = DeleteObject((void*)*(int*)b);
+        if (e != 0) {
+            *(int*)b = 0;
+        }
+        return e;
+    }
+
+    internal static unsafe WTL.pb* BrushInit(WTL.pb* b, HBRUSH__* hBrush) {
+        *(int*)b = (int)hBrush;
+        return b;
+    }
+
+    internal static unsafe void BrushDestroy(WTL.pb* b) {
+        uint e = (uint)(*(int*)b);
+        if (e != 0u && DeleteObject((void*)e) != 0) {
+            *(int*)b = 0;
+        }
+    }
+
+    internal static unsafe HBRUSH__* BrushGet(WTL.pb* b) {
+        return (HBRUSH__*)*(int*)b;
+    }
+
+    internal static unsafe HBRUSH__* BrushCreateSolid(WTL.pb* b, uint crColor) {
+        HBRUSH__* e = CreateSolidBrush(crColor);
+        *(int*)b = (int)e;
+        return e;
+    }
+
+    internal static unsafe int BrushDelete(WTL.pb* b) {
+        int e = DeleteObject((void*)*(int*)b);
+        if (e != 0) {
+            *(int*)b = 0;
+        }
+        return e;
+    }
+
+    internal static unsafe WTL.pc* FontInit(WTL.pc* b, HFONT__* hFont) {
+        *(int*)b = (int)hFont;
+        return b;
+    }
+
+    internal static unsafe void FontDestroy(WTL.pc* b) {
+        uint e = (uint)(*(int*)b);
+        if (e != 0u && DeleteObject((void*)e) != 0) {
+            *(int*)b = 0;
+        }
+    }
+
+    internal static unsafe HFONT__* FontGet(WTL.pc* b) {
+        return (HFONT__*)*(int*)b;
+    }
+
+    internal static unsafe void ThunkDestroy(ATL.CWndProcThunk* b) {
+        // A nonzero value at offset 12 is passed to bzz. ThunkInit zeroes it, so a thunk that was
+        // never set up skips the call.
+        uint e = (uint)(*(int*)((nint)b + 12));
+        if (e != 0u) {
+            bzz(e);
+        }
+    }
+
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool ComPtrEquals(ATL.dx* b, IDispatch* pT) {
+        return (byte)(*(int*)b == (nint)pT ? 1 : 0) != 0;
+    }
+
+    internal static unsafe ATL.dz* ComPtrInit(ATL.dz* b) {
+        *(int*)b = 0;
+        return b;
+    }
+
+    internal static unsafe ATL.ed* ComPtrInit(ATL.ed* b) {
+        *(int*)b = 0;
+        return b;
+    }
+
+    internal static unsafe void ArraySetAt(ATL.ef* b, int nIndex, ushort* t) {
+        // Writes one 2-byte element at nIndex. Because WrapperDestroy has an empty body, the
+        // finally block has no effect.
+        ATL.ef.Wrapper* e = (ATL.ef.Wrapper*)(nIndex * 2 + *(int*)b);
+        bool constructed = false;
+        try {
+            if (e != null) {
+                *(ushort*)e = *t;
+            }
+            constructed = true;
+        }
+        finally {
+            if (!constructed) {
+                WrapperDestroy((void*)e, (ushort*)(*(int*)b + nIndex * 2));
+            }
+        }
+    }
+    internal static unsafe ATL.eu* ComPtrInit(ATL.eu* b) {
+        *(int*)b = 0;
+        return b;
+    }
+
+    internal static unsafe ATL.ew* ComPtrInit(ATL.ew* b) {
+        *(int*)b = 0;
+        return b;
+    }
+    internal static unsafe void W2AInit(ATL.fe* b, char* psz, uint nConvertCodePage) {
+        // A null source leaves the buffer pointer at zero, and nothing is allocated.
+        if (psz == null) {
+            *(int*)b = 0;
+            return;
+        }
+        int t = lstrlenW(psz) + 1;
+        // Reserves 4 output bytes per UTF‑16 unit, counting the terminator. For example, "abc"
+        // gives t = 4 and 16 bytes, which fits the 128-byte buffer at offset 4.
+        int e = t << 2;
+        AllocBuffer((sbyte**)b, e, (sbyte*)((nint)b + 4), 128);
+        if (0 == WideCharToMultiByte(nConvertCodePage, 0u, psz, t, (sbyte*)*(int*)b, e, null, null)) {
+            // On error 122, this asks the converter for the exact byte count, resizes and converts
+            // once more. Any other failure goes straight to arx.
+            if (GetLastError() == 122u) {
+                e = WideCharToMultiByte(nConvertCodePage, 0u, psz, t, null, 0, null, null);
+                AllocBuffer((sbyte**)b, e, (sbyte*)((nint)b + 4), 128);
+                if (0 != WideCharToMultiByte(nConvertCodePage, 0u, psz, t, (sbyte*)*(int*)b, e, null, null)) {
+                    return;
+                }
+            }
+            arx();
+        }
+    }
+    internal static unsafe ATL.ff* ComPtrInit(ATL.ff* b) {
+        *(int*)b = 0;
+        return b;
+    }
+
+    internal static unsafe ATL.fh* ComPtrInit(ATL.fh* b) {
+        *(int*)b = 0;
+        return b;
+    }
+
+    internal static unsafe ATL.fr* ComPtrInit(ATL.fr* b) {
+        *(int*)b = 0;
+        return b;
+    }
+
+    internal static unsafe sbyte* GetDefaultName() {
+        return null;
+    }
+
+    internal static uint GetWndStyle(uint dwStyle) {
+        int style;
+        // A zero style selects the fixed default. Any nonzero value passes through unchanged.
+        if (dwStyle == 0u) {
+            style = 1442840576;
+        }
+        else {
+            style = (int)dwStyle;
+        }
+        return (uint)style;
+    }
+
+    internal static uint GetWndExStyle(uint dwExStyle) {
+        return dwExStyle;
+    }
+
+    internal static unsafe ATL.ft* ComPtrInit(ATL.ft* b) {
+        *(int*)b = 0;
+        return b;
+    }
+
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool ComPtrNotEquals(ATL.ft* b, IOleInPlaceActiveObject* pT) {
+        return (byte)((byte)(*(int*)b == (nint)pT ? 1 : 0) == 0 ? 1 : 0) != 0;
+    }
+    internal static unsafe sbyte* GetDefaultTitle() {
+        return null;
+    }
+
+    internal static unsafe ATL.fv* ComPtrInit(ATL.fv* b) {
+        *(int*)b = 0;
+        return b;
+    }
+
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool ComPtrEquals(ATL.fv* b, IOleObject* pT) {
+        return (byte)(*(int*)b == (nint)pT ? 1 : 0) != 0;
+    }
+    internal static unsafe ATL.fx* ComPtrInit(ATL.fx* b) {
+        *(int*)b = 0;
+        return b;
+    }
+
+    internal static unsafe ATL.fy* ComPtrInit(ATL.fy* b) {
+        *(int*)b = 0;
+        return b;
+    }
+
+    internal static unsafe ATL.fz* ComPtrInit(ATL.fz* b) {
+        *(int*)b = 0;
+        return b;
+    }
+
+    internal static unsafe ATL.gb* ComPtrInit(ATL.gb* b) {
+        *(int*)b = 0;
+        return b;
+    }
+
+    internal static unsafe ATL.gd* ComPtrInit(ATL.gd* b) {
+        *(int*)b = 0;
+        return b;
+    }
+
+    internal static unsafe IDocHostUIHandlerDispatch* ComPtrGet(ATL.gd* b) {
+        return (IDocHostUIHandlerDispatch*)*(int*)b;
+    }
+
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool ComPtrEquals(ATL.gd* b, IDocHostUIHandlerDispatch* pT) {
+        return (byte)(*(int*)b == (nint)pT ? 1 : 0) != 0;
+    }
+    internal static unsafe ATL.gf* ComPtrInit(ATL.gf* b) {
+        *(int*)b = 0;
+        return b;
+    }
+
+    internal static unsafe IFontDisp* ComPtrGet(ATL.gf* b) {
+        return (IFontDisp*)*(int*)b;
+    }
+
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool ComPtrNotEquals(ATL.gf* b, IFontDisp* pT) {
+        return (byte)((byte)(*(int*)b == (nint)pT ? 1 : 0) == 0 ? 1 : 0) != 0;
+    }
+
+    internal static unsafe ATL.gg* ComPtrInit(ATL.gg* b) {
+        *(int*)b = 0;
+        return b;
+    }
+    internal static unsafe ATL.gi* ComPtrInit(ATL.gi* b) {
+        *(int*)b = 0;
+        return b;
+    }
+
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool ComPtrEquals(ATL.gi* b, IObjectWithSite* pT) {
+        return (byte)(*(int*)b == (nint)pT ? 1 : 0) != 0;
+    }
+
+    internal static unsafe ATL.gk* ComPtrInit(ATL.gk* b) {
+        *(int*)b = 0;
+        return b;
+    }
+
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool ComPtrEquals(ATL.gk* b, IOleClientSite* pT) {
+        return (byte)(*(int*)b == (nint)pT ? 1 : 0) != 0;
+    }
+
+    internal static unsafe ATL.gl* ComPtrInit(ATL.gl* b) {
+        *(int*)b = 0;
+        return b;
+    }
+
+    internal static unsafe ATL.gm* ComPtrInit(ATL.gm* b) {
+        *(int*)b = 0;
+        return b;
+    }
+
+    internal static unsafe ATL.dq* ComPtrInit(ATL.dq* b) {
+        *(int*)b = 0;
+        return b;
+    }
+
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool ComPtrEquals(ATL.gq* b, IOleControl* pT) {
+        return (byte)(*(int*)b == (nint)pT ? 1 : 0) != 0;
+    }
+    internal static unsafe ATL.dr* ComPtrInit(ATL.dr* b) {
+        *(int*)b = 0;
+        return b;
+    }
+
+    internal static unsafe void MallocaBufferRelease(ATL.gx* b) {
+        void* e = (void*)*(int*)b;
+        if (e != null) {
+            e = (void*)((nint)e - 8);
+            if (*(int*)e == 56797) {
+                free(e);
+            }
+        }
+        *(int*)b = 0;
+    }
+
+    internal static unsafe ATL.gz* ComPtrInit(ATL.gz* b) {
+        *(int*)b = 0;
+        return b;
+    }
+
+    internal static unsafe HDC__* DcHandleDetach(WTL.oz* b) {
+        int e = *(int*)b;
+        *(int*)b = 0;
+        return (HDC__*)e;
+    }
+
+    internal static unsafe int FontDelete(WTL.pc* b) {
+        int e = DeleteObject((void*)*(int*)b);
+        if (e != 0) {
+            *(int*)b = 0;
+        }
+        return e;
+    }
+
+    internal static unsafe void* SafeAllocNodeData(ATL._ATL_SAFE_ALLOCA_IMPL.dv.CAtlSafeAllocBufferNode* b) {
+        return (void*)((nint)b + 8);
+    }
+    internal static unsafe int HostNoOp(ATL.he* b) {
+        return 0;
+    }
+
+    /// <summary>
+    /// The increment and decrement cancel, so the count is unchanged and 0 is returned.
+    /// </summary>
+    internal static unsafe int HostAddRefRelease(ATL.he* b) {
+        *(int*)((nint)b + 4) = *(int*)((nint)b + 4) + 1;
+        *(int*)((nint)b + 4) = *(int*)((nint)b + 4) + -1;
+        return 0;
+    }
+
+    internal static unsafe uint HostAddRef(ATL.he* b) {
+        *(int*)((nint)b + 4) = *(int*)((nint)b + 4) + 1;
+        return (uint)(*(int*)((nint)b + 4));
+    }
+
+    internal static unsafe IUnknown* AxHostGetUnknown(ATL.hf* b) {
+        return (IUnknown*)*(int*)((nint)b + 80);
+    }
+
+    internal static unsafe ATL.CMessageMap* MessageMapInit(ATL.CMessageMap* b) {
+        return b;
+    }
+
+    internal static unsafe ATL.CWndProcThunk* ThunkInit(ATL.CWndProcThunk* b) {
+        *(int*)((nint)b + 12) = 0;
+        return b;
+    }
+
+    internal static unsafe IEnumUnknown* EnumUnknownInit(IEnumUnknown* b) {
+        return b;
+    }
+
+    internal static unsafe void AxHostInvoke(ATL.hf* b) {
+        ayn((ATL.CAxHostWindow*)b);
+    }
+
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool ComPtrEquals(ATL.ft* b, IOleInPlaceActiveObject* pT) {
+        return (byte)(*(int*)b == (nint)pT ? 1 : 0) != 0;
+    }
+    internal static unsafe ATL.gq* ComPtrInit(ATL.gq* b) {
+        *(int*)b = 0;
+        return b;
+    }
+    internal static unsafe ATL.gw* ComPtrInit(ATL.gw* b) {
+        *(int*)b = 0;
+        return b;
+    }
+    internal static unsafe HFONT__* FontCreateIndirect(WTL.pc* b, tagLOGFONTA* lpLogFont) {
+        HFONT__* e = CreateFontIndirectA(lpLogFont);
+        *(int*)b = (int)e;
+        return e;
+    }
+    internal static unsafe void AxHostInvokeOffset(ATL.he* b) {
+        ayt((ATL.CAxHostWindow*)((nint)b + 8));
+    }
+
+    internal static unsafe ATL.ef.Wrapper* WrapperInit(ATL.ef.Wrapper* b, ushort* _t) {
+        *(ushort*)b = *_t;
+        return b;
+    }
+
+    internal static uint GetControlWndStyle(uint dwStyle) {
+        int style;
+        if (dwStyle == 0u) {
+            style = 1442840576;
+        }
+        else {
+            style = (int)dwStyle;
+        }
+        return (uint)style;
+    }
+
+    internal static uint GetControlWndExStyle(uint dwExStyle) {
+        return dwExStyle;
+    }
+
+    internal static unsafe int UIntAddChecked(uint* ptResult, uint tLeft, uint tRight) {
+        // Checks the headroom before adding, so a wrapped sum is never stored. On overflow,
+        // *ptResult is left untouched. For example, 0xFFFFFFF0 + 0x20 fails.
+        if (uint.MaxValue - tLeft < tRight) {
+            return -2147024362;
+        }
+        *(int*)ptResult = (int)(tLeft + tRight);
+        return 0;
+    }
+
+    /// <summary>
+    /// The byte at offset 4 records whether this object holds the section. Destroy leaves the
+    /// section only when that byte is set.
+    /// </summary>
+    internal static unsafe ATL.hi* CritSecLockInit(ATL.hi* b, ATL.CComCriticalSection* cs, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bInitialLock) {
+        *(int*)b = (int)cs;
+        *(sbyte*)((nint)b + 4) = 0;
+        if (bInitialLock) {
+            EnterCriticalSection((_RTL_CRITICAL_SECTION*)cs);
+            *(sbyte*)((nint)b + 4) = 1;
+        }
+        return b;
+    }
+
+    internal static unsafe void CritSecLockDestroy(ATL.hi* b) {
+        if (*(byte*)((nint)b + 4) != 0) {
+            LeaveCriticalSection((_RTL_CRITICAL_SECTION*)*(int*)b);
+            *(sbyte*)((nint)b + 4) = 0;
+        }
+    }
+
+    internal static unsafe int CritSecLock(ATL.hi* b) {
+        EnterCriticalSection((_RTL_CRITICAL_SECTION*)*(int*)b);
+        *(sbyte*)((nint)b + 4) = 1;
+        return 0;
+    }
+
+    /// <summary>
+    /// Does not check the flag, so callers must hold the lock.
+    /// </summary>
+    internal static unsafe void CritSecUnlock(ATL.hi* b) {
+        LeaveCriticalSection((_RTL_CRITICAL_SECTION*)*(int*)b);
+        *(sbyte*)((nint)b + 4) = 0;
+    }
+
+    internal static unsafe int EnumSkip(ATL.gv* b, uint celt) {
+        uint e;
+        int h = *(int*)((nint)b + 16);
+        // Offset 12 is the end and offset 16 the current position. Entries are 4 bytes, so the
+        // byte distance shifted right by 2 is the count left.
+        uint remaining = (uint)((long)(*(int*)((nint)b + 12) - h) >> 2);
+        if (celt > remaining) {
+            e = remaining;
+        }
+        else {
+            e = celt;
+        }
+        *(int*)((nint)b + 16) = (int)e * 4 + h;
+        int result;
+        // Returns 1 when fewer than celt entries were skipped. For example, with 3 left and celt
+        // 5, it advances 3 and returns 1. Asking for exactly the count left returns 0.
+        if (celt != e) {
+            result = 1;
+        }
+        else {
+            result = 0;
+        }
+        return result;
+    }
+
+    internal static uint UIntAddOrThrow(uint tLeft, uint tRight) {
+        uint sum = 0u;
+        // sum stays 0 if control returns from ape.
+        if (uint.MaxValue - tLeft >= tRight) {
+            sum = tLeft + tRight;
+        }
+        else {
+            ape(-2147024362);
+        }
+        return sum;
+    }
+
+    /// <summary>
+    /// Pairs with AllocBuffer. The fixed buffer is never passed to free.
+    /// </summary>
+    internal static unsafe void FreeHeapBuffer(sbyte* pBuff, sbyte* pszFixedBuffer, int nFixedBufferLength) {
+        if (pBuff != pszFixedBuffer) {
+            free((void*)pBuff);
+        }
+    }
+
+    internal static unsafe void* PlacementNew(uint size, ushort* p) {
+        return (void*)p;
+    }
+    internal static unsafe void WrapperDestroy(void* b, ushort* e) {
+    }
+
+    /// <summary>
+    /// Keeps *ppBuff pointing either at the caller's fixed buffer or at a heap block. A heap block
+    /// that is still needed is resized with _recalloc, which keeps its contents. If the new length
+    /// fits the fixed buffer, the heap block is freed and the fixed buffer is used again. Moving
+    /// from fixed to heap uses calloc and copies nothing.
+    /// </summary>
+    internal static unsafe void AllocBuffer(sbyte** ppBuff, int nLength, sbyte* pszFixedBuffer, int nFixedBufferLength) {
+        if (ppBuff == null) {
+            ape(-2147024809);
+        }
+        if (nLength < 0) {
+            ape(-2147024809);
+        }
+        if (pszFixedBuffer == null) {
+            ape(-2147024809);
+        }
+        uint buffer = (uint)(*(int*)ppBuff);
+        if (buffer != (uint)pszFixedBuffer) {
+            if (nLength > nFixedBufferLength) {
+                sbyte* e = (sbyte*)_recalloc((void*)buffer, (uint)nLength, 1u);
+                if (e == null) {
+                    ape(-2147024882);
+                }
+                *(int*)ppBuff = (int)e;
+            }
+            else {
+                free((void*)buffer);
+                *(int*)ppBuff = (int)pszFixedBuffer;
+            }
+        }
+        else if (nLength > nFixedBufferLength) {
+            *(int*)ppBuff = (int)calloc((uint)nLength, 1u);
+        }
+        else {
+            *(int*)ppBuff = (int)pszFixedBuffer;
+        }
+        // Any path that leaves a null pointer, including a failed calloc, is reported the same way
+        // as a failed resize.
+        if (*(int*)ppBuff == 0) {
+            ape(-2147024882);
+        }
+    }
+
+    internal static unsafe int CriticalSectionInit(ATL.cl* b) {
+        var l = (ATL.CComSafeDeleteCriticalSection*)((nint)b + 4);
+        int h = 0;
+        if (InitializeCriticalSectionAndSpinCount((_RTL_CRITICAL_SECTION*)l, 0u) == 0) {
+            uint f = GetLastError();
+            // Maps a positive Win32 error into failure form: low 16 bits OR 0x80070000. For
+            // example, error 8 gives 0x80070008. A zero error leaves h at 0.
+            int e = (int)f <= 0 ? (int)f : ((int)f & 65535) | -2147024896;
+            h = e;
+            if (e < 0) {
+                return h;
+            }
+        }
+        *(sbyte*)((nint)l + 24) = 1;
+        return h;
+    }
+
+    internal static unsafe ITypeInfo2* ComPtrGet(ATL.fh* b) {
+        return (ITypeInfo2*)*(int*)b;
+    }
+
+    internal static unsafe void ComPtrFinalize(IUnknown** b) {
+    }
+
+    internal static unsafe DB* DbInit(DB* b) {
+        // factor = 20/ln 10 ≈ 8.6859, so Log(amp)·factor equals 20·log10(amp). Here ln 10 is first
+        // rounded to float, so the factor carries float precision.
+        double factor = 20.0 / (float)System.Math.Log(10.0);
+        *(double*)b = factor;
+        *(double*)((nint)b + 8) = 1.0 / factor;
+        return b;
+    }
+
+    internal static unsafe double AmpToDb(DB* b, double amp) {
+        // Zero and negative amplitudes would make Log return −∞ or NaN. Anything below 1e−30 is
+        // pinned to −600, which is 20·log10(1e−30).
+        if (amp < 1E-30) {
+            return -600.0;
+        }
+        return System.Math.Log(amp) * *(double*)b;
+    }
+
+    internal static unsafe double DbToAmp(DB* b, double db) {
+        return System.Math.Exp(*(double*)((nint)b + 8) * db);
+    }
+    internal static double sqrtl(double _X) {
+        return System.Math.Sqrt(_X);
+    }
+    internal static double sqrt(double _X) {
+        return System.Math.Sqrt(_X);
+    }
+
+    internal static int Round(double x) {
+        // Adds 0.5 and then truncates toward zero. This rounds half up only for x ≥ 0. For
+        // negative x, −1.7 gives −1.
+        return (int)(x + 0.5);
+    }
+
+    internal static double sqr(double x) {
+        return x * x;
+    }
+
+    internal static unsafe FFT* FftInit(FFT* b) {
+        DbInit((DB*)((nint)b + 24));
+        *(int*)((nint)b + 12) = 0;
+        *(int*)((nint)b + 16) = 0;
+        return b;
+    }
+
+    internal static unsafe void FftDestroy(FFT* b) {
+        delete(*(int*)((nint)b + 12));
+        delete(*(int*)((nint)b + 16));
+    }
+
+    /// <summary>
+    /// Builds a one-sided amplitude spectrum, so A must hold size/2 + 1 floats. DC and the top bin
+    /// are divided by n. The bins in between are scaled by 2/n because each holds half of its
+    /// energy. With n = 8: A[0] = X[0].re/8, A[1..3] = |X[k]|/4, and A[4] = X[4].re/8.
+    /// </summary>
+    internal static unsafe void FftAmplitude(FFT* b, tag_C* X, float* A) {
+        int f;
+        int p = *(int*)b;
+        bva(b, X);
+        double n = p;
+        double x = 2.0 / n;
+        int l = p >> 1;
+        *A = (float)(*(double*)X / n);
+        f = 1;
+        // With a size below 4 there are no middle bins, and only the two end values are written.
+        if (1 < l) {
+            var bin = (tag_C*)((nint)X + 16);
+            do {
+                double re = *(double*)bin;
+                double im = *(double*)((nint)bin + 8);
+                A[f] = (float)(System.Math.Sqrt(im * im + re * re) * x);
+                f = f + 1;
+                bin = (tag_C*)((nint)bin + 16);
+            } while (f < l);
+        }
+        A[l] = (float)(*(double*)((nint)X + (nint)l * 16) / n);
+    }
+
+    /// <summary>
+    /// Reads two half-length results stored one after the other. Each result keeps its DC value in
+    /// the real part and its top-bin value in the imaginary part of its first entry. AR and AI each
+    /// need size/2 + 1 floats.
+    /// </summary>
+    internal static unsafe void FftAmplitudePair(FFT* b, tag_C* X, float* AR, float* AI) {
+        int e = *(int*)b;
+
+        double f = e;
+        bvb(b, X);
+        double x = 2.0 / f;
+        int l = e >> 1;
+        *AR = (float)(*(double*)X / f);
+        var X2 = (tag_C*)((nint)X + (nint)l * 16);
+        *AI = (float)(*(double*)X2 / f);
+        if (1 < l) {
+            float* p = (float*)((nint)AI + 4);
+            var X1 = (tag_C*)((nint)X + 16);
+            var X2_ = (tag_C*)((nint)X2 + 16);
+            // p walks AI, and p + offset addresses the same index in AR, so one pointer fills both
+            // arrays.
+            nint offset = (nint)AR - (nint)AI;
+            int count = l - 1;
+            do {
+                double re1 = *(double*)X1;
+                double im1 = *(double*)((nint)X1 + 8);
+                *(float*)((nint)p + offset) = (float)(System.Math.Sqrt(im1 * im1 + re1 * re1) * x);
+                double re2 = *(double*)X2_;
+                double im2 = *(double*)((nint)X2_ + 8);
+                *p = (float)(System.Math.Sqrt(im2 * im2 + re2 * re2) * x);
+                X1 = (tag_C*)((nint)X1 + 16);
+                X2_ = (tag_C*)((nint)X2_ + 16);
+                p = (float*)((nint)p + 4);
+                count = count - 1;
+            } while (count != 0);
+        }
+        *(float*)((nint)AR + (nint)l * 4) = (float)(*(double*)((nint)X + 8) / f);
+        *(float*)((nint)AI + (nint)l * 4) = (float)(*(double*)((nint)X2 + 8) / f);
+    }
+
+    /// <summary>
+    /// Converts size/2 + 1 values in place, from index 0 through size/2 inclusive. This matches the
+    /// length written by FftAmplitude.
+    /// </summary>
+    internal static unsafe void FftToDb(FFT* b, float* X) {
+        int e = 0;
+        if (0 <= (*(int*)b & -2)) {
+            var f = (DB*)((nint)b + 24);
+            do {
+                X[e] = (float)AmpToDb(f, X[e]);
+                e = e + 1;
+            } while (e <= (*(int*)b >> 1));
+        }
+    }
+
+    internal static unsafe double FftInterpolate(FFT* b, float* X, float Freq) {
+        int e;
+
+        int cs = *(int*)b;
+        // f is a fractional bin index: Freq divided by the bin width, where the bin width is the
+        // float at offset 4 divided by the size. For example, 8000 at offset 4, a size of 1024 and
+        // Freq 1000 give a width of 7.8125 and f = 128.0.
+        float f = (float)((double)Freq / (double)(float)((double)(*(float*)((nint)b + 4)) / (double)(float)cs));
+        e = (int)(double)f;
+        // The four-point window needs bin e−1, so bins 0 and 1 return the stored level with no
+        // interpolation.
+        if (e <= 1) {
+            return X[e];
+        }
+        int by = cs >> 1;
+        // The window also reads e+2, which would pass the last bin at size/2. The top two bins
+        // therefore return the stored level directly.
+        if (e >= by - 1 && e <= by) {
+            return X[e];
+        }
+        int y = e - 1;
+        int u = y + 1;
+        int t = u + 1;
+        int @as = t + 1;
+        double r = (double)f - (double)(float)y;
+        double p = (double)f - (double)(float)t;
+        double l = (double)f - (double)(float)@as;
+        double h = (double)f - (double)(float)u;
+        // Cubic Lagrange interpolation through bins y..y+3, where r, h, p and l are Freq's
+        // distances from bins y, y+1, y+2 and y+3. The weight of bin y+1 is r·p·l/((1)(−1)(−2)) =
+        // r·p·l/2. The weight of bin y is h·p·l/((−1)(−2)(−3)) = −h·p·l/6. The other two weights
+        // follow the same way. At an integer position, such as f = 23.0 with y = 22, only the
+        // X[23] term is nonzero and the result is X[23].
+        return X[u] * r * p * l * 0.5 - X[y] * h * p * l / 6.0 - X[t] * r * h * l * 0.5 + X[@as] * r * h * p / 6.0;
+    }
+}

@@ -1,0 +1,1173 @@
+using System.Runtime.InteropServices;
+using ATL;
+using WTL;
+
+internal partial class Module1
+{
+    private const int GWL_WNDPROC = -4;
+    private const int LOGPIXELSX = 88;
+    private const int LOGPIXELSY = 90;
+    private const int HIMETRIC_INCH = 2540;
+
+    /// <summary>
+    /// When state bit 16 is set the window was subclassed rather than created. In that case the
+    /// original window procedure is restored and the handle detached instead of destroyed. Only a
+    /// successful restore clears the handle and the flag.
+    /// </summary>
+    internal static unsafe void bcz(CAxHostWindow* b)
+    {
+        if ((b->m_dwState & 16) is not 0)
+        {
+            _ = GetWindowLongA(b->m_hWnd, GWL_WNDPROC);
+            var lOrigWndProc = b->origWndProc;
+            if (SetWindowLongA(b->m_hWnd, GWL_WNDPROC, lOrigWndProc) is not 0)
+            {
+                b->origWndProc = aky;
+                var hwnd = b->m_hWnd;
+                b->m_hWnd = null;
+                if (hwnd is not null)
+                {
+                    b->m_dwState &= ~16;
+                }
+            }
+        }
+        else
+        {
+            _ = DestroyWindow(b->m_hWnd);
+        }
+    }
+    internal static unsafe CAtlSafeAllocBufferList* bdc(CAtlSafeAllocBufferList* b)
+    {
+        b->m_pHead = null;
+        return b;
+    }
+    internal static unsafe CWindowImplRoot* bdd(CWindowImplRoot* b)
+    {
+        bjg((CWindowImplBaseT<CWindow, CControlWinTraits>*)b);
+        return b;
+    }
+    internal static unsafe void bde(CWindowImplRoot* b)
+    {
+        var pThunk = (uint)b->thunk.pThunk;
+        if (pThunk is not 0)
+        {
+            bzz(pThunk);
+        }
+    }
+    internal static unsafe IAxWinHostWindowLic* bdf(IAxWinHostWindowLic* b)
+    {
+        return b;
+    }
+    internal static unsafe IOleClientSite* bdg(IOleClientSite* b)
+    {
+        return b;
+    }
+    internal static unsafe IOleInPlaceSiteWindowless* bdh(IOleInPlaceSiteWindowless* b)
+    {
+        return b;
+    }
+    internal static unsafe IOleControlSite* bdi(IOleControlSite* b)
+    {
+        return b;
+    }
+    internal static unsafe IOleContainer* bdj(IOleContainer* b)
+    {
+        return b;
+    }
+    internal static unsafe CComContainedObject<IAxWinHostWindowLic>* bdk(CComContainedObject<IAxWinHostWindowLic>* b)
+    {
+        var ptr = (CComPtrBase<IDocHostUIHandlerDispatch>*)((byte*)b + 4L);
+        *(int*)ptr = 0;
+        return b;
+    }
+    internal static unsafe IServiceProvider* bdl(IServiceProvider* b)
+    {
+        return b;
+    }
+    internal static unsafe IAdviseSink* bdm(IAdviseSink* b)
+    {
+        return b;
+    }
+    internal static unsafe IDocHostUIHandler* bdn(IDocHostUIHandler* b)
+    {
+        return b;
+    }
+    internal static unsafe IDispatchImplBase* bdo(IDispatchImplBase* b)
+    {
+        return b;
+    }
+    internal static unsafe IAxWinHostWindow* bei(IAxWinHostWindow* b)
+    {
+        return b;
+    }
+    internal static unsafe IOleInPlaceSiteEx* bej(IOleInPlaceSiteEx* b)
+    {
+        return b;
+    }
+    internal static unsafe IParseDisplayName* bek(IParseDisplayName* b)
+    {
+        return b;
+    }
+    internal static unsafe IObjectWithSite* bel(IObjectWithSite* b)
+    {
+        return b;
+    }
+    internal static unsafe IAxWinAmbientDispatchEx* bem(IAxWinAmbientDispatchEx* b)
+    {
+        return b;
+    }
+    internal static unsafe IOleInPlaceSite* bep(IOleInPlaceSite* b)
+    {
+        return b;
+    }
+    internal static unsafe IAxWinAmbientDispatch* beq(IAxWinAmbientDispatch* b)
+    {
+        return b;
+    }
+    internal static unsafe IDispatch* ber(IDispatch* b)
+    {
+        return b;
+    }
+    internal static unsafe HRSRC__* beu(HINSTANCE__* hModule, sbyte* lpName, sbyte* lpType)
+    {
+        return FindResourceA(hModule, lpName, lpType);
+    }
+    internal static int bev()
+    {
+        return -1;
+    }
+    /// <summary>
+    /// Counts any result other than 0 or -1 as success.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool bew(int nRet)
+    {
+        var result = nRet is not 0 and not -1;
+        return result;
+    }
+    /// <summary>
+    /// Asks the host window for its IUnknown through the registered message. A zero reply leaves
+    /// zero in *pp and returns E_FAIL. A null pp returns E_POINTER without sending anything.
+    /// </summary>
+    internal static unsafe int AtlAxGetHost(HWND__* h, IUnknown** pp)
+    {
+        if (pp is null)
+        {
+            return -2147467261;
+        }
+        var result = SendMessageA(h, td, 0u, 0);
+        *(int*)pp = result;
+        return result is 0
+            ? -2147467259
+            : 0;
+    }
+    internal static unsafe int bey(HINSTANCE__* hinst, sbyte* lpszClass, tagWNDCLASSEXA* lpwcx)
+    {
+        return GetClassInfoExA(hinst, lpszClass, lpwcx);
+    }
+    internal static unsafe HICON__* bfa(HINSTANCE__* hInstance, sbyte* lpCursorName)
+    {
+        return LoadCursorA(hInstance, lpCursorName);
+    }
+    /// <summary>
+    /// HIMETRIC to pixels, with 2540 units per inch, using the screen DPI. At 96 DPI, 2540 HIMETRIC
+    /// gives 96 px. MulDiv rounds and avoids intermediate overflow.
+    /// </summary>
+    internal static unsafe void bfe(tagSIZE* lpSizeInHiMetric, tagSIZE* lpSizeInPix)
+    {
+        if (lpSizeInHiMetric is null)
+        {
+            ape(-2147467261);
+        }
+        if (lpSizeInPix is null)
+        {
+            ape(-2147467261);
+        }
+        // The screen DC is released as soon as both DPI values are read, so no DC is held during
+        // the arithmetic.
+        var dC = GetDC(null);
+        var deviceCaps = GetDeviceCaps(dC, LOGPIXELSX);
+        var deviceCaps2 = GetDeviceCaps(dC, LOGPIXELSY);
+        _ = ReleaseDC(null, dC);
+        lpSizeInPix->cx = MulDiv(deviceCaps, lpSizeInHiMetric->cx, HIMETRIC_INCH);
+        lpSizeInPix->cy = MulDiv(deviceCaps2, lpSizeInHiMetric->cy, HIMETRIC_INCH);
+    }
+    /// <summary>
+    /// The inverse conversion, pixels to HIMETRIC. At 96 DPI, 96 px gives 2540.
+    /// </summary>
+    internal static unsafe void bff(tagSIZE* lpSizeInPix, tagSIZE* lpSizeInHiMetric)
+    {
+        if (lpSizeInPix is null)
+        {
+            ape(-2147467261);
+        }
+        if (lpSizeInHiMetric is null)
+        {
+            ape(-2147467261);
+        }
+        var dC = GetDC(null);
+        var deviceCaps = GetDeviceCaps(dC, LOGPIXELSX);
+        var deviceCaps2 = GetDeviceCaps(dC, LOGPIXELSY);
+        _ = ReleaseDC(null, dC);
+        lpSizeInHiMetric->cx = MulDiv(HIMETRIC_INCH, lpSizeInPix->cx, deviceCaps);
+        lpSizeInHiMetric->cy = MulDiv(HIMETRIC_INCH, lpSizeInPix->cy, deviceCaps2);
+    }
+    internal static unsafe void bfg(InvisibleWindow* b)
+    {
+        var hwnd = b->Hwnd;
+        if (hwnd is not null)
+        {
+            _ = DestroyWindow(hwnd);
+            b->Hwnd = null;
+        }
+    }
+    internal static unsafe HWND__* bfh(InvisibleWindow* b)
+    {
+        return b->Hwnd;
+    }
+    internal static unsafe CRect* bfj(CRect* e, int l, int t, int r, int b)
+    {
+        e->left = l;
+        e->top = t;
+        e->right = r;
+        e->bottom = b;
+        return e;
+    }
+    internal static unsafe CRect* bfj(CRect* b, tagRECT* lpSrcRect)
+    {
+        _ = CopyRect((tagRECT*)b, lpSrcRect);
+        return b;
+    }
+    internal static unsafe int bfk(CRect* b)
+    {
+        return b->right - b->left;
+    }
+    internal static unsafe int bfl(CRect* b)
+    {
+        return b->bottom - b->top;
+    }
+    /// <summary>
+    /// Message map for the about box. WM_INITDIALOG returns TRUE so the system sets the default
+    /// focus. IDOK and IDCANCEL each end the dialog with their own ID as the result.
+    /// </summary>
+    internal static unsafe int bfo(BelnoTra.SpectrumViewNet.CAboutBox* b, HWND__* hWnd, uint uMsg, uint wParam, int lParam, int* lResult, uint dwMsgMapID)
+    {
+        if (dwMsgMapID is 0)
+        {
+            if (uMsg is 272)
+            {
+                *lResult = 1;
+                return 1;
+            }
+            if (uMsg is 273)
+            {
+                switch ((ushort)wParam)
+                {
+                    case 1:
+                    {
+                        _ = EndDialog(b->m_hWnd, 1);
+                        *lResult = 0;
+                        return 1;
+                    }
+                    case 2:
+                    {
+                        _ = EndDialog(b->m_hWnd, 2);
+                        *lResult = 0;
+                        return 1;
+                    }
+                }
+            }
+        }
+        return 0;
+    }
+    internal static unsafe void bfq(CMessageMap* b)
+    {
+        var pThunk = (uint)b->thunk.pThunk;
+        if (pThunk is not 0)
+        {
+            bzz(pThunk);
+        }
+    }
+    internal static float logf(float X)
+    {
+        var result = (float)System.Math.Log(X);
+        return result;
+    }
+    internal static float log(float X)
+    {
+        var result = (float)System.Math.Log(X);
+        return result;
+    }
+    internal static unsafe int bfr(BelnoTra.SpectrumViewNet.CSpectrumView* b, int* pVal)
+    {
+        *pVal = b->m_lImageType;
+        return 0;
+    }
+    internal static unsafe int bfs(BelnoTra.SpectrumViewNet.CSpectrumView* b, int newVal)
+    {
+        b->m_lImageType = newVal;
+        bhc(b);
+        return 0;
+    }
+    /// <summary>
+    /// Maps a tick index to a frequency on a 1-2-5-style log axis. Indices 0..9 give 10..100 Hz in
+    /// steps of 10, 10..17 give 200..900 Hz, and 18 onward give 1000 Hz steps (18 gives 1000, 19
+    /// gives 2000).
+    /// </summary>
+    internal static int GetFreq(int index)
+    {
+        return index <= 9
+            ? (index + 1) * 10
+            : index < 18
+                ? (index - 8) * 100
+                : (index - 17) * 1000;
+    }
+    /// <summary>
+    /// Converts a scaled value to an x pixel, rounding to nearest and offsetting by the left
+    /// indent. It is clamped so it never passes m_bmWidth - 19, which keeps the right margin clear.
+    /// </summary>
+    internal static unsafe int bfw(BelnoTra.SpectrumViewNet.CSpectrumView* b, double value)
+    {
+        var num = b->m_bmWidth - 19;
+        var num2 = (int)(b->m_bmMul * value + 0.5) + b->m_imgIndent;
+        if (num2 > num)
+        {
+            num2 = num;
+        }
+        return num2;
+    }
+    internal static unsafe int bgb(BelnoTra.SpectrumViewNet.CSpectrumView* b, uint* pVal)
+    {
+        *pVal = b->m_clrLeft;
+        return 0;
+    }
+    /// <summary>
+    /// OleTranslateColor resolves system-colour indexes to a plain RGB value before storing it, and
+    /// its result is ignored. For this property and the background colour, no redraw follows.
+    /// </summary>
+    internal static unsafe int bgc(BelnoTra.SpectrumViewNet.CSpectrumView* b, uint newVal)
+    {
+        _ = OleTranslateColor(newVal, 0, &b->m_clrLeft);
+        return 0;
+    }
+    internal static unsafe int bgd(BelnoTra.SpectrumViewNet.CSpectrumView* b, uint* pVal)
+    {
+        *pVal = b->m_clrBackground;
+        return 0;
+    }
+    internal static unsafe int bge(BelnoTra.SpectrumViewNet.CSpectrumView* b, uint newVal)
+    {
+        _ = OleTranslateColor(newVal, 0, &b->m_clrBackground);
+        return 0;
+    }
+    /// <summary>
+    /// Treats X as a spectrum sampled at m_bmSizeDiv points across m_bmKilHz, so position = Freq /
+    /// (m_bmKilHz / m_bmSizeDiv). With m_bmKilHz 22050 and m_bmSizeDiv 512, 1000 Hz lands at
+    /// position about 23.2.
+    /// </summary>
+    internal static unsafe double bgf(BelnoTra.SpectrumViewNet.CSpectrumView* b, float* X, float Freq)
+    {
+        var bmSizeDiv = b->m_bmSizeDiv;
+        var bmKilHz = b->m_bmKilHz;
+        var position = (float)(Freq / (double)(float)(bmKilHz / (double)(float)bmSizeDiv));
+        // The integer part picks the sample. Bins 0 and 1 have no left neighbour for the
+        // four-point stencil, so they return the raw sample.
+        var num = (int)position;
+        if (num <= 1)
+        {
+            return X[num];
+        }
+        // Near half of m_bmSizeDiv the stencil would read past the last valid bin, so those
+        // positions also return X[num] unchanged. The caller must keep Freq within half the
+        // sampling rate, because nothing here bounds num above num2.
+        var num2 = bmSizeDiv >> 1;
+        if (num >= num2 - 1 && num <= num2)
+        {
+            return X[num];
+        }
+        // Cubic Lagrange interpolation over the four samples i, j, k, l, which are num-1 through
+        // num+2. The weights 1/2 and 1/6 come from the node spacing of 1. At an exact node, for
+        // example position == j, the result equals X[j].
+        var i = num - 1;
+        var j = i + 1;
+        var k = j + 1;
+        var l = k + 1;
+        var num3 = (double)position - (float)i;
+        var num4 = (double)position - (float)k;
+        var num5 = (double)position - (float)l;
+        var num6 = (double)position - (float)j;
+        var result = X[j] * num3 * num4 * num5 * 0.5 - X[i] * num6 * num4 * num5 / 6.0 - X[k] * num3 * num6 * num5 * 0.5 + X[l] * num3 * num6 * num4 / 6.0;
+        return result;
+    }
+    internal static unsafe int bgh(BelnoTra.SpectrumViewNet.CSpectrumView* b, int* pVal)
+    {
+        *pVal = (int)b->m_bmKilHz;
+        return 0;
+    }
+    /// <summary>
+    /// A sampling rate of zero or below is rejected, because it later serves as a divisor in the
+    /// bin-width calculation.
+    /// </summary>
+    internal static unsafe int bgi(BelnoTra.SpectrumViewNet.CSpectrumView* b, int newVal)
+    {
+        if (newVal <= 0)
+        {
+            return -2147024809;
+        }
+
+        b->m_bmKilHz = newVal;
+        return 0;
+    }
+    internal static unsafe int bgj(BelnoTra.SpectrumViewNet.CSpectrumView* b, int* pVal)
+    {
+        *pVal = b->m_lBitsPerPixel;
+        return 0;
+    }
+    /// <summary>
+    /// Only colour depths 8 and 16 are accepted. Any other value returns E_INVALIDARG and leaves
+    /// the setting unchanged.
+    /// </summary>
+    internal static unsafe int bgk(BelnoTra.SpectrumViewNet.CSpectrumView* b, int newVal)
+    {
+        switch (newVal)
+        {
+            case 8:
+            case 16:
+                b->m_lBitsPerPixel = newVal;
+                return 0;
+        }
+        return -2147024809;
+    }
+    /// <summary>
+    /// Returns the largest power of two from 128 up to 32768 that does not exceed count, with a
+    /// minimum of 128. For count 1000 the loop reaches 1024 &gt; 1000 and returns 512. A count
+    /// below 256 still returns 128.
+    /// </summary>
+    internal static int GetFixedSize(int count)
+    {
+        var num = 0;
+        var num2 = 128;
+        do
+        {
+            num2 *= 2;
+            if (num2 > count)
+            {
+                break;
+            }
+            num++;
+        } while (num < 8);
+        return num2 >> 1;
+    }
+    /// <summary>
+    /// Releases GDI objects before deleting their wrappers. The handle is nulled before DeleteDC so
+    /// a wrapper is never left pointing at a freed DC. Each member is reset to null so a second
+    /// call does nothing.
+    /// </summary>
+    internal static unsafe void bgo(BelnoTra.SpectrumViewNet.CSpectrumView* b)
+    {
+        var hwnd = b->m_fft1.Hwnd;
+        if (hwnd is not null)
+        {
+            _ = DestroyWindow(hwnd);
+            b->m_fft1.Hwnd = null;
+        }
+        var rhs = (CDC*)b->m_pMemDCs;
+        if (rhs is not null)
+        {
+            var hdc = rhs->m_hDC;
+            if (hdc is not null)
+            {
+                rhs->m_hDC = null;
+                _ = DeleteDC(hdc);
+            }
+            delete(rhs);
+        }
+        b->m_pMemDCs = null;
+        var rhs2 = (CDC*)b->m_pMemDC;
+        if (rhs2 is not null)
+        {
+            var hdc2 = rhs2->m_hDC;
+            if (hdc2 is not null)
+            {
+                rhs2->m_hDC = null;
+                _ = DeleteDC(hdc2);
+            }
+            delete(rhs2);
+        }
+        b->m_pMemDC = null;
+        var rhs3 = (CBitmapHandle*)b->m_pHOldBmp;
+        if (rhs3 is not null)
+        {
+            var hBitmap = rhs3->m_hBitmap;
+            // The bitmap handle is cleared only when DeleteObject succeeds. A handle still
+            // selected into a DC can fail to delete and then stays recorded.
+            if (hBitmap is not null && DeleteObject(hBitmap) is not 0)
+            {
+                rhs3->m_hBitmap = null;
+            }
+            delete(rhs3);
+        }
+        b->m_pHOldBmp = null;
+        var rhs4 = (CBitmapHandle*)b->m_pHOldBmps;
+        if (rhs4 is not null)
+        {
+            var hBitmap2 = rhs4->m_hBitmap;
+            if (hBitmap2 is not null && DeleteObject(hBitmap2) is not 0)
+            {
+                rhs4->m_hBitmap = null;
+            }
+            delete(rhs4);
+        }
+        b->m_pHOldBmps = null;
+        delete(b->m_pBuffer);
+        b->m_pBuffer = null;
+    }
+    /// <summary>
+    /// Bit 0 of e chooses whether the wrapper's memory is freed, after the DC handle itself is
+    /// deleted.
+    /// </summary>
+    internal static unsafe void* bgp(CDC* b, uint e)
+    {
+        var hdc = b->m_hDC;
+        if (hdc is not null)
+        {
+            b->m_hDC = null;
+            _ = DeleteDC(hdc);
+        }
+        if ((e & 1u) is not 0)
+        {
+            delete(b);
+        }
+        return b;
+    }
+    internal static unsafe void* bgq(CBitmapHandle* b, uint e)
+    {
+        var hBitmap = b->m_hBitmap;
+        if (hBitmap is not null && DeleteObject(hBitmap) is not 0)
+        {
+            b->m_hBitmap = null;
+        }
+        if ((e & 1u) is not 0)
+        {
+            delete(b);
+        }
+        return b;
+    }
+    /// <summary>
+    /// Level colour ramp over offsets 0..552, in COLORREF order 0x00BBGGRR. The red channel stays
+    /// 0xFF throughout while green and blue shift across three segments, and anything beyond 552 is
+    /// clamped to the final colour.
+    /// </summary>
+    internal static uint GetColor(int offset)
+    {
+        if (offset > 552)
+        {
+            return 1310975u;
+        }
+        if (offset > 297)
+        {
+            // Between 298 and 552, green falls from 254 to 0 as offset rises.
+            return (uint)((552 - offset) * 256 | 1310975);
+        }
+        if (offset > 42)
+        {
+            // Between 43 and 297, offset-42 is ORed into the red byte. Because that byte is
+            // already 0xFF, the result stays constant across this segment.
+            return (uint)(offset - 42 | 1376000);
+        }
+        // For offsets up to 42 the green byte is offset+213, so offset 0 gives green 213 and
+        // offset 42 gives green 255.
+        return (uint)((offset + 213) * 256 | 1310720);
+    }
+    /// <summary>
+    /// The level is in dB and must be 0 or below, because positive values are rejected with
+    /// E_INVALIDARG. Drawing happens only once the memory DC exists, so calls made before the
+    /// control is created succeed without effect.
+    /// </summary>
+    internal static unsafe int bgx(BelnoTra.SpectrumViewNet.CSpectrumView* b, float VolumedB)
+    {
+        if (VolumedB > 0f)
+        {
+            return -2147024809;
+        }
+        if (b->m_pMemDC is not null)
+        {
+            bgw(b, -VolumedB);
+            bfi(b);
+        }
+        return 0;
+    }
+    internal static unsafe int bgy(BelnoTra.SpectrumViewNet.CSpectrumView* b, int* pVal)
+    {
+        *pVal = b->m_lAlgorithm;
+        return 0;
+    }
+    internal static unsafe int bgz(BelnoTra.SpectrumViewNet.CSpectrumView* b, int newVal)
+    {
+        b->m_lAlgorithm = newVal;
+        return 0;
+    }
+    internal static unsafe int bha(BelnoTra.SpectrumViewNet.CSpectrumView* b, int* pVal)
+    {
+        *pVal = b->m_lWindow;
+        return 0;
+    }
+    /// <summary>
+    /// Accepts window types 0..5 only. The unsigned cast also rejects negative values. The display
+    /// redraws only when the image type is 3.
+    /// </summary>
+    internal static unsafe int bhb(BelnoTra.SpectrumViewNet.CSpectrumView* b, int newVal)
+    {
+        if ((uint)newVal <= 5u)
+        {
+            b->m_lWindow = newVal;
+            if (b->m_lImageType is 3)
+            {
+                bhc(b);
+            }
+            return 0;
+        }
+        return -2147024809;
+    }
+    internal static unsafe int bhe(BelnoTra.SpectrumViewNet.CSpectrumView* b, uint* pclr)
+    {
+        *pclr = b->m_clrGridLines;
+        return 0;
+    }
+    /// <summary>
+    /// Grid, thick-line and axis-text colours trigger an immediate redraw after translation.
+    /// </summary>
+    internal static unsafe int bhf(BelnoTra.SpectrumViewNet.CSpectrumView* b, uint clr)
+    {
+        _ = OleTranslateColor(clr, 0, &b->m_clrGridLines);
+        bhc(b);
+        return 0;
+    }
+    internal static unsafe int bhg(BelnoTra.SpectrumViewNet.CSpectrumView* b, uint* pclr)
+    {
+        *pclr = b->m_clrThick;
+        return 0;
+    }
+    internal static unsafe int bhh(BelnoTra.SpectrumViewNet.CSpectrumView* b, uint clr)
+    {
+        _ = OleTranslateColor(clr, 0, &b->m_clrThick);
+        bhc(b);
+        return 0;
+    }
+    internal static unsafe int bhi(BelnoTra.SpectrumViewNet.CSpectrumView* b, uint* pVal)
+    {
+        *pVal = b->m_clrAxesText;
+        return 0;
+    }
+    internal static unsafe int bhj(BelnoTra.SpectrumViewNet.CSpectrumView* b, uint newVal)
+    {
+        _ = OleTranslateColor(newVal, 0, &b->m_clrAxesText);
+        bhc(b);
+        return 0;
+    }
+    internal static unsafe int bhk(BelnoTra.SpectrumViewNet.CSpectrumView* b, short* pVal)
+    {
+        *pVal = (short)b->m_lLoFreq;
+        return 0;
+    }
+    internal static unsafe _ATL_SAFE_ALLOCA_IMPL.CAtlSafeAllocBufferManager* bhl(_ATL_SAFE_ALLOCA_IMPL.CAtlSafeAllocBufferManager* b)
+    {
+        b->m_pHead = null;
+        return b;
+    }
+    /// <summary>
+    /// Prepends an 8-byte list node to each block so the manager can free the whole chain later.
+    /// The caller gets the address just past that header. Sizes within 8 of the maximum would wrap,
+    /// so they are rejected with an arithmetic overflow error.
+    /// </summary>
+    internal static unsafe void* bhm(_ATL_SAFE_ALLOCA_IMPL.CAtlSafeAllocBufferManager* b, uint nRequestedSize)
+    {
+        uint num = 0;
+        if (uint.MaxValue - nRequestedSize >= 8u)
+        {
+            num = nRequestedSize + 8u;
+        }
+        else
+        {
+            ape(-2147024362);
+        }
+        var ptr = (_ATL_SAFE_ALLOCA_IMPL.CAtlSafeAllocBufferManager.CAtlSafeAllocBufferNode*)malloc(num);
+        if (ptr is null)
+        {
+            return null;
+        }
+
+        ptr->m_pNext = b->m_pHead;
+        b->m_pHead = ptr;
+        return (byte*)ptr + 8L;
+    }
+    internal static unsafe CComPtr<IDispatch>* arj(CComPtr<IDispatch>* b)
+    {
+        *(int*)b = 0;
+        return b;
+    }
+    internal static unsafe IDispatch* bho(CComPtr<IDispatch>* b)
+    {
+        return b->p;
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool bhp(CComPtr<IDispatch>* b, IDispatch* pT)
+    {
+        var result = b->p != pT;
+        return result;
+    }
+    internal static unsafe CComPtrBase<IDocHostUIHandlerDispatch>* arl(CComPtrBase<IDocHostUIHandlerDispatch>* b)
+    {
+        *(int*)b = 0;
+        return b;
+    }
+    internal static unsafe IUnknown* bhr(CComPtr<IUnknown>* b)
+    {
+        return b->p;
+    }
+    internal static unsafe IUnknown** bhs(CComPtr<IUnknown>* b)
+    {
+        return &b->p;
+    }
+    internal static unsafe _NoAddRefReleaseOnCComPtr<IUnknown>* bht(CComPtr<IUnknown>* b)
+    {
+        return (_NoAddRefReleaseOnCComPtr<IUnknown>*)b->p;
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool bhu(CComPtr<IUnknown>* b, IUnknown* pT)
+    {
+        var result = b->p != pT;
+        return result;
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool bhv(CComPtr<IUnknown>* b, IUnknown* pT)
+    {
+        var result = b->p == pT;
+        return result;
+    }
+    /// <summary>
+    /// Hands the raw pointer to the caller without releasing it, so the caller takes over the
+    /// reference.
+    /// </summary>
+    internal static unsafe IUnknown* bhx(CComPtr<IUnknown>* b)
+    {
+        var p = b->p;
+        b->p = null;
+        return p;
+    }
+    internal static unsafe CComPtrBase<IDispatch>* bhy(CComPtrBase<IDispatch>* b)
+    {
+        *(int*)b = 0;
+        return b;
+    }
+    internal static unsafe IPersistStream* bia(CComPtr<IPersistStream>* b)
+    {
+        return b->p;
+    }
+    internal static unsafe _NoAddRefReleaseOnCComPtr<IPersistStream>* bib(CComPtr<IPersistStream>* b)
+    {
+        return (_NoAddRefReleaseOnCComPtr<IPersistStream>*)b->p;
+    }
+    /// <summary>
+    /// Grows the array to double its capacity, starting at 1. Adding an element that lives inside
+    /// the current buffer while it is full is refused, because reallocation would invalidate it. A
+    /// capacity above 2^30 or a failed reallocation returns 0 and leaves the array unchanged.
+    /// </summary>
+    internal static unsafe int bic(CAtlArray<ushort>* b, ushort* t)
+    {
+        var mNumElements = b->m_nElements;
+        var maxElements = b->m_nMaxElements;
+        if (mNumElements == maxElements)
+        {
+            var ptr = b->m_pData;
+            if (t >= ptr && t < ptr + maxElements)
+            {
+                ape(-2147467259);
+            }
+            int result;
+            if (maxElements is 0)
+            {
+                result = 1;
+            }
+            else
+            {
+                result = mNumElements << 1;
+                if (result < 0 || (uint)result > 1073741823u)
+                {
+                    return 0;
+                }
+            }
+            var ptr2 = (ushort*)_recalloc(ptr, (uint)result, 2u);
+            if (ptr2 is null)
+            {
+                return 0;
+            }
+
+            b->m_nMaxElements = result;
+            b->m_pData = ptr2;
+        }
+        bpg(b, b->m_nElements, t);
+        b->m_nElements++;
+        return 1;
+    }
+    internal static unsafe DynamicCAtlMap<uint, tagDISPID, CElementTraits<uint>, CElementTraits<tagDISPID>>* bid(DynamicCAtlMap<uint, tagDISPID, CElementTraits<uint>, CElementTraits<tagDISPID>>* b)
+    {
+        b->m_pHead = null;
+        return b;
+    }
+    internal static unsafe IConnectionPointContainer** bif(CComQIPtr<IConnectionPointContainer>* b)
+    {
+        return &b->p;
+    }
+    internal static unsafe _NoAddRefReleaseOnCComPtr<IConnectionPointContainer>* big(CComQIPtr<IConnectionPointContainer>* b)
+    {
+        return (_NoAddRefReleaseOnCComPtr<IConnectionPointContainer>*)b->p;
+    }
+    internal static unsafe CComQIThunk* bih(CComQIThunk* b)
+    {
+        *(int*)b = 0;
+        return b;
+    }
+    internal static unsafe IConnectionPoint** bij(CComQIPtr<IConnectionPoint>* b)
+    {
+        return &b->p;
+    }
+    internal static unsafe _NoAddRefReleaseOnCComPtr<IConnectionPoint>* bik(CComQIPtr<IConnectionPoint>* b)
+    {
+        return (_NoAddRefReleaseOnCComPtr<IConnectionPoint>*)b->p;
+    }
+    internal static unsafe void bil(CWindowImpl<CAxDialogImpl<BelnoTra.SpectrumViewNet.CAboutBox>, CWindow, CControlWinTraits>* b)
+    {
+        var pThunk = (uint)b->thunk.pThunk;
+        if (pThunk is not 0)
+        {
+            bzz(pThunk);
+        }
+    }
+    internal static unsafe void bim(CWindowImpl<CAxDialogImpl<BelnoTra.SpectrumViewNet.CAboutBox>, CWindow, CControlWinTraits>* b, HWND__* hWnd)
+    {
+    }
+    internal static unsafe void bin(CWindowImpl<CAxHostWindow, CWindow, CControlWinTraits>* b)
+    {
+        var pThunk = (uint)b->thunk.pThunk;
+        if (pThunk is not 0)
+        {
+            bzz(pThunk);
+        }
+    }
+    /// <summary>
+    /// The converted string is first placed in an inline buffer 4 bytes into the object. Code page
+    /// 3 is CP_THREAD_ACP.
+    /// </summary>
+    internal static unsafe CW2A* bio(CW2A* b, char* psz)
+    {
+        b->m_psz = (sbyte*)((byte*)b + 4L);
+        bpk(b, psz, 3u);
+        return b;
+    }
+    /// <summary>
+    /// Only a heap-allocated result is freed. The inline buffer belongs to the object itself.
+    /// </summary>
+    internal static unsafe void bip(CW2A* b)
+    {
+        var ptr = b->m_psz;
+        if (ptr != (sbyte*)((byte*)b + 4L))
+        {
+            free(ptr);
+        }
+    }
+    internal static unsafe sbyte* biq(CW2A* b)
+    {
+        return b->m_psz;
+    }
+    internal static unsafe CFixedStringT<CAtlString>* arn(CFixedStringT<CAtlString>* b)
+    {
+        *(int*)b = 0;
+        return b;
+    }
+    internal static unsafe ITypeInfo* bir(CComPtr<ITypeInfo>* b)
+    {
+        return b->p;
+    }
+    internal static unsafe ITypeInfo** bis(CComPtr<ITypeInfo>* b)
+    {
+        return &b->p;
+    }
+    internal static unsafe _NoAddRefReleaseOnCComPtr<ITypeInfo>* bit(CComPtr<ITypeInfo>* b)
+    {
+        return (_NoAddRefReleaseOnCComPtr<ITypeInfo>*)b->p;
+    }
+    internal static unsafe ITypeInfo* biu(CComPtr<ITypeInfo>* b)
+    {
+        var p = b->p;
+        b->p = null;
+        return p;
+    }
+    /// <summary>
+    /// The byte 24 bytes into the section records whether it was initialised. It is cleared before
+    /// deletion so the section is deleted only once.
+    /// </summary>
+    internal static unsafe void biv(CComCriticalSectionHolder* b)
+    {
+        var ptr = (CComAutoDeleteCriticalSection*)((byte*)b + 4L);
+        var ptr2 = (byte*)ptr + 24L;
+        if (*ptr2 is not 0)
+        {
+            *ptr2 = 0;
+            DeleteCriticalSection((_RTL_CRITICAL_SECTION*)ptr);
+        }
+    }
+    internal static unsafe Cache* biw(Cache* b)
+    {
+        b->m_pHead = null;
+        return b;
+    }
+    internal static unsafe ITypeInfo2** biy(CComPtr<ITypeInfo2>* b)
+    {
+        return &b->p;
+    }
+    internal static unsafe CComPtrBase<ITypeInfo2>* bjb(CComPtrBase<ITypeInfo2>* b)
+    {
+        *(int*)b = 0;
+        return b;
+    }
+    internal static unsafe IClassFactory2** bjd(CComPtr<IClassFactory2>* b)
+    {
+        return &b->p;
+    }
+    internal static unsafe _NoAddRefReleaseOnCComPtr<IClassFactory2>* bje(CComPtr<IClassFactory2>* b)
+    {
+        return (_NoAddRefReleaseOnCComPtr<IClassFactory2>*)b->p;
+    }
+    internal static unsafe int bji(CWindowImplBaseT<CWindow, CControlWinTraits>* b)
+    {
+        int result;
+        if (DestroyWindow(b->m_hWnd) is not 0)
+        {
+            result = 1;
+        }
+        else
+        {
+            result = 0;
+        }
+        return result;
+    }
+    /// <summary>
+    /// Forwards the message currently being handled to the superclass procedure. Outside message
+    /// dispatch the current message is null, and this returns 0.
+    /// </summary>
+    internal static unsafe int bjj(CWindowImplBaseT<CWindow, CControlWinTraits>* b)
+    {
+        var ptr = b->m_pCurrentMsg;
+        var result = 0;
+        if (ptr is not null)
+        {
+            result = CallWindowProcA(b->m_pfnSuperWindowProc, b->m_hWnd, ptr->message, ptr->wParam, ptr->lParam);
+        }
+        return result;
+    }
+    internal static unsafe int bjj(CWindowImplBaseT<CWindow, CControlWinTraits>* b, uint uMsg, uint wParam, int lParam)
+    {
+        return CallWindowProcA(b->m_pfnSuperWindowProc, b->m_hWnd, uMsg, wParam, lParam);
+    }
+    internal static unsafe void bjk(CWindowImplBaseT<CWindow, CControlWinTraits>* b, HWND__* hWnd)
+    {
+    }
+    internal static unsafe CThunk<CAtlWinModule>* bjl(CThunk<CAtlWinModule>* b)
+    {
+        b->m_pfnACF = null;
+        return b;
+    }
+    internal static unsafe IOleInPlaceActiveObject* bjo(CComPtr<IOleInPlaceActiveObject>* b)
+    {
+        return b->p;
+    }
+    internal static unsafe _NoAddRefReleaseOnCComPtr<IOleInPlaceActiveObject>* bjp(CComPtr<IOleInPlaceActiveObject>* b)
+    {
+        return (_NoAddRefReleaseOnCComPtr<IOleInPlaceActiveObject>*)b->p;
+    }
+    internal static unsafe int bju(IDispatchImplBase* b, uint* pctinfo)
+    {
+        int result;
+        if (pctinfo is null)
+        {
+            result = -2147467261;
+        }
+        else
+        {
+            *pctinfo = 1u;
+            result = 0;
+        }
+        return result;
+    }
+    internal static unsafe CComPtr<IDocHostUIHandlerDispatch2>* bjx(CComPtr<IDocHostUIHandlerDispatch2>* b)
+    {
+        *(int*)b = 0;
+        return b;
+    }
+    internal static unsafe IOleObject* bjz(CComPtr<IOleObject>* b)
+    {
+        return b->p;
+    }
+    internal static unsafe IOleObject** bka(CComPtr<IOleObject>* b)
+    {
+        return &b->p;
+    }
+    internal static unsafe _NoAddRefReleaseOnCComPtr<IOleObject>* bkb(CComPtr<IOleObject>* b)
+    {
+        return (_NoAddRefReleaseOnCComPtr<IOleObject>*)b->p;
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool bkc(CComPtr<IOleObject>* b, IOleObject* pT)
+    {
+        var result = b->p != pT;
+        return result;
+    }
+    internal static unsafe CComQIThunk_unique_ptr<IStorage>* bke(CComQIThunk_unique_ptr<IStorage>* b)
+    {
+        *(int*)b = 0;
+        return b;
+    }
+    internal static unsafe CComQIThunk_unique_ptr<IOleCommandTarget>* bkh(CComQIThunk_unique_ptr<IOleCommandTarget>* b)
+    {
+        *(int*)b = 0;
+        return b;
+    }
+    internal static unsafe CComQIThunk_unique_ptr<IOleInPlaceSiteEx>* bkk(CComQIThunk_unique_ptr<IOleInPlaceSiteEx>* b)
+    {
+        *(int*)b = 0;
+        return b;
+    }
+    internal static unsafe IViewObjectEx* bkm(CComPtr<IViewObjectEx>* b)
+    {
+        return b->p;
+    }
+    internal static unsafe IViewObjectEx** bkn(CComPtr<IViewObjectEx>* b)
+    {
+        return &b->p;
+    }
+    internal static unsafe _NoAddRefReleaseOnCComPtr<IViewObjectEx>* bko(CComPtr<IViewObjectEx>* b)
+    {
+        return (_NoAddRefReleaseOnCComPtr<IViewObjectEx>*)b->p;
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool bkp(CComPtr<IViewObjectEx>* b, IViewObjectEx* pT)
+    {
+        var result = b->p != pT;
+        return result;
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool bkq(CComPtr<IViewObjectEx>* b, IViewObjectEx* pT)
+    {
+        var result = b->p == pT;
+        return result;
+    }
+    internal static unsafe CComPtr<IOleInPlaceObjectWindowless>* bks(CComPtr<IOleInPlaceObjectWindowless>* b)
+    {
+        *(int*)b = 0;
+        return b;
+    }
+    internal static unsafe IOleInPlaceObjectWindowless* bku(CComPtr<IOleInPlaceObjectWindowless>* b)
+    {
+        return b->p;
+    }
+    internal static unsafe _NoAddRefReleaseOnCComPtr<IOleInPlaceObjectWindowless>* bkv(CComPtr<IOleInPlaceObjectWindowless>* b)
+    {
+        return (_NoAddRefReleaseOnCComPtr<IOleInPlaceObjectWindowless>*)b->p;
+    }
+    internal static unsafe CComPtrBase<IDocHostUIHandlerDispatch>* bkx(CComPtrBase<IDocHostUIHandlerDispatch>* b)
+    {
+        *(int*)b = 0;
+        return b;
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool bla(CComPtr<IDocHostUIHandlerDispatch>* b, IDocHostUIHandlerDispatch* pT)
+    {
+        var result = b->p != pT;
+        return result;
+    }
+    internal static unsafe CComPtrBase<IFont>* blb(CComPtrBase<IFont>* b)
+    {
+        *(int*)b = 0;
+        return b;
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool ble(CComPtr<IFontDisp>* b, IFontDisp* pT)
+    {
+        var result = b->p == pT;
+        return result;
+    }
+    internal static unsafe CComPtrBase<IFontDisp>* blf(CComPtrBase<IFontDisp>* b)
+    {
+        *(int*)b = 0;
+        return b;
+    }
+    internal static unsafe CComBSTR* bli(CComBSTR* b)
+    {
+        *(int*)b = 0;
+        return b;
+    }
+    internal static unsafe IObjectWithSite** blk(CComPtr<IObjectWithSite>* b)
+    {
+        return &b->p;
+    }
+    internal static unsafe _NoAddRefReleaseOnCComPtr<IObjectWithSite>* bll(CComPtr<IObjectWithSite>* b)
+    {
+        return (_NoAddRefReleaseOnCComPtr<IObjectWithSite>*)b->p;
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool blm(CComPtr<IObjectWithSite>* b, IObjectWithSite* pT)
+    {
+        var result = b->p != pT;
+        return result;
+    }
+    internal static unsafe CComPtrBase<CComAggObject<IAxWinHostWindowLic>>* bln(CComPtrBase<CComAggObject<IAxWinHostWindowLic>>* b)
+    {
+        *(int*)b = 0;
+        return b;
+    }
+    internal static unsafe IOleClientSite* blp(CComPtr<IOleClientSite>* b)
+    {
+        return b->p;
+    }
+    internal static unsafe IOleClientSite** blq(CComPtr<IOleClientSite>* b)
+    {
+        return &b->p;
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool blr(CComPtr<IOleClientSite>* b, IOleClientSite* pT)
+    {
+        var result = b->p != pT;
+        return result;
+    }
+    internal static unsafe CComPtrBase<IParseDisplayName>* bls(CComPtrBase<IParseDisplayName>* b)
+    {
+        *(int*)b = 0;
+        return b;
+    }
+    internal static unsafe IStream* blu(CComPtr<IStream>* b)
+    {
+        return b->p;
+    }
+    internal static unsafe IStream** blv(CComPtr<IStream>* b)
+    {
+        return &b->p;
+    }
+    internal static unsafe CComPtrBase<IStream>* blw(CComPtrBase<IStream>* b)
+    {
+        *(int*)b = 0;
+        return b;
+    }
+    internal static unsafe IPersistStreamInit* bly(CComPtr<IPersistStreamInit>* b)
+    {
+        return b->p;
+    }
+    internal static unsafe _NoAddRefReleaseOnCComPtr<IPersistStreamInit>* blz(CComPtr<IPersistStreamInit>* b)
+    {
+        return (_NoAddRefReleaseOnCComPtr<IPersistStreamInit>*)b->p;
+    }
+    internal static unsafe _NoAddRefReleaseOnCComPtr<IUnknown>* bmd(CComPtr<IUnknown>* b)
+    {
+        return (_NoAddRefReleaseOnCComPtr<IUnknown>*)b->p;
+    }
+}

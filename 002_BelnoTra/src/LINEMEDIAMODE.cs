@@ -1,0 +1,27 @@
+namespace BelnoTra
+{
+	/// <summary>
+	/// Single-bit flags. No member has the value 1, so a combined mask is never 1 alone.
+	/// </summary>
+	public enum LINEMEDIAMODE
+	{
+		MEDIAMODE_VIDEO = 32768, // 0x00008000
+		MEDIAMODE_VOICEVIEW = 16384, // 0x00004000
+		MEDIAMODE_ADSI = 8192, // 0x00002000
+		MEDIAMODE_MIXED = 4096, // 0x00001000
+		MEDIAMODE_TELEX = 2048, // 0x00000800
+		MEDIAMODE_VIDEOTEX = 1024, // 0x00000400
+		MEDIAMODE_TELETEX = 512, // 0x00000200
+		MEDIAMODE_DIGITALDATA = 256, // 0x00000100
+		MEDIAMODE_G4FAX = 128, // 0x00000080
+		MEDIAMODE_TDD = 64, // 0x00000040
+		MEDIAMODE_G3FAX = 32, // 0x00000020
+		MEDIAMODE_DATAMODEM = 16, // 0x00000010
+		MEDIAMODE_AUTOMATEDVOICE = 8,
+		MEDIAMODE_INTERACTIVEVOICE = 4,
+		/// <summary>
+		/// UNKNOWN is the lowest bit defined here.
+		/// </summary>
+		MEDIAMODE_UNKNOWN = 2,
+	}
+}

@@ -1,0 +1,19 @@
+namespace BelnoTra
+{
+	/// <summary>
+	/// Same numeric values as LINEFEATURE, so a cast between the two keeps its meaning. Keep both
+	/// in step.
+	/// </summary>
+	public enum LINE_FEATURE
+	{
+		LINE_FEATURE_FORWARDDND = 256, // 0x00000100
+		LINE_FEATURE_FORWARDFWD = 128, // 0x00000080
+		LINE_FEATURE_SETDEVSTATUS = 64, // 0x00000040
+		LINE_FEATURE_SETTERMINAL = 32, // 0x00000020
+		LINE_FEATURE_SETMEDIACONTROL = 16, // 0x00000010
+		LINE_FEATURE_MAKECALL = 8,
+		LINE_FEATURE_FORWARD = 4,
+		LINE_FEATURE_DEVSPECIFICFEAT = 2,
+		LINE_FEATURE_DEVSPECIFIC = 1,
+	}
+}

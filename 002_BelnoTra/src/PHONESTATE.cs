@@ -1,0 +1,35 @@
+namespace BelnoTra
+{
+	/// <summary>
+	/// Phone state change flags; one notification may set several bits. Each device's hookswitch,
+	/// volume and gain take three bits in a row: handset from 0x200, speaker from 0x1000, headset
+	/// from 0x8000.
+	/// </summary>
+	public enum PHONESTATE
+	{
+		PS_REMOVED = 8388608, // 0x00800000
+		PS_CAPSCHANGE = 4194304, // 0x00400000
+		PS_REINIT = 2097152, // 0x00200000
+		PS_DEVSPECIFIC = 1048576, // 0x00100000
+		PS_RESUME = 524288, // 0x00080000
+		PS_SUSPEND = 262144, // 0x00040000
+		PS_HEADSETGAIN = 131072, // 0x00020000
+		PS_HEADSETVOLUME = 65536, // 0x00010000
+		PS_HEADSETHOOKSWITCH = 32768, // 0x00008000
+		PS_SPEAKERGAIN = 16384, // 0x00004000
+		PS_SPEAKERVOLUME = 8192, // 0x00002000
+		PS_SPEAKERHOOKSWITCH = 4096, // 0x00001000
+		PS_HANDSETGAIN = 2048, // 0x00000800
+		PS_HANDSETVOLUME = 1024, // 0x00000400
+		PS_HANDSETHOOKSWITCH = 512, // 0x00000200
+		PS_RINGVOLUME = 256, // 0x00000100
+		PS_RINGMODE = 128, // 0x00000080
+		PS_LAMP = 64, // 0x00000040
+		PS_DISPLAY = 32, // 0x00000020
+		PS_MONITORS = 16, // 0x00000010
+		PS_OWNER = 8,
+		PS_DISCONNECTED = 4,
+		PS_CONNECTED = 2,
+		PS_OTHER = 1,
+	}
+}
