@@ -806,7 +806,7 @@ internal partial class Module1
             b->m_nMaxElements = result;
             b->m_pData = ptr2;
         }
-        bpg(b, b->m_nElements, t);
+        ArraySetAt((ATL.ef*)b, b->m_nElements, t);
         b->m_nElements++;
         return 1;
     }
@@ -862,7 +862,7 @@ internal partial class Module1
     internal static unsafe CW2A* bio(CW2A* b, char* psz)
     {
         b->m_psz = (sbyte*)((byte*)b + 4L);
-        bpk(b, psz, 3u);
+        W2AInit((ATL.fe*)b, psz, 3u);
         return b;
     }
     /// <summary>

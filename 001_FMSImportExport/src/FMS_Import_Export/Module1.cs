@@ -1,7 +1,5 @@
 using System;
 
-namespace FMS_Import_Export
-{
 	static partial class Module1
 	{
 		unsafe static ATL.CAtlException* apd(ATL.CAtlException* __this, int hr)
@@ -787,4 +785,3 @@ namespace FMS_Import_Export
 			return GetWindowLongA(hWnd, nIndex);
 		}
 	}
-}
