@@ -56,6 +56,9 @@ namespace BelnoTra.SpectrumViewNet {
         public WTL.CBitmapHandle* m_pHOldBmp;
         public WTL.CBitmapHandle* m_pHOldBmps;
         public void* m_pBuffer;
+        // The view's window and the height of its drawing surface.
+        public HWND__* m_hWnd;
+        public int m_bmHeight;
     }
 
     internal unsafe struct CAboutBox {
