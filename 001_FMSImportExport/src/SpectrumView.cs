@@ -79,8 +79,9 @@ internal partial class Module1 {
     /// <summary>
     /// Makes the drawing surface when the view's window is created: two memory DCs the size of the
     /// client area, each with its own compatible bitmap, the spectrum buffer (size/2 + 1 floats),
-    /// and the axis geometry. The frequency axis is logarithmic: bfw(log(f / lo)) runs from the
-    /// indent at the low frequency to the right margin at half the sample rate.
+    /// and the axis geometry, whose scale bhc sets. The frequency axis is logarithmic:
+    /// bfw(log(f / lo)) runs from the indent at the low frequency to the right margin at half the
+    /// sample rate.
     /// </summary>
     internal static unsafe void SpectrumViewCreate(CSpectrumView* b, HWND__* hWnd) {
         tagRECT rc;
@@ -95,7 +96,6 @@ internal partial class Module1 {
         b->m_bmWidth = w;
         b->m_bmHeight = h;
         b->m_imgIndent = ViewIndent;
-        b->m_bmMul = (w - 19 - ViewIndent) / (double)log(b->m_bmKilHz / 2 / b->m_lLoFreq);
         bhc(b);
     }
 
@@ -118,15 +118,17 @@ internal partial class Module1 {
         }
         var dc = (WTL.ou*)b->m_pMemDCs;
         int w = b->m_bmWidth, h = b->m_bmHeight, bottom = h - LabelHeight;
+        // The axis scale follows the sample rate, which may have changed since the last redraw.
+        b->m_bmMul = (w - 19 - b->m_imgIndent) / (double)log(b->m_bmKilHz / 2 / b->m_lLoFreq);
         tagRECT rc = new tagRECT { right = w, bottom = h };
         Fill(dc, &rc, b->m_clrBackground);
         DcSetTextColor(dc, b->m_clrAxesText);
         DcSetBkColor(dc, b->m_clrBackground);
         for (int i = 0, f; (f = GetFreq(i)) <= b->m_bmKilHz / 2; i++) {
             int x = bfw(b, log(f / (float)b->m_lLoFreq));
-            // GetFreq gives 10, 100, 1000, ... at every ninth index. Lines are filled one (grid)
-            // or two (thick) pixels wide, so no pen stays selected into the DC.
-            bool decade = i % 9 == 0;
+            // GetFreq gives the decades 10, 100, 1000 and 10000 at indices 0, 9, 18 and 27. Lines
+            // are filled one (grid) or two (thick) pixels wide, so no pen stays selected into the DC.
+            bool decade = i % 9 == 0 && i <= 27;
             rc = new tagRECT { left = x, right = x + (decade ? 2 : 1), bottom = bottom };
             Fill(dc, &rc, decade ? b->m_clrThick : b->m_clrGridLines);
             if (decade) {
