@@ -148,6 +148,66 @@ public unsafe class SpectrumViewTests
     }
 
     [Fact]
+    public void WtlWrappersDrawThroughGdiAndDeleteOnlyWhatIsFree()
+    {
+        int alive = Module1.GdiObjectsAlive();
+        var dc = Native.New<WTL.ou>();
+        var pen = Native.New<WTL.pa>();
+        var font = Native.New<WTL.pc>();
+        var bmp = Native.New<WTL.ov>();
+        var brush = Native.New<WTL.pb>();
+        HDC__* h = Module1.DcCreateCompatible(dc, null);
+        HPEN__* old = Module1.DcSelectPen(dc, Module1.PenCreate(pen, 0, 1, 0x00FF00));
+        Module1.DcSelectFont(dc, Module1.FontCreateIndirect(font, Native.New<tagLOGFONTA>()));
+        Module1.DcSelectBitmap(dc, Module1.BitmapCreateCompatible(bmp, h, 8, 8));
+        Module1.DcSetTextColor(dc, 0x0000FF);
+        Module1.GdiLog.Clear();
+        tagPOINT* pts = stackalloc tagPOINT[] { new() { x = 1, y = 2 }, new() { x = 3, y = 4 } };
+        var rc = new tagRECT { right = 8, bottom = 8 };
+        Module1.DcMoveTo(dc, 1, 2, null);
+        Module1.DcLineTo(dc, 3, 4);
+        Module1.DcPolyline(dc, pts, 2);
+        Module1.DcFillRect(dc, &rc, Module1.BrushCreateSolid(brush, 0x123456));
+        tagSIZE measured, given;
+        fixed (byte* text = "abc\0"u8)
+        {
+            // A count of -1 measures the string.
+            Module1.DcTextOut(dc, 5, 6, (sbyte*)text, -1);
+            Module1.DcGetTextExtent(dc, (sbyte*)text, -1, &measured);
+            Module1.DcGetTextExtent(dc, (sbyte*)text, 3, &given);
+        }
+        Assert.Equal((given.cx, given.cy), (measured.cx, measured.cy));
+        Assert.All(Module1.GdiLog, g => Assert.Equal((int)h, g.Dc));
+        Assert.Equal(new[] { ("MoveToEx", 0x00FF00u), ("LineTo", 0x00FF00u), ("Polyline", 0x00FF00u), ("FillRect", 0x123456u), ("TextOutA", 0x0000FFu) },
+            Module1.GdiLog.Select(g => (g.Function, g.Color)));
+        Assert.Equal("abc", Module1.GdiLog[4].Text);
+        Assert.Equal(new[] { 1, 2, 3, 4 }, Module1.GdiLog[2].Args);
+
+        // Objects selected into the live DC are refused and keep their handle; free ones are deleted and cleared.
+        Assert.Equal(0, Module1.PenDelete(pen));
+        Module1.FontDestroy(font);
+        Assert.Equal(0, Module1.BitmapDelete(bmp));
+        Assert.True(*(int*)pen != 0 && *(int*)font != 0 && *(int*)bmp != 0);
+        Module1.BrushDestroy(brush);
+        Module1.DcSelectPen(dc, old);
+        Assert.Equal(1, Module1.PenDelete(pen));
+        Assert.True(*(int*)pen == 0 && *(int*)brush == 0);
+
+        // A detached DC is the caller's: destroying the wrapper deletes nothing.
+        var other = Module1.DcInit(Native.New<WTL.ou>(), h);
+        Assert.True(Module1.DcDetach(other) == h);
+        Module1.DcDestroy(other);
+        Assert.Equal(1, Module1.DcLineTo(dc, 0, 0));
+        Module1.DcDestroy(dc);
+        Module1.DcDestroy(dc);
+        Assert.Equal(0, Module1.DcLineTo(dc, 0, 0));
+        Module1.FontDestroy(font);
+        Module1.BitmapDestroy(bmp);
+        Assert.True(*(int*)font == 0 && *(int*)bmp == 0);
+        Assert.Equal(alive, Module1.GdiObjectsAlive());
+    }
+
+    [Fact]
     public void SpectrumMaths()
     {
         var f = Module1.FftInit(Native.New<FFT>());
