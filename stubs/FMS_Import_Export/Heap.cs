@@ -37,11 +37,11 @@ internal unsafe partial class Module1
 
     internal static void* malloc(uint size)
     {
-        int capacity = (int)((System.Math.Max(size, 1u) + 15u) & ~15u);
         if (size > HeapSize)
         {
             return null;
         }
+        int capacity = (int)((System.Math.Max(size, 1u) + 15u) & ~15u);
         lock (heapLock)
         {
             nint block;
