@@ -55,11 +55,7 @@ unsafe
     }
     Module1.FftAmplitude(fft, x, a);
     Module1.FftToDb(fft, a);
-    var spectrum = new float[33];
-    for (int k = 0; k <= 32; k++)
-    {
-        spectrum[k] = a[k];
-    }
+    var spectrum = new ReadOnlySpan<float>(a, 33).ToArray();
     var peaks = Enumerable.Range(1, 31).Where(k => spectrum[k] > spectrum[k - 1] && spectrum[k] >= spectrum[k + 1]);
     foreach (int k in peaks.OrderByDescending(k => spectrum[k]).Take(2).Order())
     {

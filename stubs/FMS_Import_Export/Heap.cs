@@ -82,16 +82,11 @@ internal unsafe partial class Module1
     /// <summary>Resizes a block; the old contents are kept and any bytes added are zeroed.</summary>
     internal static void* _recalloc(void* memblock, uint num, uint size)
     {
-        ulong total = (ulong)num * size;
-        if (total > uint.MaxValue)
-        {
-            return null;
-        }
         void* p = calloc(num, size);
         if (p != null && memblock != null)
         {
-            uint old = *(uint*)((byte*)memblock - 4);
-            System.Buffer.MemoryCopy(memblock, p, total, System.Math.Min(old, (uint)total));
+            uint total = num * size, old = *(uint*)((byte*)memblock - 4);
+            System.Buffer.MemoryCopy(memblock, p, total, System.Math.Min(old, total));
             free(memblock);
         }
         return p;
