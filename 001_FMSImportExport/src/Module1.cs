@@ -455,7 +455,7 @@ internal partial class Module1
                 break;
             }
             num++;
-        } while (num < 8);
+        } while (num < 9);
         return num2 >> 1;
     }
     /// <summary>
