@@ -11,7 +11,7 @@ internal static unsafe class Native
     public static T* New<T>() where T : unmanaged => (T*)Module1.calloc(1, (uint)sizeof(T));
 
     /// <summary>
-    /// The address of one of Module1's private helpers (those of src/FMS_Import_Export/Module1.cs),
+    /// The address of one of Module1's private helpers (those of src/Module1.AtlHelpers.cs),
     /// to be called through a function pointer of the same signature.
     /// </summary>
     public static nint Fn(string name, params Type[] parameters) =>
