@@ -6,7 +6,7 @@ using System.Threading.Tasks;
 using ATL;
 using Xunit;
 
-// Job 12: the ATL runtime helpers the module was compiled with.
+// The ATL runtime helpers the module was compiled with.
 public unsafe class AtlRuntimeTests
 {
     const int E_FAIL = -2147467259;

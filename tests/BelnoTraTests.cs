@@ -1,12 +1,12 @@
-extern alias Part002;
+extern alias BelnoTraAssembly;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
-using Part002::BelnoTra;
+using BelnoTraAssembly::BelnoTra;
 using Xunit;
-using Engine = Part002::Module1;
+using Engine = BelnoTraAssembly::Module1;
 
 public class BelnoTraTests
 {

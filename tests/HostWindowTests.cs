@@ -4,7 +4,7 @@ using BelnoTra.SpectrumViewNet;
 using Xunit;
 using static Module1;
 
-// Jobs 9-11: control extent, About box, host-window helpers.
+// Control extent, About box, host-window helpers.
 public unsafe class HostWindowTests
 {
     const int E_POINTER = -2147467261, E_FAIL = -2147467259, GWL_WNDPROC = -4;
