@@ -114,31 +114,31 @@ namespace BelnoTra
         public event __Delegate_OnRing OnRing;
 
         /// <summary>
-        /// Raises OnRing. The caller supplies the sender in i1, so the sender is not necessarily
+        /// Raises OnRing. The caller supplies the sender, so it is not necessarily
         /// this component.
         /// </summary>
-        protected void raise_OnRing(object i1, OnRingArgs i2)
+        protected void raise_OnRing(object sender, OnRingArgs e)
         {
             // Copying the event to a local first means a handler removed on another thread between
             // the null check and the call cannot leave a null delegate to invoke. Every raise_
             // method below uses this same pattern. Handlers run synchronously on the calling
             // thread, in subscription order. An exception thrown by one handler propagates to the
             // caller, and the handlers after it do not run.
-            BelnoTraCtl.__Delegate_OnRing gh = OnRing;
-            if ((gh != null))
+            BelnoTraCtl.__Delegate_OnRing handler = OnRing;
+            if ((handler != null))
             {
-                gh(i1, i2);
+                handler(sender, e);
             }
         }
         
         public event __Delegate_OnDTMF OnDTMF;
 
-        protected void raise_OnDTMF(object i1, OnDTMFArgs i2)
+        protected void raise_OnDTMF(object sender, OnDTMFArgs e)
         {
-            BelnoTraCtl.__Delegate_OnDTMF gh = OnDTMF;
-            if ((gh != null))
+            BelnoTraCtl.__Delegate_OnDTMF handler = OnDTMF;
+            if ((handler != null))
             {
-                gh(i1, i2);
+                handler(sender, e);
             }
         }
         
@@ -149,452 +149,452 @@ namespace BelnoTra
         /// therefore cannot tell these notifications apart by argument type and has to subscribe to
         /// each event separately.
         /// </summary>
-        protected void raise_OnDTMFTimeOut(object i1, OnReferCallArgs i2)
+        protected void raise_OnDTMFTimeOut(object sender, OnReferCallArgs e)
         {
-            BelnoTraCtl.__Delegate_OnDTMFTimeOut gh = OnDTMFTimeOut;
-            if ((gh != null))
+            BelnoTraCtl.__Delegate_OnDTMFTimeOut handler = OnDTMFTimeOut;
+            if ((handler != null))
             {
-                gh(i1, i2);
+                handler(sender, e);
             }
         }
         
         public event __Delegate_OnConnected OnConnected;
 
-        protected void raise_OnConnected(object i1, OnConnectedArgs i2)
+        protected void raise_OnConnected(object sender, OnConnectedArgs e)
         {
-            BelnoTraCtl.__Delegate_OnConnected gh = OnConnected;
-            if ((gh != null))
+            BelnoTraCtl.__Delegate_OnConnected handler = OnConnected;
+            if ((handler != null))
             {
-                gh(i1, i2);
+                handler(sender, e);
             }
         }
         
         public event __Delegate_OnIdle OnIdle;
 
-        protected void raise_OnIdle(object i1, OnReferCallArgs i2)
+        protected void raise_OnIdle(object sender, OnReferCallArgs e)
         {
-            BelnoTraCtl.__Delegate_OnIdle gh = OnIdle;
-            if ((gh != null))
+            BelnoTraCtl.__Delegate_OnIdle handler = OnIdle;
+            if ((handler != null))
             {
-                gh(i1, i2);
+                handler(sender, e);
             }
         }
         
         public event __Delegate_OnDebug OnDebug;
 
-        protected void raise_OnDebug(object i1, OnDebugArgs i2)
+        protected void raise_OnDebug(object sender, OnDebugArgs e)
         {
-            BelnoTraCtl.__Delegate_OnDebug gh = OnDebug;
-            if ((gh != null))
+            BelnoTraCtl.__Delegate_OnDebug handler = OnDebug;
+            if ((handler != null))
             {
-                gh(i1, i2);
+                handler(sender, e);
             }
         }
         
         public event __Delegate_OnError OnError;
 
-        protected void raise_OnError(object i1, OnErrorArgs i2)
+        protected void raise_OnError(object sender, OnErrorArgs e)
         {
-            BelnoTraCtl.__Delegate_OnError gh = OnError;
-            if ((gh != null))
+            BelnoTraCtl.__Delegate_OnError handler = OnError;
+            if ((handler != null))
             {
-                gh(i1, i2);
+                handler(sender, e);
             }
         }
         
         public event __Delegate_OnDisConnected OnDisConnected;
 
-        protected void raise_OnDisConnected(object i1, OnDisConnectedArgs i2)
+        protected void raise_OnDisConnected(object sender, OnDisConnectedArgs e)
         {
-            BelnoTraCtl.__Delegate_OnDisConnected gh = OnDisConnected;
-            if ((gh != null))
+            BelnoTraCtl.__Delegate_OnDisConnected handler = OnDisConnected;
+            if ((handler != null))
             {
-                gh(i1, i2);
+                handler(sender, e);
             }
         }
         
         public event __Delegate_OnCallStateChange OnCallStateChange;
 
-        protected void raise_OnCallStateChange(object i1, OnCallStateChangeArgs i2)
+        protected void raise_OnCallStateChange(object sender, OnCallStateChangeArgs e)
         {
-            BelnoTraCtl.__Delegate_OnCallStateChange gh = OnCallStateChange;
-            if ((gh != null))
+            BelnoTraCtl.__Delegate_OnCallStateChange handler = OnCallStateChange;
+            if ((handler != null))
             {
-                gh(i1, i2);
+                handler(sender, e);
             }
         }
         
         public event __Delegate_OnCallerID OnCallerID;
 
-        protected void raise_OnCallerID(object i1, OnCallerIDArgs i2)
+        protected void raise_OnCallerID(object sender, OnCallerIDArgs e)
         {
-            BelnoTraCtl.__Delegate_OnCallerID gh = OnCallerID;
-            if ((gh != null))
+            BelnoTraCtl.__Delegate_OnCallerID handler = OnCallerID;
+            if ((handler != null))
             {
-                gh(i1, i2);
+                handler(sender, e);
             }
         }
         
         public event __Delegate_OnHold OnHold;
 
-        protected void raise_OnHold(object i1, OnReferCallArgs i2)
+        protected void raise_OnHold(object sender, OnReferCallArgs e)
         {
-            BelnoTraCtl.__Delegate_OnHold gh = OnHold;
-            if ((gh != null))
+            BelnoTraCtl.__Delegate_OnHold handler = OnHold;
+            if ((handler != null))
             {
-                gh(i1, i2);
+                handler(sender, e);
             }
         }
         
         public event __Delegate_OnInfo OnInfo;
 
-        protected void raise_OnInfo(object i1, OnInfoArgs i2)
+        protected void raise_OnInfo(object sender, OnInfoArgs e)
         {
-            BelnoTraCtl.__Delegate_OnInfo gh = OnInfo;
-            if ((gh != null))
+            BelnoTraCtl.__Delegate_OnInfo handler = OnInfo;
+            if ((handler != null))
             {
-                gh(i1, i2);
+                handler(sender, e);
             }
         }
         
         public event __Delegate_OnGenerateComplete OnGenerateComplete;
 
-        protected void raise_OnGenerateComplete(object i1, OnGenerateCompleteArgs i2)
+        protected void raise_OnGenerateComplete(object sender, OnGenerateCompleteArgs e)
         {
-            BelnoTraCtl.__Delegate_OnGenerateComplete gh = OnGenerateComplete;
-            if ((gh != null))
+            BelnoTraCtl.__Delegate_OnGenerateComplete handler = OnGenerateComplete;
+            if ((handler != null))
             {
-                gh(i1, i2);
+                handler(sender, e);
             }
         }
         
         public event __Delegate_OnMonitorMedia OnMonitorMedia;
 
-        protected void raise_OnMonitorMedia(object i1, OnMonitorMediaArgs i2)
+        protected void raise_OnMonitorMedia(object sender, OnMonitorMediaArgs e)
         {
-            BelnoTraCtl.__Delegate_OnMonitorMedia gh = OnMonitorMedia;
-            if ((gh != null))
+            BelnoTraCtl.__Delegate_OnMonitorMedia handler = OnMonitorMedia;
+            if ((handler != null))
             {
-                gh(i1, i2);
+                handler(sender, e);
             }
         }
         
         public event __Delegate_OnPlayBackComplete OnPlayBackComplete;
 
-        protected void raise_OnPlayBackComplete(object i1, OnReferCallArgs i2)
+        protected void raise_OnPlayBackComplete(object sender, OnReferCallArgs e)
         {
-            BelnoTraCtl.__Delegate_OnPlayBackComplete gh = OnPlayBackComplete;
-            if ((gh != null))
+            BelnoTraCtl.__Delegate_OnPlayBackComplete handler = OnPlayBackComplete;
+            if ((handler != null))
             {
-                gh(i1, i2);
+                handler(sender, e);
             }
         }
         
         public event __Delegate_OnNewCall OnNewCall;
 
-        protected void raise_OnNewCall(object i1, OnReferCallArgs i2)
+        protected void raise_OnNewCall(object sender, OnReferCallArgs e)
         {
-            BelnoTraCtl.__Delegate_OnNewCall gh = OnNewCall;
-            if ((gh != null))
+            BelnoTraCtl.__Delegate_OnNewCall handler = OnNewCall;
+            if ((handler != null))
             {
-                gh(i1, i2);
+                handler(sender, e);
             }
         }
         
         public event __Delegate_OnRecordComplete OnRecordComplete;
 
-        protected void raise_OnRecordComplete(object i1, OnReferCallArgs i2)
+        protected void raise_OnRecordComplete(object sender, OnReferCallArgs e)
         {
-            BelnoTraCtl.__Delegate_OnRecordComplete gh = OnRecordComplete;
-            if ((gh != null))
+            BelnoTraCtl.__Delegate_OnRecordComplete handler = OnRecordComplete;
+            if ((handler != null))
             {
-                gh(i1, i2);
+                handler(sender, e);
             }
         }
         
         public event __Delegate_OnBusy OnBusy;
 
-        protected void raise_OnBusy(object i1, OnBusyArgs i2)
+        protected void raise_OnBusy(object sender, OnBusyArgs e)
         {
-            BelnoTraCtl.__Delegate_OnBusy gh = OnBusy;
-            if ((gh != null))
+            BelnoTraCtl.__Delegate_OnBusy handler = OnBusy;
+            if ((handler != null))
             {
-                gh(i1, i2);
+                handler(sender, e);
             }
         }
         
         public event __Delegate_OnDialTone OnDialTone;
 
-        protected void raise_OnDialTone(object i1, OnDialToneArgs i2)
+        protected void raise_OnDialTone(object sender, OnDialToneArgs e)
         {
-            BelnoTraCtl.__Delegate_OnDialTone gh = OnDialTone;
-            if ((gh != null))
+            BelnoTraCtl.__Delegate_OnDialTone handler = OnDialTone;
+            if ((handler != null))
             {
-                gh(i1, i2);
+                handler(sender, e);
             }
         }
         
         public event __Delegate_OnOffering OnOffering;
 
-        protected void raise_OnOffering(object i1, OnOfferingArgs i2)
+        protected void raise_OnOffering(object sender, OnOfferingArgs e)
         {
-            BelnoTraCtl.__Delegate_OnOffering gh = OnOffering;
-            if ((gh != null))
+            BelnoTraCtl.__Delegate_OnOffering handler = OnOffering;
+            if ((handler != null))
             {
-                gh(i1, i2);
+                handler(sender, e);
             }
         }
         
         public event __Delegate_OnRecordTimeOut OnRecordTimeOut;
 
-        protected void raise_OnRecordTimeOut(object i1, OnReferCallArgs i2)
+        protected void raise_OnRecordTimeOut(object sender, OnReferCallArgs e)
         {
-            BelnoTraCtl.__Delegate_OnRecordTimeOut gh = OnRecordTimeOut;
-            if ((gh != null))
+            BelnoTraCtl.__Delegate_OnRecordTimeOut handler = OnRecordTimeOut;
+            if ((handler != null))
             {
-                gh(i1, i2);
+                handler(sender, e);
             }
         }
         
         public event __Delegate_OnSpeakState OnSpeakState;
 
-        protected void raise_OnSpeakState(object i1, OnSpeakStateArgs i2)
+        protected void raise_OnSpeakState(object sender, OnSpeakStateArgs e)
         {
-            BelnoTraCtl.__Delegate_OnSpeakState gh = OnSpeakState;
-            if ((gh != null))
+            BelnoTraCtl.__Delegate_OnSpeakState handler = OnSpeakState;
+            if ((handler != null))
             {
-                gh(i1, i2);
+                handler(sender, e);
             }
         }
         
         public event __Delegate_OnSpeechRecognition OnSpeechRecognition;
 
-        protected void raise_OnSpeechRecognition(object i1, OnSpeechRecognitionArgs i2)
+        protected void raise_OnSpeechRecognition(object sender, OnSpeechRecognitionArgs e)
         {
-            BelnoTraCtl.__Delegate_OnSpeechRecognition gh = OnSpeechRecognition;
-            if ((gh != null))
+            BelnoTraCtl.__Delegate_OnSpeechRecognition handler = OnSpeechRecognition;
+            if ((handler != null))
             {
-                gh(i1, i2);
+                handler(sender, e);
             }
         }
         
         public event __Delegate_OnCallInfoChanged OnCallInfoChanged;
 
-        protected void raise_OnCallInfoChanged(object i1, OnCallInfoChangedArgs i2)
+        protected void raise_OnCallInfoChanged(object sender, OnCallInfoChangedArgs e)
         {
-            BelnoTraCtl.__Delegate_OnCallInfoChanged gh = OnCallInfoChanged;
-            if ((gh != null))
+            BelnoTraCtl.__Delegate_OnCallInfoChanged handler = OnCallInfoChanged;
+            if ((handler != null))
             {
-                gh(i1, i2);
+                handler(sender, e);
             }
         }
         
         public event __Delegate_OnSetupTransferExComplete OnSetupTransferExComplete;
 
-        protected void raise_OnSetupTransferExComplete(object i1, OnSetupTransferExCompleteArgs i2)
+        protected void raise_OnSetupTransferExComplete(object sender, OnSetupTransferExCompleteArgs e)
         {
-            BelnoTraCtl.__Delegate_OnSetupTransferExComplete gh = OnSetupTransferExComplete;
-            if ((gh != null))
+            BelnoTraCtl.__Delegate_OnSetupTransferExComplete handler = OnSetupTransferExComplete;
+            if ((handler != null))
             {
-                gh(i1, i2);
+                handler(sender, e);
             }
         }
         
         public event __Delegate_OnGatherDigitsTerminated OnGatherDigitsTerminated;
 
-        protected void raise_OnGatherDigitsTerminated(object i1, OnGatherDigitsTerminatedArgs i2)
+        protected void raise_OnGatherDigitsTerminated(object sender, OnGatherDigitsTerminatedArgs e)
         {
-            BelnoTraCtl.__Delegate_OnGatherDigitsTerminated gh = OnGatherDigitsTerminated;
-            if ((gh != null))
+            BelnoTraCtl.__Delegate_OnGatherDigitsTerminated handler = OnGatherDigitsTerminated;
+            if ((handler != null))
             {
-                gh(i1, i2);
+                handler(sender, e);
             }
         }
         
         public event __Delegate_OnSilence OnSilence;
 
-        protected void raise_OnSilence(object i1, OnReferCallArgs i2)
+        protected void raise_OnSilence(object sender, OnReferCallArgs e)
         {
-            BelnoTraCtl.__Delegate_OnSilence gh = OnSilence;
-            if ((gh != null))
+            BelnoTraCtl.__Delegate_OnSilence handler = OnSilence;
+            if ((handler != null))
             {
-                gh(i1, i2);
+                handler(sender, e);
             }
         }
         
         public event __Delegate_OnWaveInBuffer OnWaveInBuffer;
 
-        protected void raise_OnWaveInBuffer(object i1, OnWaveInBufferArgs i2)
+        protected void raise_OnWaveInBuffer(object sender, OnWaveInBufferArgs e)
         {
-            BelnoTraCtl.__Delegate_OnWaveInBuffer gh = OnWaveInBuffer;
-            if ((gh != null))
+            BelnoTraCtl.__Delegate_OnWaveInBuffer handler = OnWaveInBuffer;
+            if ((handler != null))
             {
-                gh(i1, i2);
+                handler(sender, e);
             }
         }
         
         public event __Delegate_OnWaveOutBuffer OnWaveOutBuffer;
 
-        protected void raise_OnWaveOutBuffer(object i1, OnWaveOutBufferArgs i2)
+        protected void raise_OnWaveOutBuffer(object sender, OnWaveOutBufferArgs e)
         {
-            BelnoTraCtl.__Delegate_OnWaveOutBuffer gh = OnWaveOutBuffer;
-            if ((gh != null))
+            BelnoTraCtl.__Delegate_OnWaveOutBuffer handler = OnWaveOutBuffer;
+            if ((handler != null))
             {
-                gh(i1, i2);
+                handler(sender, e);
             }
         }
         
         public event __Delegate_OnPhoneDevSpecific OnPhoneDevSpecific;
 
-        protected void raise_OnPhoneDevSpecific(object i1, OnPhoneDevSpecificArgs i2)
+        protected void raise_OnPhoneDevSpecific(object sender, OnPhoneDevSpecificArgs e)
         {
-            BelnoTraCtl.__Delegate_OnPhoneDevSpecific gh = OnPhoneDevSpecific;
-            if ((gh != null))
+            BelnoTraCtl.__Delegate_OnPhoneDevSpecific handler = OnPhoneDevSpecific;
+            if ((handler != null))
             {
-                gh(i1, i2);
+                handler(sender, e);
             }
         }
         
         public event __Delegate_OnDevSpecific OnDevSpecific;
 
-        protected void raise_OnDevSpecific(object i1, OnDevSpecificArgs i2)
+        protected void raise_OnDevSpecific(object sender, OnDevSpecificArgs e)
         {
-            BelnoTraCtl.__Delegate_OnDevSpecific gh = OnDevSpecific;
-            if ((gh != null))
+            BelnoTraCtl.__Delegate_OnDevSpecific handler = OnDevSpecific;
+            if ((handler != null))
             {
-                gh(i1, i2);
+                handler(sender, e);
             }
         }
         
         public event __Delegate_OnDevSpecificFeature OnDevSpecificFeature;
 
-        protected void raise_OnDevSpecificFeature(object i1, OnDevSpecificFeatureArgs i2)
+        protected void raise_OnDevSpecificFeature(object sender, OnDevSpecificFeatureArgs e)
         {
-            BelnoTraCtl.__Delegate_OnDevSpecificFeature gh = OnDevSpecificFeature;
-            if ((gh != null))
+            BelnoTraCtl.__Delegate_OnDevSpecificFeature handler = OnDevSpecificFeature;
+            if ((handler != null))
             {
-                gh(i1, i2);
+                handler(sender, e);
             }
         }
         
         public event __Delegate_OnRequestMakeCall OnRequestMakeCall;
 
-        protected void raise_OnRequestMakeCall(object i1, OnRequestMakeCallArgs i2)
+        protected void raise_OnRequestMakeCall(object sender, OnRequestMakeCallArgs e)
         {
-            BelnoTraCtl.__Delegate_OnRequestMakeCall gh = OnRequestMakeCall;
-            if ((gh != null))
+            BelnoTraCtl.__Delegate_OnRequestMakeCall handler = OnRequestMakeCall;
+            if ((handler != null))
             {
-                gh(i1, i2);
+                handler(sender, e);
             }
         }
         
         public event __Delegate_OnDataPassThrough OnDataPassThrough;
 
-        protected void raise_OnDataPassThrough(object i1, OnDataPassThroughArgs i2)
+        protected void raise_OnDataPassThrough(object sender, OnDataPassThroughArgs e)
         {
-            BelnoTraCtl.__Delegate_OnDataPassThrough gh = OnDataPassThrough;
-            if ((gh != null))
+            BelnoTraCtl.__Delegate_OnDataPassThrough handler = OnDataPassThrough;
+            if ((handler != null))
             {
-                gh(i1, i2);
+                handler(sender, e);
             }
         }
         
         public event __Delegate_OnDeviceStateChanged OnDeviceStateChanged;
 
-        protected void raise_OnDeviceStateChanged(object i1, OnDeviceStateChangedArgs i2)
+        protected void raise_OnDeviceStateChanged(object sender, OnDeviceStateChangedArgs e)
         {
-            BelnoTraCtl.__Delegate_OnDeviceStateChanged gh = OnDeviceStateChanged;
-            if ((gh != null))
+            BelnoTraCtl.__Delegate_OnDeviceStateChanged handler = OnDeviceStateChanged;
+            if ((handler != null))
             {
-                gh(i1, i2);
+                handler(sender, e);
             }
         }
         
         public event __Delegate_OnSilenceStart OnSilenceStart;
 
-        protected void raise_OnSilenceStart(object i1, OnSilenceStartArgs i2)
+        protected void raise_OnSilenceStart(object sender, OnSilenceStartArgs e)
         {
-            BelnoTraCtl.__Delegate_OnSilenceStart gh = OnSilenceStart;
-            if ((gh != null))
+            BelnoTraCtl.__Delegate_OnSilenceStart handler = OnSilenceStart;
+            if ((handler != null))
             {
-                gh(i1, i2);
+                handler(sender, e);
             }
         }
         
         public event __Delegate_OnSilenceEnd OnSilenceEnd;
 
-        protected void raise_OnSilenceEnd(object i1, OnSilenceEndArgs i2)
+        protected void raise_OnSilenceEnd(object sender, OnSilenceEndArgs e)
         {
-            BelnoTraCtl.__Delegate_OnSilenceEnd gh = OnSilenceEnd;
-            if ((gh != null))
+            BelnoTraCtl.__Delegate_OnSilenceEnd handler = OnSilenceEnd;
+            if ((handler != null))
             {
-                gh(i1, i2);
+                handler(sender, e);
             }
         }
         
         public event __Delegate_OnFrequencyDetected OnFrequencyDetected;
 
-        protected void raise_OnFrequencyDetected(object i1, OnFrequencyDetectedArgs i2)
+        protected void raise_OnFrequencyDetected(object sender, OnFrequencyDetectedArgs e)
         {
-            BelnoTraCtl.__Delegate_OnFrequencyDetected gh = OnFrequencyDetected;
-            if ((gh != null))
+            BelnoTraCtl.__Delegate_OnFrequencyDetected handler = OnFrequencyDetected;
+            if ((handler != null))
             {
-                gh(i1, i2);
+                handler(sender, e);
             }
         }
         
         public event __Delegate_OnFrequencyData OnFrequencyData;
 
-        protected void raise_OnFrequencyData(object i1, OnReferCallArgs i2)
+        protected void raise_OnFrequencyData(object sender, OnReferCallArgs e)
         {
-            BelnoTraCtl.__Delegate_OnFrequencyData gh = OnFrequencyData;
-            if ((gh != null))
+            BelnoTraCtl.__Delegate_OnFrequencyData handler = OnFrequencyData;
+            if ((handler != null))
             {
-                gh(i1, i2);
+                handler(sender, e);
             }
         }
         
         public event __Delegate_OnPhoneStateChanged OnPhoneStateChanged;
 
-        protected void raise_OnPhoneStateChanged(object i1, OnPhoneStateChangedArgs i2)
+        protected void raise_OnPhoneStateChanged(object sender, OnPhoneStateChangedArgs e)
         {
-            BelnoTraCtl.__Delegate_OnPhoneStateChanged gh = OnPhoneStateChanged;
-            if ((gh != null))
+            BelnoTraCtl.__Delegate_OnPhoneStateChanged handler = OnPhoneStateChanged;
+            if ((handler != null))
             {
-                gh(i1, i2);
+                handler(sender, e);
             }
         }
         
         public event __Delegate_OnTTYDetection OnTTYDetection;
 
-        protected void raise_OnTTYDetection(object i1, OnTTYDetectionArgs i2)
+        protected void raise_OnTTYDetection(object sender, OnTTYDetectionArgs e)
         {
-            BelnoTraCtl.__Delegate_OnTTYDetection gh = OnTTYDetection;
-            if ((gh != null))
+            BelnoTraCtl.__Delegate_OnTTYDetection handler = OnTTYDetection;
+            if ((handler != null))
             {
-                gh(i1, i2);
+                handler(sender, e);
             }
         }
         
         public event __Delegate_OnLineReply OnLineReply;
 
-        protected void raise_OnLineReply(object i1, OnLineReplyArgs i2)
+        protected void raise_OnLineReply(object sender, OnLineReplyArgs e)
         {
-            BelnoTraCtl.__Delegate_OnLineReply gh = OnLineReply;
-            if ((gh != null))
+            BelnoTraCtl.__Delegate_OnLineReply handler = OnLineReply;
+            if ((handler != null))
             {
-                gh(i1, i2);
+                handler(sender, e);
             }
         }
         
         public event __Delegate_OnToneDetected OnToneDetected;
 
-        protected void raise_OnToneDetected(object i1, OnToneDetectedArgs i2)
+        protected void raise_OnToneDetected(object sender, OnToneDetectedArgs e)
         {
-            BelnoTraCtl.__Delegate_OnToneDetected gh = OnToneDetected;
-            if ((gh != null))
+            BelnoTraCtl.__Delegate_OnToneDetected handler = OnToneDetected;
+            if ((handler != null))
             {
-                gh(i1, i2);
+                handler(sender, e);
             }
         }
         
@@ -604,100 +604,100 @@ namespace BelnoTra
         /// OnEndCall, OnLineDynamicCreate and OnLineDynamicRemove share OnReferLineArgs. As a
         /// result, these three events pass a line-level argument rather than a call-level one.
         /// </summary>
-        protected void raise_OnEndCall(object i1, OnReferLineArgs i2)
+        protected void raise_OnEndCall(object sender, OnReferLineArgs e)
         {
-            BelnoTraCtl.__Delegate_OnEndCall gh = OnEndCall;
-            if ((gh != null))
+            BelnoTraCtl.__Delegate_OnEndCall handler = OnEndCall;
+            if ((handler != null))
             {
-                gh(i1, i2);
+                handler(sender, e);
             }
         }
         
         public event __Delegate_OnSpecialInfo OnSpecialInfo;
 
-        protected void raise_OnSpecialInfo(object i1, OnSpecialInfoArgs i2)
+        protected void raise_OnSpecialInfo(object sender, OnSpecialInfoArgs e)
         {
-            BelnoTraCtl.__Delegate_OnSpecialInfo gh = OnSpecialInfo;
-            if ((gh != null))
+            BelnoTraCtl.__Delegate_OnSpecialInfo handler = OnSpecialInfo;
+            if ((handler != null))
             {
-                gh(i1, i2);
+                handler(sender, e);
             }
         }
         
         public event __Delegate_OnPhoneButton OnPhoneButton;
 
-        protected void raise_OnPhoneButton(object i1, OnPhoneButtonArgs i2)
+        protected void raise_OnPhoneButton(object sender, OnPhoneButtonArgs e)
         {
-            BelnoTraCtl.__Delegate_OnPhoneButton gh = OnPhoneButton;
-            if ((gh != null))
+            BelnoTraCtl.__Delegate_OnPhoneButton handler = OnPhoneButton;
+            if ((handler != null))
             {
-                gh(i1, i2);
+                handler(sender, e);
             }
         }
         
         public event __Delegate_OnLineDynamicCreate OnLineDynamicCreate;
 
-        protected void raise_OnLineDynamicCreate(object i1, OnReferLineArgs i2)
+        protected void raise_OnLineDynamicCreate(object sender, OnReferLineArgs e)
         {
-            BelnoTraCtl.__Delegate_OnLineDynamicCreate gh = OnLineDynamicCreate;
-            if ((gh != null))
+            BelnoTraCtl.__Delegate_OnLineDynamicCreate handler = OnLineDynamicCreate;
+            if ((handler != null))
             {
-                gh(i1, i2);
+                handler(sender, e);
             }
         }
         
         public event __Delegate_OnLineDynamicRemove OnLineDynamicRemove;
 
-        protected void raise_OnLineDynamicRemove(object i1, OnReferLineArgs i2)
+        protected void raise_OnLineDynamicRemove(object sender, OnReferLineArgs e)
         {
-            BelnoTraCtl.__Delegate_OnLineDynamicRemove gh = OnLineDynamicRemove;
-            if ((gh != null))
+            BelnoTraCtl.__Delegate_OnLineDynamicRemove handler = OnLineDynamicRemove;
+            if ((handler != null))
             {
-                gh(i1, i2);
+                handler(sender, e);
             }
         }
         
         public event __Delegate_OnPhoneDynamicCreate OnPhoneDynamicCreate;
 
-        protected void raise_OnPhoneDynamicCreate(object i1, OnPhoneDynamicCreateArgs i2)
+        protected void raise_OnPhoneDynamicCreate(object sender, OnPhoneDynamicCreateArgs e)
         {
-            BelnoTraCtl.__Delegate_OnPhoneDynamicCreate gh = OnPhoneDynamicCreate;
-            if ((gh != null))
+            BelnoTraCtl.__Delegate_OnPhoneDynamicCreate handler = OnPhoneDynamicCreate;
+            if ((handler != null))
             {
-                gh(i1, i2);
+                handler(sender, e);
             }
         }
         
         public event __Delegate_OnPhoneDynamicRemove OnPhoneDynamicRemove;
 
-        protected void raise_OnPhoneDynamicRemove(object i1, OnPhoneDynamicRemoveArgs i2)
+        protected void raise_OnPhoneDynamicRemove(object sender, OnPhoneDynamicRemoveArgs e)
         {
-            BelnoTraCtl.__Delegate_OnPhoneDynamicRemove gh = OnPhoneDynamicRemove;
-            if ((gh != null))
+            BelnoTraCtl.__Delegate_OnPhoneDynamicRemove handler = OnPhoneDynamicRemove;
+            if ((handler != null))
             {
-                gh(i1, i2);
+                handler(sender, e);
             }
         }
         
         public event __Delegate_OnAddressStateChange OnAddressStateChange;
 
-        protected void raise_OnAddressStateChange(object i1, OnAddressStateChangeArgs i2)
+        protected void raise_OnAddressStateChange(object sender, OnAddressStateChangeArgs e)
         {
-            BelnoTraCtl.__Delegate_OnAddressStateChange gh = OnAddressStateChange;
-            if ((gh != null))
+            BelnoTraCtl.__Delegate_OnAddressStateChange handler = OnAddressStateChange;
+            if ((handler != null))
             {
-                gh(i1, i2);
+                handler(sender, e);
             }
         }
         
         public event __Delegate_OnDataATCMDMode OnDataATCMDMode;
 
-        protected void raise_OnDataATCMDMode(object i1, OnDataATCMDModeArgs i2)
+        protected void raise_OnDataATCMDMode(object sender, OnDataATCMDModeArgs e)
         {
-            BelnoTraCtl.__Delegate_OnDataATCMDMode gh = OnDataATCMDMode;
-            if ((gh != null))
+            BelnoTraCtl.__Delegate_OnDataATCMDMode handler = OnDataATCMDMode;
+            if ((handler != null))
             {
-                gh(i1, i2);
+                handler(sender, e);
             }
         }
         
@@ -705,108 +705,108 @@ namespace BelnoTra
         /// The delegate types are nested inside the class. Code outside the class must refer to
         /// them as BelnoTraCtl.__Delegate_X.
         /// </summary>
-        public delegate void __Delegate_OnAddressStateChange(object p0, OnAddressStateChangeArgs p1);
+        public delegate void __Delegate_OnAddressStateChange(object sender, OnAddressStateChangeArgs e);
         
-        public delegate void __Delegate_OnBusy(object p0, OnBusyArgs p1);
+        public delegate void __Delegate_OnBusy(object sender, OnBusyArgs e);
         
-        public delegate void __Delegate_OnCallInfoChanged(object p0, OnCallInfoChangedArgs p1);
+        public delegate void __Delegate_OnCallInfoChanged(object sender, OnCallInfoChangedArgs e);
         
-        public delegate void __Delegate_OnCallStateChange(object p0, OnCallStateChangeArgs p1);
+        public delegate void __Delegate_OnCallStateChange(object sender, OnCallStateChangeArgs e);
         
-        public delegate void __Delegate_OnCallerID(object p0, OnCallerIDArgs p1);
+        public delegate void __Delegate_OnCallerID(object sender, OnCallerIDArgs e);
         
-        public delegate void __Delegate_OnConnected(object p0, OnConnectedArgs p1);
+        public delegate void __Delegate_OnConnected(object sender, OnConnectedArgs e);
         
-        public delegate void __Delegate_OnDTMF(object p0, OnDTMFArgs p1);
+        public delegate void __Delegate_OnDTMF(object sender, OnDTMFArgs e);
         
-        public delegate void __Delegate_OnDTMFTimeOut(object p0, OnReferCallArgs p1);
+        public delegate void __Delegate_OnDTMFTimeOut(object sender, OnReferCallArgs e);
         
-        public delegate void __Delegate_OnDataATCMDMode(object p0, OnDataATCMDModeArgs p1);
+        public delegate void __Delegate_OnDataATCMDMode(object sender, OnDataATCMDModeArgs e);
         
-        public delegate void __Delegate_OnDataPassThrough(object p0, OnDataPassThroughArgs p1);
+        public delegate void __Delegate_OnDataPassThrough(object sender, OnDataPassThroughArgs e);
         
-        public delegate void __Delegate_OnDebug(object p0, OnDebugArgs p1);
+        public delegate void __Delegate_OnDebug(object sender, OnDebugArgs e);
         
-        public delegate void __Delegate_OnDevSpecific(object p0, OnDevSpecificArgs p1);
+        public delegate void __Delegate_OnDevSpecific(object sender, OnDevSpecificArgs e);
         
-        public delegate void __Delegate_OnDevSpecificFeature(object p0, OnDevSpecificFeatureArgs p1);
+        public delegate void __Delegate_OnDevSpecificFeature(object sender, OnDevSpecificFeatureArgs e);
         
-        public delegate void __Delegate_OnDeviceStateChanged(object p0, OnDeviceStateChangedArgs p1);
+        public delegate void __Delegate_OnDeviceStateChanged(object sender, OnDeviceStateChangedArgs e);
         
-        public delegate void __Delegate_OnDialTone(object p0, OnDialToneArgs p1);
+        public delegate void __Delegate_OnDialTone(object sender, OnDialToneArgs e);
         
-        public delegate void __Delegate_OnDisConnected(object p0, OnDisConnectedArgs p1);
+        public delegate void __Delegate_OnDisConnected(object sender, OnDisConnectedArgs e);
         
-        public delegate void __Delegate_OnEndCall(object p0, OnReferLineArgs p1);
+        public delegate void __Delegate_OnEndCall(object sender, OnReferLineArgs e);
         
-        public delegate void __Delegate_OnError(object p0, OnErrorArgs p1);
+        public delegate void __Delegate_OnError(object sender, OnErrorArgs e);
         
-        public delegate void __Delegate_OnFrequencyData(object p0, OnReferCallArgs p1);
+        public delegate void __Delegate_OnFrequencyData(object sender, OnReferCallArgs e);
         
-        public delegate void __Delegate_OnFrequencyDetected(object p0, OnFrequencyDetectedArgs p1);
+        public delegate void __Delegate_OnFrequencyDetected(object sender, OnFrequencyDetectedArgs e);
         
-        public delegate void __Delegate_OnGatherDigitsTerminated(object p0, OnGatherDigitsTerminatedArgs p1);
+        public delegate void __Delegate_OnGatherDigitsTerminated(object sender, OnGatherDigitsTerminatedArgs e);
         
-        public delegate void __Delegate_OnGenerateComplete(object p0, OnGenerateCompleteArgs p1);
+        public delegate void __Delegate_OnGenerateComplete(object sender, OnGenerateCompleteArgs e);
         
-        public delegate void __Delegate_OnHold(object p0, OnReferCallArgs p1);
+        public delegate void __Delegate_OnHold(object sender, OnReferCallArgs e);
         
-        public delegate void __Delegate_OnIdle(object p0, OnReferCallArgs p1);
+        public delegate void __Delegate_OnIdle(object sender, OnReferCallArgs e);
         
-        public delegate void __Delegate_OnInfo(object p0, OnInfoArgs p1);
+        public delegate void __Delegate_OnInfo(object sender, OnInfoArgs e);
         
-        public delegate void __Delegate_OnLineDynamicCreate(object p0, OnReferLineArgs p1);
+        public delegate void __Delegate_OnLineDynamicCreate(object sender, OnReferLineArgs e);
         
-        public delegate void __Delegate_OnLineDynamicRemove(object p0, OnReferLineArgs p1);
+        public delegate void __Delegate_OnLineDynamicRemove(object sender, OnReferLineArgs e);
         
-        public delegate void __Delegate_OnLineReply(object p0, OnLineReplyArgs p1);
+        public delegate void __Delegate_OnLineReply(object sender, OnLineReplyArgs e);
         
-        public delegate void __Delegate_OnMonitorMedia(object p0, OnMonitorMediaArgs p1);
+        public delegate void __Delegate_OnMonitorMedia(object sender, OnMonitorMediaArgs e);
         
-        public delegate void __Delegate_OnNewCall(object p0, OnReferCallArgs p1);
+        public delegate void __Delegate_OnNewCall(object sender, OnReferCallArgs e);
         
-        public delegate void __Delegate_OnOffering(object p0, OnOfferingArgs p1);
+        public delegate void __Delegate_OnOffering(object sender, OnOfferingArgs e);
         
-        public delegate void __Delegate_OnPhoneButton(object p0, OnPhoneButtonArgs p1);
+        public delegate void __Delegate_OnPhoneButton(object sender, OnPhoneButtonArgs e);
         
-        public delegate void __Delegate_OnPhoneDevSpecific(object p0, OnPhoneDevSpecificArgs p1);
+        public delegate void __Delegate_OnPhoneDevSpecific(object sender, OnPhoneDevSpecificArgs e);
         
-        public delegate void __Delegate_OnPhoneDynamicCreate(object p0, OnPhoneDynamicCreateArgs p1);
+        public delegate void __Delegate_OnPhoneDynamicCreate(object sender, OnPhoneDynamicCreateArgs e);
         
-        public delegate void __Delegate_OnPhoneDynamicRemove(object p0, OnPhoneDynamicRemoveArgs p1);
+        public delegate void __Delegate_OnPhoneDynamicRemove(object sender, OnPhoneDynamicRemoveArgs e);
         
-        public delegate void __Delegate_OnPhoneStateChanged(object p0, OnPhoneStateChangedArgs p1);
+        public delegate void __Delegate_OnPhoneStateChanged(object sender, OnPhoneStateChangedArgs e);
         
-        public delegate void __Delegate_OnPlayBackComplete(object p0, OnReferCallArgs p1);
+        public delegate void __Delegate_OnPlayBackComplete(object sender, OnReferCallArgs e);
         
-        public delegate void __Delegate_OnRecordComplete(object p0, OnReferCallArgs p1);
+        public delegate void __Delegate_OnRecordComplete(object sender, OnReferCallArgs e);
         
-        public delegate void __Delegate_OnRecordTimeOut(object p0, OnReferCallArgs p1);
+        public delegate void __Delegate_OnRecordTimeOut(object sender, OnReferCallArgs e);
         
-        public delegate void __Delegate_OnRequestMakeCall(object p0, OnRequestMakeCallArgs p1);
+        public delegate void __Delegate_OnRequestMakeCall(object sender, OnRequestMakeCallArgs e);
         
-        public delegate void __Delegate_OnRing(object p0, OnRingArgs p1);
+        public delegate void __Delegate_OnRing(object sender, OnRingArgs e);
         
-        public delegate void __Delegate_OnSetupTransferExComplete(object p0, OnSetupTransferExCompleteArgs p1);
+        public delegate void __Delegate_OnSetupTransferExComplete(object sender, OnSetupTransferExCompleteArgs e);
         
-        public delegate void __Delegate_OnSilence(object p0, OnReferCallArgs p1);
+        public delegate void __Delegate_OnSilence(object sender, OnReferCallArgs e);
         
-        public delegate void __Delegate_OnSilenceEnd(object p0, OnSilenceEndArgs p1);
+        public delegate void __Delegate_OnSilenceEnd(object sender, OnSilenceEndArgs e);
         
-        public delegate void __Delegate_OnSilenceStart(object p0, OnSilenceStartArgs p1);
+        public delegate void __Delegate_OnSilenceStart(object sender, OnSilenceStartArgs e);
         
-        public delegate void __Delegate_OnSpeakState(object p0, OnSpeakStateArgs p1);
+        public delegate void __Delegate_OnSpeakState(object sender, OnSpeakStateArgs e);
         
-        public delegate void __Delegate_OnSpecialInfo(object p0, OnSpecialInfoArgs p1);
+        public delegate void __Delegate_OnSpecialInfo(object sender, OnSpecialInfoArgs e);
         
-        public delegate void __Delegate_OnSpeechRecognition(object p0, OnSpeechRecognitionArgs p1);
+        public delegate void __Delegate_OnSpeechRecognition(object sender, OnSpeechRecognitionArgs e);
         
-        public delegate void __Delegate_OnTTYDetection(object p0, OnTTYDetectionArgs p1);
+        public delegate void __Delegate_OnTTYDetection(object sender, OnTTYDetectionArgs e);
         
-        public delegate void __Delegate_OnToneDetected(object p0, OnToneDetectedArgs p1);
+        public delegate void __Delegate_OnToneDetected(object sender, OnToneDetectedArgs e);
         
-        public delegate void __Delegate_OnWaveInBuffer(object p0, OnWaveInBufferArgs p1);
+        public delegate void __Delegate_OnWaveInBuffer(object sender, OnWaveInBufferArgs e);
         
-        public delegate void __Delegate_OnWaveOutBuffer(object p0, OnWaveOutBufferArgs p1);
+        public delegate void __Delegate_OnWaveOutBuffer(object sender, OnWaveOutBufferArgs e);
         }
 }
