@@ -1,80 +1,80 @@
 internal partial class Module1 {
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool ComPtrNotEquals(ATL.gq* b, IOleControl* pT) {
-        return (byte)((byte)(*(int*)b == (nint)pT ? 1 : 0) == 0 ? 1 : 0) != 0;
+    internal static unsafe bool ComPtrNotEquals(ATL.gq* __this, IOleControl* pT) {
+        return (byte)((byte)(*(int*)__this == (nint)pT ? 1 : 0) == 0 ? 1 : 0) != 0;
     }
 
-    internal static unsafe uint ObjectAddRef(ATL.gs* b) {
+    internal static unsafe uint ObjectAddRef(ATL.gs* __this) {
         // Interlocked, unlike HostAddRef, which bumps its count at offset 4 with a plain add.
-        return (uint)InterlockedIncrement((int*)((nint)b + 4));
+        return (uint)InterlockedIncrement((int*)((nint)__this + 4));
     }
-    internal static unsafe uint ObjectAddRef(ATL.gt* b) {
-        return (uint)InterlockedIncrement((int*)((nint)b + 4));
-    }
-
-    internal static unsafe uint ObjectAddRef(ATL.gu* b) {
-        return (uint)InterlockedIncrement((int*)((nint)b + 24));
+    internal static unsafe uint ObjectAddRef(ATL.gt* __this) {
+        return (uint)InterlockedIncrement((int*)((nint)__this + 4));
     }
 
-    internal static unsafe int EnumReset(ATL.gv* b) {
-        *(int*)((nint)b + 16) = *(int*)((nint)b + 8);
+    internal static unsafe uint ObjectAddRef(ATL.gu* __this) {
+        return (uint)InterlockedIncrement((int*)((nint)__this + 24));
+    }
+
+    internal static unsafe int EnumReset(ATL.gv* __this) {
+        *(int*)((nint)__this + 16) = *(int*)((nint)__this + 8);
         return 0;
     }
 
-    internal static unsafe IAdviseSink* ComPtrGet(ATL.gw* b) {
-        return (IAdviseSink*)*(int*)b;
+    internal static unsafe IAdviseSink* ComPtrGet(ATL.gw* __this) {
+        return (IAdviseSink*)*(int*)__this;
     }
 
-    internal static unsafe ATL.gx* MallocaBufferInit(ATL.gx* b, sbyte* p) {
-        *(int*)b = (int)p;
-        return b;
+    internal static unsafe ATL.gx* MallocaBufferInit(ATL.gx* __this, sbyte* p) {
+        *(int*)__this = (int)p;
+        return __this;
     }
 
     /// <summary>
     /// Steps back 8 bytes to a header word and frees the block only when that word is 56797. The
     /// pointer is zeroed in every case, so a second call does nothing.
     /// </summary>
-    internal static unsafe void MallocaBufferFree(ATL.gx* b) {
-        void* e = (void*)*(int*)b;
+    internal static unsafe void MallocaBufferFree(ATL.gx* __this) {
+        void* e = (void*)*(int*)__this;
         if (e != null) {
             e = (void*)((nint)e - 8);
             if (*(int*)e == 56797) {
                 free(e);
             }
         }
-        *(int*)b = 0;
+        *(int*)__this = 0;
     }
 
-    internal static unsafe sbyte* MallocaBufferGet(ATL.gx* b) {
-        return (sbyte*)*(int*)b;
+    internal static unsafe sbyte* MallocaBufferGet(ATL.gx* __this) {
+        return (sbyte*)*(int*)__this;
     }
 
-    internal static unsafe ATL.ds* ComPtrInit(ATL.ds* b) {
-        *(int*)b = 0;
-        return b;
+    internal static unsafe ATL.ds* ComPtrInit(ATL.ds* __this) {
+        *(int*)__this = 0;
+        return __this;
     }
 
-    internal static unsafe IAxWinHostWindowLic** ComPtrAddress(ATL.gz* b) {
-        return (IAxWinHostWindowLic**)b;
+    internal static unsafe IAxWinHostWindowLic** ComPtrAddress(ATL.gz* __this) {
+        return (IAxWinHostWindowLic**)__this;
     }
 
-    internal static unsafe ATL.ha* ComPtrGet(ATL.gz* b) {
-        return (ATL.ha*)*(int*)b;
+    internal static unsafe ATL.ha* ComPtrGet(ATL.gz* __this) {
+        return (ATL.ha*)*(int*)__this;
     }
 
-    internal static unsafe WTL.ou* DcInit(WTL.ou* b, HDC__* hDC) {
-        *(int*)b = (int)hDC;
-        return b;
+    internal static unsafe WTL.ou* DcInit(WTL.ou* __this, HDC__* hDC) {
+        *(int*)__this = (int)hDC;
+        return __this;
     }
 
     /// <summary>
     /// The field is cleared before DeleteDC, so a repeat call is a no-op even if the delete fails.
     /// </summary>
-    internal static unsafe void DcDestroy(WTL.ou* b) {
-        uint e = (uint)(*(int*)b);
+    internal static unsafe void DcDestroy(WTL.ou* __this) {
+        uint e = (uint)(*(int*)__this);
         if (e != 0u) {
             uint f = e;
-            *(int*)b = 0;
+            *(int*)__this = 0;
             DeleteDC((HDC__*)f);
         }
     }
@@ -82,222 +82,222 @@ internal partial class Module1 {
     /// <summary>
     /// Hands ownership to the caller. DcDestroy afterwards deletes nothing.
     /// </summary>
-    internal static unsafe HDC__* DcDetach(WTL.ou* b) {
-        int e = *(int*)b;
-        *(int*)b = 0;
+    internal static unsafe HDC__* DcDetach(WTL.ou* __this) {
+        int e = *(int*)__this;
+        *(int*)__this = 0;
         return (HDC__*)e;
     }
 
-    internal static unsafe HDC__* DcCreateCompatible(WTL.ou* b, HDC__* hDC) {
+    internal static unsafe HDC__* DcCreateCompatible(WTL.ou* __this, HDC__* hDC) {
         HDC__* e = CreateCompatibleDC(hDC);
-        *(int*)b = (int)e;
+        *(int*)__this = (int)e;
         return e;
     }
 
-    internal static unsafe HPEN__* DcSelectPen(WTL.ou* b, HPEN__* hPen) {
-        return (HPEN__*)SelectObject((HDC__*)*(int*)b, (void*)hPen);
+    internal static unsafe HPEN__* DcSelectPen(WTL.ou* __this, HPEN__* hPen) {
+        return (HPEN__*)SelectObject((HDC__*)*(int*)__this, (void*)hPen);
     }
 
-    internal static unsafe HFONT__* DcSelectFont(WTL.ou* b, HFONT__* hFont) {
-        return (HFONT__*)SelectObject((HDC__*)*(int*)b, (void*)hFont);
+    internal static unsafe HFONT__* DcSelectFont(WTL.ou* __this, HFONT__* hFont) {
+        return (HFONT__*)SelectObject((HDC__*)*(int*)__this, (void*)hFont);
     }
 
-    internal static unsafe HBITMAP__* DcSelectBitmap(WTL.ou* b, HBITMAP__* hBitmap) {
-        return (HBITMAP__*)SelectObject((HDC__*)*(int*)b, (void*)hBitmap);
+    internal static unsafe HBITMAP__* DcSelectBitmap(WTL.ou* __this, HBITMAP__* hBitmap) {
+        return (HBITMAP__*)SelectObject((HDC__*)*(int*)__this, (void*)hBitmap);
     }
 
-    internal static unsafe uint DcSetBkColor(WTL.ou* b, uint crColor) {
-        return SetBkColor((HDC__*)*(int*)b, crColor);
+    internal static unsafe uint DcSetBkColor(WTL.ou* __this, uint crColor) {
+        return SetBkColor((HDC__*)*(int*)__this, crColor);
     }
 
-    internal static unsafe uint DcSetTextColor(WTL.ou* b, uint crColor) {
-        return SetTextColor((HDC__*)*(int*)b, crColor);
+    internal static unsafe uint DcSetTextColor(WTL.ou* __this, uint crColor) {
+        return SetTextColor((HDC__*)*(int*)__this, crColor);
     }
 
-    internal static unsafe int DcMoveTo(WTL.ou* b, int x, int y, tagPOINT* lpPoint) {
-        return MoveToEx((HDC__*)*(int*)b, x, y, lpPoint);
+    internal static unsafe int DcMoveTo(WTL.ou* __this, int x, int y, tagPOINT* lpPoint) {
+        return MoveToEx((HDC__*)*(int*)__this, x, y, lpPoint);
     }
 
-    internal static unsafe int DcLineTo(WTL.ou* b, int x, int y) {
-        return LineTo((HDC__*)*(int*)b, x, y);
+    internal static unsafe int DcLineTo(WTL.ou* __this, int x, int y) {
+        return LineTo((HDC__*)*(int*)__this, x, y);
     }
 
-    internal static unsafe int DcPolyline(WTL.ou* b, tagPOINT* lpPoints, int nCount) {
-        return Polyline((HDC__*)*(int*)b, lpPoints, nCount);
+    internal static unsafe int DcPolyline(WTL.ou* __this, tagPOINT* lpPoints, int nCount) {
+        return Polyline((HDC__*)*(int*)__this, lpPoints, nCount);
     }
 
-    internal static unsafe int DcFillRect(WTL.ou* b, tagRECT* lpRect, HBRUSH__* hBrush) {
-        return FillRect((HDC__*)*(int*)b, lpRect, hBrush);
+    internal static unsafe int DcFillRect(WTL.ou* __this, tagRECT* lpRect, HBRUSH__* hBrush) {
+        return FillRect((HDC__*)*(int*)__this, lpRect, hBrush);
     }
 
-    internal static unsafe int DcBitBlt(WTL.ou* b, int x, int y, int nWidth, int nHeight, HDC__* hSrcDC, int xSrc, int ySrc, uint dwRop) {
-        return BitBlt((HDC__*)*(int*)b, x, y, nWidth, nHeight, hSrcDC, xSrc, ySrc, dwRop);
+    internal static unsafe int DcBitBlt(WTL.ou* __this, int x, int y, int nWidth, int nHeight, HDC__* hSrcDC, int xSrc, int ySrc, uint dwRop) {
+        return BitBlt((HDC__*)*(int*)__this, x, y, nWidth, nHeight, hSrcDC, xSrc, ySrc, dwRop);
     }
-    internal static unsafe int DcTextOut(WTL.ou* b, int x, int y, sbyte* lpszString, int nCount) {
+    internal static unsafe int DcTextOut(WTL.ou* __this, int x, int y, sbyte* lpszString, int nCount) {
         // A count of −1 means the string is NUL-terminated, and its length is measured.
         if (nCount == -1) {
             nCount = lstrlenA(lpszString);
         }
-        return TextOutA((HDC__*)*(int*)b, x, y, lpszString, nCount);
+        return TextOutA((HDC__*)*(int*)__this, x, y, lpszString, nCount);
     }
 
-    internal static unsafe int DcGetTextExtent(WTL.ou* b, sbyte* lpszString, int nCount, tagSIZE* lpSize) {
+    internal static unsafe int DcGetTextExtent(WTL.ou* __this, sbyte* lpszString, int nCount, tagSIZE* lpSize) {
         if (nCount == -1) {
             nCount = lstrlenA(lpszString);
         }
-        return GetTextExtentPoint32A((HDC__*)*(int*)b, lpszString, nCount, lpSize);
+        return GetTextExtentPoint32A((HDC__*)*(int*)__this, lpszString, nCount, lpSize);
     }
 
-    internal static unsafe WTL.ov* BitmapInit(WTL.ov* b, HBITMAP__* hBitmap) {
-        *(int*)b = (int)hBitmap;
-        return b;
+    internal static unsafe WTL.ov* BitmapInit(WTL.ov* __this, HBITMAP__* hBitmap) {
+        *(int*)__this = (int)hBitmap;
+        return __this;
     }
 
     /// <summary>
     /// The handle is cleared only when DeleteObject succeeds. After a failed delete the handle
     /// stays stored.
     /// </summary>
-    internal static unsafe void BitmapDestroy(WTL.ov* b) {
-        uint e = (uint)(*(int*)b);
+    internal static unsafe void BitmapDestroy(WTL.ov* __this) {
+        uint e = (uint)(*(int*)__this);
         if (e != 0u && DeleteObject((void*)e) != 0) {
-            *(int*)b = 0;
+            *(int*)__this = 0;
         }
     }
 
-    internal static unsafe HBITMAP__* BitmapCreateCompatible(WTL.ov* b, HDC__* hDC, int nWidth, int nHeight) {
+    internal static unsafe HBITMAP__* BitmapCreateCompatible(WTL.ov* __this, HDC__* hDC, int nWidth, int nHeight) {
         HBITMAP__* e = CreateCompatibleBitmap(hDC, nWidth, nHeight);
-        *(int*)b = (int)e;
+        *(int*)__this = (int)e;
         return e;
     }
 
-    internal static unsafe int BitmapDelete(WTL.ov* b) {
-        int e = DeleteObject((void*)*(int*)b);
+    internal static unsafe int BitmapDelete(WTL.ov* __this) {
+        int e = DeleteObject((void*)*(int*)__this);
         if (e != 0) {
-            *(int*)b = 0;
+            *(int*)__this = 0;
         }
         return e;
     }
 
-    internal static unsafe WTL.oz* DcHandleInit(WTL.oz* b, HDC__* hDC) {
-        *(int*)b = (int)hDC;
-        return b;
+    internal static unsafe WTL.oz* DcHandleInit(WTL.oz* __this, HDC__* hDC) {
+        *(int*)__this = (int)hDC;
+        return __this;
     }
 
-    internal static unsafe void DcHandleDestroy(WTL.oz* b) {
+    internal static unsafe void DcHandleDestroy(WTL.oz* __this) {
     }
 
-    internal static unsafe HDC__* DcHandleGet(WTL.oz* b) {
-        return (HDC__*)*(int*)b;
+    internal static unsafe HDC__* DcHandleGet(WTL.oz* __this) {
+        return (HDC__*)*(int*)__this;
     }
 
-    internal static unsafe int DcHandleBitBlt(WTL.oz* b, int x, int y, int nWidth, int nHeight, HDC__* hSrcDC, int xSrc, int ySrc, uint dwRop) {
-        return BitBlt((HDC__*)*(int*)b, x, y, nWidth, nHeight, hSrcDC, xSrc, ySrc, dwRop);
+    internal static unsafe int DcHandleBitBlt(WTL.oz* __this, int x, int y, int nWidth, int nHeight, HDC__* hSrcDC, int xSrc, int ySrc, uint dwRop) {
+        return BitBlt((HDC__*)*(int*)__this, x, y, nWidth, nHeight, hSrcDC, xSrc, ySrc, dwRop);
     }
 
-    internal static unsafe WTL.pa* PenInit(WTL.pa* b, HPEN__* hPen) {
-        *(int*)b = (int)hPen;
-        return b;
+    internal static unsafe WTL.pa* PenInit(WTL.pa* __this, HPEN__* hPen) {
+        *(int*)__this = (int)hPen;
+        return __this;
     }
 
-    internal static unsafe void PenDestroy(WTL.pa* b) {
-        uint e = (uint)(*(int*)b);
+    internal static unsafe void PenDestroy(WTL.pa* __this) {
+        uint e = (uint)(*(int*)__this);
         if (e != 0u && DeleteObject((void*)e) != 0) {
-            *(int*)b = 0;
+            *(int*)__this = 0;
         }
     }
 
-    internal static unsafe HPEN__* PenGet(WTL.pa* b) {
-        return (HPEN__*)*(int*)b;
+    internal static unsafe HPEN__* PenGet(WTL.pa* __this) {
+        return (HPEN__*)*(int*)__this;
     }
 
-    internal static unsafe HPEN__* PenCreate(WTL.pa* b, int nPenStyle, int nWidth, uint crColor) {
+    internal static unsafe HPEN__* PenCreate(WTL.pa* __this, int nPenStyle, int nWidth, uint crColor) {
         HPEN__* e = CreatePen(nPenStyle, nWidth, crColor);
-        *(int*)b = (int)e;
+        *(int*)__this = (int)e;
         return e;
     }
 
-    internal static unsafe int PenDelete(WTL.pa* b) {
-        int e = DeleteObject((void*)*(int*)b);
+    internal static unsafe int PenDelete(WTL.pa* __this) {
+        int e = DeleteObject((void*)*(int*)__this);
         if (e != 0) {
-            *(int*)b = 0;
+            *(int*)__this = 0;
         }
         return e;
     }
 
-    internal static unsafe WTL.pb* BrushInit(WTL.pb* b, HBRUSH__* hBrush) {
-        *(int*)b = (int)hBrush;
-        return b;
+    internal static unsafe WTL.pb* BrushInit(WTL.pb* __this, HBRUSH__* hBrush) {
+        *(int*)__this = (int)hBrush;
+        return __this;
     }
 
-    internal static unsafe void BrushDestroy(WTL.pb* b) {
-        uint e = (uint)(*(int*)b);
+    internal static unsafe void BrushDestroy(WTL.pb* __this) {
+        uint e = (uint)(*(int*)__this);
         if (e != 0u && DeleteObject((void*)e) != 0) {
-            *(int*)b = 0;
+            *(int*)__this = 0;
         }
     }
 
-    internal static unsafe HBRUSH__* BrushGet(WTL.pb* b) {
-        return (HBRUSH__*)*(int*)b;
+    internal static unsafe HBRUSH__* BrushGet(WTL.pb* __this) {
+        return (HBRUSH__*)*(int*)__this;
     }
 
-    internal static unsafe HBRUSH__* BrushCreateSolid(WTL.pb* b, uint crColor) {
+    internal static unsafe HBRUSH__* BrushCreateSolid(WTL.pb* __this, uint crColor) {
         HBRUSH__* e = CreateSolidBrush(crColor);
-        *(int*)b = (int)e;
+        *(int*)__this = (int)e;
         return e;
     }
 
-    internal static unsafe int BrushDelete(WTL.pb* b) {
-        int e = DeleteObject((void*)*(int*)b);
+    internal static unsafe int BrushDelete(WTL.pb* __this) {
+        int e = DeleteObject((void*)*(int*)__this);
         if (e != 0) {
-            *(int*)b = 0;
+            *(int*)__this = 0;
         }
         return e;
     }
 
-    internal static unsafe WTL.pc* FontInit(WTL.pc* b, HFONT__* hFont) {
-        *(int*)b = (int)hFont;
-        return b;
+    internal static unsafe WTL.pc* FontInit(WTL.pc* __this, HFONT__* hFont) {
+        *(int*)__this = (int)hFont;
+        return __this;
     }
 
-    internal static unsafe void FontDestroy(WTL.pc* b) {
-        uint e = (uint)(*(int*)b);
+    internal static unsafe void FontDestroy(WTL.pc* __this) {
+        uint e = (uint)(*(int*)__this);
         if (e != 0u && DeleteObject((void*)e) != 0) {
-            *(int*)b = 0;
+            *(int*)__this = 0;
         }
     }
 
-    internal static unsafe HFONT__* FontGet(WTL.pc* b) {
-        return (HFONT__*)*(int*)b;
+    internal static unsafe HFONT__* FontGet(WTL.pc* __this) {
+        return (HFONT__*)*(int*)__this;
     }
 
-    internal static unsafe void ThunkDestroy(ATL.CWndProcThunk* b) {
+    internal static unsafe void ThunkDestroy(ATL.CWndProcThunk* __this) {
         // A nonzero value at offset 12 is passed to bzz. ThunkInit zeroes it, so a thunk that was
         // never set up skips the call.
-        uint e = (uint)(*(int*)((nint)b + 12));
+        uint e = (uint)(*(int*)((nint)__this + 12));
         if (e != 0u) {
             bzz(e);
         }
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool ComPtrEquals(ATL.dx* b, IDispatch* pT) {
-        return (byte)(*(int*)b == (nint)pT ? 1 : 0) != 0;
+    internal static unsafe bool ComPtrEquals(ATL.dx* __this, IDispatch* pT) {
+        return (byte)(*(int*)__this == (nint)pT ? 1 : 0) != 0;
     }
 
-    internal static unsafe ATL.dz* ComPtrInit(ATL.dz* b) {
-        *(int*)b = 0;
-        return b;
+    internal static unsafe ATL.dz* ComPtrInit(ATL.dz* __this) {
+        *(int*)__this = 0;
+        return __this;
     }
 
-    internal static unsafe ATL.ed* ComPtrInit(ATL.ed* b) {
-        *(int*)b = 0;
-        return b;
+    internal static unsafe ATL.ed* ComPtrInit(ATL.ed* __this) {
+        *(int*)__this = 0;
+        return __this;
     }
 
-    internal static unsafe void ArraySetAt(ATL.ef* b, int nIndex, ushort* t) {
+    internal static unsafe void ArraySetAt(ATL.ef* __this, int nIndex, ushort* t) {
         // Writes one 2-byte element at nIndex. Because WrapperDestroy has an empty body, the
         // finally block has no effect.
-        ATL.ef.Wrapper* e = (ATL.ef.Wrapper*)(nIndex * 2 + *(int*)b);
+        ATL.ef.Wrapper* e = (ATL.ef.Wrapper*)(nIndex * 2 + *(int*)__this);
         bool constructed = false;
         try {
             if (e != null) {
@@ -307,56 +307,56 @@ internal partial class Module1 {
         }
         finally {
             if (!constructed) {
-                WrapperDestroy((void*)e, (ushort*)(*(int*)b + nIndex * 2));
+                WrapperDestroy((void*)e, (ushort*)(*(int*)__this + nIndex * 2));
             }
         }
     }
-    internal static unsafe ATL.eu* ComPtrInit(ATL.eu* b) {
-        *(int*)b = 0;
-        return b;
+    internal static unsafe ATL.eu* ComPtrInit(ATL.eu* __this) {
+        *(int*)__this = 0;
+        return __this;
     }
 
-    internal static unsafe ATL.ew* ComPtrInit(ATL.ew* b) {
-        *(int*)b = 0;
-        return b;
+    internal static unsafe ATL.ew* ComPtrInit(ATL.ew* __this) {
+        *(int*)__this = 0;
+        return __this;
     }
-    internal static unsafe void W2AInit(ATL.fe* b, char* psz, uint nConvertCodePage) {
+    internal static unsafe void W2AInit(ATL.fe* __this, char* psz, uint nConvertCodePage) {
         // A null source leaves the buffer pointer at zero, and nothing is allocated.
         if (psz == null) {
-            *(int*)b = 0;
+            *(int*)__this = 0;
             return;
         }
         int t = lstrlenW(psz) + 1;
         // Reserves 4 output bytes per UTF‑16 unit, counting the terminator. For example, "abc"
         // gives t = 4 and 16 bytes, which fits the 128-byte buffer at offset 4.
         int e = t << 2;
-        AllocBuffer((sbyte**)b, e, (sbyte*)((nint)b + 4), 128);
-        if (0 == WideCharToMultiByte(nConvertCodePage, 0u, psz, t, (sbyte*)*(int*)b, e, null, null)) {
+        AllocBuffer((sbyte**)__this, e, (sbyte*)((nint)__this + 4), 128);
+        if (0 == WideCharToMultiByte(nConvertCodePage, 0u, psz, t, (sbyte*)*(int*)__this, e, null, null)) {
             // On error 122, this asks the converter for the exact byte count, resizes and converts
             // once more. Any other failure goes straight to arx.
             if (GetLastError() == 122u) {
                 e = WideCharToMultiByte(nConvertCodePage, 0u, psz, t, null, 0, null, null);
-                AllocBuffer((sbyte**)b, e, (sbyte*)((nint)b + 4), 128);
-                if (0 != WideCharToMultiByte(nConvertCodePage, 0u, psz, t, (sbyte*)*(int*)b, e, null, null)) {
+                AllocBuffer((sbyte**)__this, e, (sbyte*)((nint)__this + 4), 128);
+                if (0 != WideCharToMultiByte(nConvertCodePage, 0u, psz, t, (sbyte*)*(int*)__this, e, null, null)) {
                     return;
                 }
             }
             arx();
         }
     }
-    internal static unsafe ATL.ff* ComPtrInit(ATL.ff* b) {
-        *(int*)b = 0;
-        return b;
+    internal static unsafe ATL.ff* ComPtrInit(ATL.ff* __this) {
+        *(int*)__this = 0;
+        return __this;
     }
 
-    internal static unsafe ATL.fh* ComPtrInit(ATL.fh* b) {
-        *(int*)b = 0;
-        return b;
+    internal static unsafe ATL.fh* ComPtrInit(ATL.fh* __this) {
+        *(int*)__this = 0;
+        return __this;
     }
 
-    internal static unsafe ATL.fr* ComPtrInit(ATL.fr* b) {
-        *(int*)b = 0;
-        return b;
+    internal static unsafe ATL.fr* ComPtrInit(ATL.fr* __this) {
+        *(int*)__this = 0;
+        return __this;
     }
 
     internal static unsafe sbyte* GetDefaultName() {
@@ -379,219 +379,219 @@ internal partial class Module1 {
         return dwExStyle;
     }
 
-    internal static unsafe ATL.ft* ComPtrInit(ATL.ft* b) {
-        *(int*)b = 0;
-        return b;
+    internal static unsafe ATL.ft* ComPtrInit(ATL.ft* __this) {
+        *(int*)__this = 0;
+        return __this;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool ComPtrNotEquals(ATL.ft* b, IOleInPlaceActiveObject* pT) {
-        return (byte)((byte)(*(int*)b == (nint)pT ? 1 : 0) == 0 ? 1 : 0) != 0;
+    internal static unsafe bool ComPtrNotEquals(ATL.ft* __this, IOleInPlaceActiveObject* pT) {
+        return (byte)((byte)(*(int*)__this == (nint)pT ? 1 : 0) == 0 ? 1 : 0) != 0;
     }
     internal static unsafe sbyte* GetDefaultTitle() {
         return null;
     }
 
-    internal static unsafe ATL.fv* ComPtrInit(ATL.fv* b) {
-        *(int*)b = 0;
-        return b;
+    internal static unsafe ATL.fv* ComPtrInit(ATL.fv* __this) {
+        *(int*)__this = 0;
+        return __this;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool ComPtrEquals(ATL.fv* b, IOleObject* pT) {
-        return (byte)(*(int*)b == (nint)pT ? 1 : 0) != 0;
+    internal static unsafe bool ComPtrEquals(ATL.fv* __this, IOleObject* pT) {
+        return (byte)(*(int*)__this == (nint)pT ? 1 : 0) != 0;
     }
-    internal static unsafe ATL.fx* ComPtrInit(ATL.fx* b) {
-        *(int*)b = 0;
-        return b;
-    }
-
-    internal static unsafe ATL.fy* ComPtrInit(ATL.fy* b) {
-        *(int*)b = 0;
-        return b;
+    internal static unsafe ATL.fx* ComPtrInit(ATL.fx* __this) {
+        *(int*)__this = 0;
+        return __this;
     }
 
-    internal static unsafe ATL.fz* ComPtrInit(ATL.fz* b) {
-        *(int*)b = 0;
-        return b;
+    internal static unsafe ATL.fy* ComPtrInit(ATL.fy* __this) {
+        *(int*)__this = 0;
+        return __this;
     }
 
-    internal static unsafe ATL.gb* ComPtrInit(ATL.gb* b) {
-        *(int*)b = 0;
-        return b;
+    internal static unsafe ATL.fz* ComPtrInit(ATL.fz* __this) {
+        *(int*)__this = 0;
+        return __this;
     }
 
-    internal static unsafe ATL.gd* ComPtrInit(ATL.gd* b) {
-        *(int*)b = 0;
-        return b;
+    internal static unsafe ATL.gb* ComPtrInit(ATL.gb* __this) {
+        *(int*)__this = 0;
+        return __this;
     }
 
-    internal static unsafe IDocHostUIHandlerDispatch* ComPtrGet(ATL.gd* b) {
-        return (IDocHostUIHandlerDispatch*)*(int*)b;
+    internal static unsafe ATL.gd* ComPtrInit(ATL.gd* __this) {
+        *(int*)__this = 0;
+        return __this;
     }
 
-    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool ComPtrEquals(ATL.gd* b, IDocHostUIHandlerDispatch* pT) {
-        return (byte)(*(int*)b == (nint)pT ? 1 : 0) != 0;
-    }
-    internal static unsafe ATL.gf* ComPtrInit(ATL.gf* b) {
-        *(int*)b = 0;
-        return b;
-    }
-
-    internal static unsafe IFontDisp* ComPtrGet(ATL.gf* b) {
-        return (IFontDisp*)*(int*)b;
+    internal static unsafe IDocHostUIHandlerDispatch* ComPtrGet(ATL.gd* __this) {
+        return (IDocHostUIHandlerDispatch*)*(int*)__this;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool ComPtrNotEquals(ATL.gf* b, IFontDisp* pT) {
-        return (byte)((byte)(*(int*)b == (nint)pT ? 1 : 0) == 0 ? 1 : 0) != 0;
+    internal static unsafe bool ComPtrEquals(ATL.gd* __this, IDocHostUIHandlerDispatch* pT) {
+        return (byte)(*(int*)__this == (nint)pT ? 1 : 0) != 0;
+    }
+    internal static unsafe ATL.gf* ComPtrInit(ATL.gf* __this) {
+        *(int*)__this = 0;
+        return __this;
     }
 
-    internal static unsafe ATL.gg* ComPtrInit(ATL.gg* b) {
-        *(int*)b = 0;
-        return b;
-    }
-    internal static unsafe ATL.gi* ComPtrInit(ATL.gi* b) {
-        *(int*)b = 0;
-        return b;
-    }
-
-    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool ComPtrEquals(ATL.gi* b, IObjectWithSite* pT) {
-        return (byte)(*(int*)b == (nint)pT ? 1 : 0) != 0;
-    }
-
-    internal static unsafe ATL.gk* ComPtrInit(ATL.gk* b) {
-        *(int*)b = 0;
-        return b;
+    internal static unsafe IFontDisp* ComPtrGet(ATL.gf* __this) {
+        return (IFontDisp*)*(int*)__this;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool ComPtrEquals(ATL.gk* b, IOleClientSite* pT) {
-        return (byte)(*(int*)b == (nint)pT ? 1 : 0) != 0;
+    internal static unsafe bool ComPtrNotEquals(ATL.gf* __this, IFontDisp* pT) {
+        return (byte)((byte)(*(int*)__this == (nint)pT ? 1 : 0) == 0 ? 1 : 0) != 0;
     }
 
-    internal static unsafe ATL.gl* ComPtrInit(ATL.gl* b) {
-        *(int*)b = 0;
-        return b;
+    internal static unsafe ATL.gg* ComPtrInit(ATL.gg* __this) {
+        *(int*)__this = 0;
+        return __this;
     }
-
-    internal static unsafe ATL.gm* ComPtrInit(ATL.gm* b) {
-        *(int*)b = 0;
-        return b;
-    }
-
-    internal static unsafe ATL.dq* ComPtrInit(ATL.dq* b) {
-        *(int*)b = 0;
-        return b;
+    internal static unsafe ATL.gi* ComPtrInit(ATL.gi* __this) {
+        *(int*)__this = 0;
+        return __this;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool ComPtrEquals(ATL.gq* b, IOleControl* pT) {
-        return (byte)(*(int*)b == (nint)pT ? 1 : 0) != 0;
-    }
-    internal static unsafe ATL.dr* ComPtrInit(ATL.dr* b) {
-        *(int*)b = 0;
-        return b;
+    internal static unsafe bool ComPtrEquals(ATL.gi* __this, IObjectWithSite* pT) {
+        return (byte)(*(int*)__this == (nint)pT ? 1 : 0) != 0;
     }
 
-    internal static unsafe void MallocaBufferRelease(ATL.gx* b) {
-        void* e = (void*)*(int*)b;
+    internal static unsafe ATL.gk* ComPtrInit(ATL.gk* __this) {
+        *(int*)__this = 0;
+        return __this;
+    }
+
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool ComPtrEquals(ATL.gk* __this, IOleClientSite* pT) {
+        return (byte)(*(int*)__this == (nint)pT ? 1 : 0) != 0;
+    }
+
+    internal static unsafe ATL.gl* ComPtrInit(ATL.gl* __this) {
+        *(int*)__this = 0;
+        return __this;
+    }
+
+    internal static unsafe ATL.gm* ComPtrInit(ATL.gm* __this) {
+        *(int*)__this = 0;
+        return __this;
+    }
+
+    internal static unsafe ATL.dq* ComPtrInit(ATL.dq* __this) {
+        *(int*)__this = 0;
+        return __this;
+    }
+
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool ComPtrEquals(ATL.gq* __this, IOleControl* pT) {
+        return (byte)(*(int*)__this == (nint)pT ? 1 : 0) != 0;
+    }
+    internal static unsafe ATL.dr* ComPtrInit(ATL.dr* __this) {
+        *(int*)__this = 0;
+        return __this;
+    }
+
+    internal static unsafe void MallocaBufferRelease(ATL.gx* __this) {
+        void* e = (void*)*(int*)__this;
         if (e != null) {
             e = (void*)((nint)e - 8);
             if (*(int*)e == 56797) {
                 free(e);
             }
         }
-        *(int*)b = 0;
+        *(int*)__this = 0;
     }
 
-    internal static unsafe ATL.gz* ComPtrInit(ATL.gz* b) {
-        *(int*)b = 0;
-        return b;
+    internal static unsafe ATL.gz* ComPtrInit(ATL.gz* __this) {
+        *(int*)__this = 0;
+        return __this;
     }
 
-    internal static unsafe HDC__* DcHandleDetach(WTL.oz* b) {
-        int e = *(int*)b;
-        *(int*)b = 0;
+    internal static unsafe HDC__* DcHandleDetach(WTL.oz* __this) {
+        int e = *(int*)__this;
+        *(int*)__this = 0;
         return (HDC__*)e;
     }
 
-    internal static unsafe int FontDelete(WTL.pc* b) {
-        int e = DeleteObject((void*)*(int*)b);
+    internal static unsafe int FontDelete(WTL.pc* __this) {
+        int e = DeleteObject((void*)*(int*)__this);
         if (e != 0) {
-            *(int*)b = 0;
+            *(int*)__this = 0;
         }
         return e;
     }
 
-    internal static unsafe void* SafeAllocNodeData(ATL._ATL_SAFE_ALLOCA_IMPL.dv.CAtlSafeAllocBufferNode* b) {
-        return (void*)((nint)b + 8);
+    internal static unsafe void* SafeAllocNodeData(ATL._ATL_SAFE_ALLOCA_IMPL.dv.CAtlSafeAllocBufferNode* __this) {
+        return (void*)((nint)__this + 8);
     }
-    internal static unsafe int HostNoOp(ATL.he* b) {
+    internal static unsafe int HostNoOp(ATL.he* __this) {
         return 0;
     }
 
     /// <summary>
     /// The increment and decrement cancel, so the count is unchanged and 0 is returned.
     /// </summary>
-    internal static unsafe int HostAddRefRelease(ATL.he* b) {
-        *(int*)((nint)b + 4) = *(int*)((nint)b + 4) + 1;
-        *(int*)((nint)b + 4) = *(int*)((nint)b + 4) + -1;
+    internal static unsafe int HostAddRefRelease(ATL.he* __this) {
+        *(int*)((nint)__this + 4) = *(int*)((nint)__this + 4) + 1;
+        *(int*)((nint)__this + 4) = *(int*)((nint)__this + 4) + -1;
         return 0;
     }
 
-    internal static unsafe uint HostAddRef(ATL.he* b) {
-        *(int*)((nint)b + 4) = *(int*)((nint)b + 4) + 1;
-        return (uint)(*(int*)((nint)b + 4));
+    internal static unsafe uint HostAddRef(ATL.he* __this) {
+        *(int*)((nint)__this + 4) = *(int*)((nint)__this + 4) + 1;
+        return (uint)(*(int*)((nint)__this + 4));
     }
 
-    internal static unsafe IUnknown* AxHostGetUnknown(ATL.hf* b) {
-        return (IUnknown*)*(int*)((nint)b + 80);
+    internal static unsafe IUnknown* AxHostGetUnknown(ATL.hf* __this) {
+        return (IUnknown*)*(int*)((nint)__this + 80);
     }
 
-    internal static unsafe ATL.CMessageMap* MessageMapInit(ATL.CMessageMap* b) {
-        return b;
+    internal static unsafe ATL.CMessageMap* MessageMapInit(ATL.CMessageMap* __this) {
+        return __this;
     }
 
-    internal static unsafe ATL.CWndProcThunk* ThunkInit(ATL.CWndProcThunk* b) {
-        *(int*)((nint)b + 12) = 0;
-        return b;
+    internal static unsafe ATL.CWndProcThunk* ThunkInit(ATL.CWndProcThunk* __this) {
+        *(int*)((nint)__this + 12) = 0;
+        return __this;
     }
 
-    internal static unsafe IEnumUnknown* EnumUnknownInit(IEnumUnknown* b) {
-        return b;
+    internal static unsafe IEnumUnknown* EnumUnknownInit(IEnumUnknown* __this) {
+        return __this;
     }
 
-    internal static unsafe void AxHostInvoke(ATL.hf* b) {
-        ayn((ATL.CAxHostWindow*)b);
+    internal static unsafe void AxHostInvoke(ATL.hf* __this) {
+        ayn((ATL.CAxHostWindow*)__this);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool ComPtrEquals(ATL.ft* b, IOleInPlaceActiveObject* pT) {
-        return (byte)(*(int*)b == (nint)pT ? 1 : 0) != 0;
+    internal static unsafe bool ComPtrEquals(ATL.ft* __this, IOleInPlaceActiveObject* pT) {
+        return (byte)(*(int*)__this == (nint)pT ? 1 : 0) != 0;
     }
-    internal static unsafe ATL.gq* ComPtrInit(ATL.gq* b) {
-        *(int*)b = 0;
-        return b;
+    internal static unsafe ATL.gq* ComPtrInit(ATL.gq* __this) {
+        *(int*)__this = 0;
+        return __this;
     }
-    internal static unsafe ATL.gw* ComPtrInit(ATL.gw* b) {
-        *(int*)b = 0;
-        return b;
+    internal static unsafe ATL.gw* ComPtrInit(ATL.gw* __this) {
+        *(int*)__this = 0;
+        return __this;
     }
-    internal static unsafe HFONT__* FontCreateIndirect(WTL.pc* b, tagLOGFONTA* lpLogFont) {
+    internal static unsafe HFONT__* FontCreateIndirect(WTL.pc* __this, tagLOGFONTA* lpLogFont) {
         HFONT__* e = CreateFontIndirectA(lpLogFont);
-        *(int*)b = (int)e;
+        *(int*)__this = (int)e;
         return e;
     }
-    internal static unsafe void AxHostInvokeOffset(ATL.he* b) {
-        ayt((ATL.CAxHostWindow*)((nint)b + 8));
+    internal static unsafe void AxHostInvokeOffset(ATL.he* __this) {
+        ayt((ATL.CAxHostWindow*)((nint)__this + 8));
     }
 
-    internal static unsafe ATL.ef.Wrapper* WrapperInit(ATL.ef.Wrapper* b, ushort* _t) {
-        *(ushort*)b = *_t;
-        return b;
+    internal static unsafe ATL.ef.Wrapper* WrapperInit(ATL.ef.Wrapper* __this, ushort* _t) {
+        *(ushort*)__this = *_t;
+        return __this;
     }
 
     internal static uint GetControlWndStyle(uint dwStyle) {
@@ -623,50 +623,50 @@ internal partial class Module1 {
     /// The byte at offset 4 records whether this object holds the section. Destroy leaves the
     /// section only when that byte is set.
     /// </summary>
-    internal static unsafe ATL.hi* CritSecLockInit(ATL.hi* b, ATL.CComCriticalSection* cs, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bInitialLock) {
-        *(int*)b = (int)cs;
-        *(sbyte*)((nint)b + 4) = 0;
+    internal static unsafe ATL.hi* CritSecLockInit(ATL.hi* __this, ATL.CComCriticalSection* cs, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bInitialLock) {
+        *(int*)__this = (int)cs;
+        *(sbyte*)((nint)__this + 4) = 0;
         if (bInitialLock) {
             EnterCriticalSection((_RTL_CRITICAL_SECTION*)cs);
-            *(sbyte*)((nint)b + 4) = 1;
+            *(sbyte*)((nint)__this + 4) = 1;
         }
-        return b;
+        return __this;
     }
 
-    internal static unsafe void CritSecLockDestroy(ATL.hi* b) {
-        if (*(byte*)((nint)b + 4) != 0) {
-            LeaveCriticalSection((_RTL_CRITICAL_SECTION*)*(int*)b);
-            *(sbyte*)((nint)b + 4) = 0;
+    internal static unsafe void CritSecLockDestroy(ATL.hi* __this) {
+        if (*(byte*)((nint)__this + 4) != 0) {
+            LeaveCriticalSection((_RTL_CRITICAL_SECTION*)*(int*)__this);
+            *(sbyte*)((nint)__this + 4) = 0;
         }
     }
 
-    internal static unsafe int CritSecLock(ATL.hi* b) {
-        EnterCriticalSection((_RTL_CRITICAL_SECTION*)*(int*)b);
-        *(sbyte*)((nint)b + 4) = 1;
+    internal static unsafe int CritSecLock(ATL.hi* __this) {
+        EnterCriticalSection((_RTL_CRITICAL_SECTION*)*(int*)__this);
+        *(sbyte*)((nint)__this + 4) = 1;
         return 0;
     }
 
     /// <summary>
     /// Does not check the flag, so callers must hold the lock.
     /// </summary>
-    internal static unsafe void CritSecUnlock(ATL.hi* b) {
-        LeaveCriticalSection((_RTL_CRITICAL_SECTION*)*(int*)b);
-        *(sbyte*)((nint)b + 4) = 0;
+    internal static unsafe void CritSecUnlock(ATL.hi* __this) {
+        LeaveCriticalSection((_RTL_CRITICAL_SECTION*)*(int*)__this);
+        *(sbyte*)((nint)__this + 4) = 0;
     }
 
-    internal static unsafe int EnumSkip(ATL.gv* b, uint celt) {
+    internal static unsafe int EnumSkip(ATL.gv* __this, uint celt) {
         uint e;
-        int h = *(int*)((nint)b + 16);
+        int h = *(int*)((nint)__this + 16);
         // Offset 12 is the end and offset 16 the current position. Entries are 4 bytes, so the
         // byte distance shifted right by 2 is the count left.
-        uint remaining = (uint)((long)(*(int*)((nint)b + 12) - h) >> 2);
+        uint remaining = (uint)((long)(*(int*)((nint)__this + 12) - h) >> 2);
         if (celt > remaining) {
             e = remaining;
         }
         else {
             e = celt;
         }
-        *(int*)((nint)b + 16) = (int)e * 4 + h;
+        *(int*)((nint)__this + 16) = (int)e * 4 + h;
         int result;
         // Returns 1 when fewer than celt entries were skipped. For example, with 3 left and celt
         // 5, it advances 3 and returns 1. Asking for exactly the count left returns 0.
@@ -703,7 +703,7 @@ internal partial class Module1 {
     internal static unsafe void* PlacementNew(uint size, ushort* p) {
         return (void*)p;
     }
-    internal static unsafe void WrapperDestroy(void* b, ushort* e) {
+    internal static unsafe void WrapperDestroy(void* __this, ushort* e) {
     }
 
     /// <summary>
@@ -749,8 +749,8 @@ internal partial class Module1 {
         }
     }
 
-    internal static unsafe int CriticalSectionInit(ATL.cl* b) {
-        var l = (ATL.CComSafeDeleteCriticalSection*)((nint)b + 4);
+    internal static unsafe int CriticalSectionInit(ATL.cl* __this) {
+        var l = (ATL.CComSafeDeleteCriticalSection*)((nint)__this + 4);
         int h = 0;
         if (InitializeCriticalSectionAndSpinCount((_RTL_CRITICAL_SECTION*)l, 0u) == 0) {
             uint f = GetLastError();
@@ -766,33 +766,33 @@ internal partial class Module1 {
         return h;
     }
 
-    internal static unsafe ITypeInfo2* ComPtrGet(ATL.fh* b) {
-        return (ITypeInfo2*)*(int*)b;
+    internal static unsafe ITypeInfo2* ComPtrGet(ATL.fh* __this) {
+        return (ITypeInfo2*)*(int*)__this;
     }
 
-    internal static unsafe void ComPtrFinalize(IUnknown** b) {
+    internal static unsafe void ComPtrFinalize(IUnknown** __this) {
     }
 
-    internal static unsafe DB* DbInit(DB* b) {
+    internal static unsafe DB* DbInit(DB* __this) {
         // factor = 20/ln 10 ≈ 8.6859, so Log(amp)·factor equals 20·log10(amp). Here ln 10 is first
         // rounded to float, so the factor carries float precision.
         double factor = 20.0 / (float)System.Math.Log(10.0);
-        *(double*)b = factor;
-        *(double*)((nint)b + 8) = 1.0 / factor;
-        return b;
+        *(double*)__this = factor;
+        *(double*)((nint)__this + 8) = 1.0 / factor;
+        return __this;
     }
 
-    internal static unsafe double AmpToDb(DB* b, double amp) {
+    internal static unsafe double AmpToDb(DB* __this, double amp) {
         // Zero and negative amplitudes would make Log return −∞ or NaN. Anything below 1e−30 is
         // pinned to −600, which is 20·log10(1e−30).
         if (amp < 1E-30) {
             return -600.0;
         }
-        return System.Math.Log(amp) * *(double*)b;
+        return System.Math.Log(amp) * *(double*)__this;
     }
 
-    internal static unsafe double DbToAmp(DB* b, double db) {
-        return System.Math.Exp(*(double*)((nint)b + 8) * db);
+    internal static unsafe double DbToAmp(DB* __this, double db) {
+        return System.Math.Exp(*(double*)((nint)__this + 8) * db);
     }
     internal static double sqrtl(double _X) {
         return System.Math.Sqrt(_X);
@@ -811,16 +811,16 @@ internal partial class Module1 {
         return x * x;
     }
 
-    internal static unsafe FFT* FftInit(FFT* b) {
-        DbInit((DB*)((nint)b + 24));
-        *(int*)((nint)b + 12) = 0;
-        *(int*)((nint)b + 16) = 0;
-        return b;
+    internal static unsafe FFT* FftInit(FFT* __this) {
+        DbInit((DB*)((nint)__this + 24));
+        *(int*)((nint)__this + 12) = 0;
+        *(int*)((nint)__this + 16) = 0;
+        return __this;
     }
 
-    internal static unsafe void FftDestroy(FFT* b) {
-        delete(*(int*)((nint)b + 12));
-        delete(*(int*)((nint)b + 16));
+    internal static unsafe void FftDestroy(FFT* __this) {
+        delete(*(int*)((nint)__this + 12));
+        delete(*(int*)((nint)__this + 16));
     }
 
     /// <summary>
@@ -828,10 +828,10 @@ internal partial class Module1 {
     /// are divided by n. The bins in between are scaled by 2/n because each holds half of its
     /// energy. With n = 8: A[0] = X[0].re/8, A[1..3] = |X[k]|/4, and A[4] = X[4].re/8.
     /// </summary>
-    internal static unsafe void FftAmplitude(FFT* b, tag_C* X, float* A) {
+    internal static unsafe void FftAmplitude(FFT* __this, tag_C* X, float* A) {
         int f;
-        int p = *(int*)b;
-        bva(b, X);
+        int p = *(int*)__this;
+        bva(__this, X);
         double n = p;
         double x = 2.0 / n;
         int l = p >> 1;
@@ -856,11 +856,11 @@ internal partial class Module1 {
     /// the real part and its top-bin value in the imaginary part of its first entry. AR and AI each
     /// need size/2 + 1 floats.
     /// </summary>
-    internal static unsafe void FftAmplitudePair(FFT* b, tag_C* X, float* AR, float* AI) {
-        int e = *(int*)b;
+    internal static unsafe void FftAmplitudePair(FFT* __this, tag_C* X, float* AR, float* AI) {
+        int e = *(int*)__this;
 
         double f = e;
-        bvb(b, X);
+        bvb(__this, X);
         double x = 2.0 / f;
         int l = e >> 1;
         *AR = (float)(*(double*)X / f);
@@ -895,25 +895,25 @@ internal partial class Module1 {
     /// Converts size/2 + 1 values in place, from index 0 through size/2 inclusive. This matches the
     /// length written by FftAmplitude.
     /// </summary>
-    internal static unsafe void FftToDb(FFT* b, float* X) {
+    internal static unsafe void FftToDb(FFT* __this, float* X) {
         int e = 0;
-        if (0 <= (*(int*)b & -2)) {
-            var f = (DB*)((nint)b + 24);
+        if (0 <= (*(int*)__this & -2)) {
+            var f = (DB*)((nint)__this + 24);
             do {
                 X[e] = (float)AmpToDb(f, X[e]);
                 e = e + 1;
-            } while (e <= (*(int*)b >> 1));
+            } while (e <= (*(int*)__this >> 1));
         }
     }
 
-    internal static unsafe double FftInterpolate(FFT* b, float* X, float Freq) {
+    internal static unsafe double FftInterpolate(FFT* __this, float* X, float Freq) {
         int e;
 
-        int cs = *(int*)b;
+        int cs = *(int*)__this;
         // f is a fractional bin index: Freq divided by the bin width, where the bin width is the
         // float at offset 4 divided by the size. For example, 8000 at offset 4, a size of 1024 and
         // Freq 1000 give a width of 7.8125 and f = 128.0.
-        float f = (float)((double)Freq / (double)(float)((double)(*(float*)((nint)b + 4)) / (double)(float)cs));
+        float f = (float)((double)Freq / (double)(float)((double)(*(float*)((nint)__this + 4)) / (double)(float)cs));
         e = (int)(double)f;
         // The four-point window needs bin e−1, so bins 0 and 1 return the stored level with no
         // interpolation.

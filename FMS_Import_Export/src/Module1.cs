@@ -14,119 +14,119 @@ internal partial class Module1
     /// original window procedure is restored and the handle detached instead of destroyed. Only a
     /// successful restore clears the handle and the flag.
     /// </summary>
-    internal static unsafe void bcz(CAxHostWindow* b)
+    internal static unsafe void bcz(CAxHostWindow* __this)
     {
-        if ((b->m_dwState & 16) is not 0)
+        if ((__this->m_dwState & 16) is not 0)
         {
-            _ = GetWindowLongA(b->m_hWnd, GWL_WNDPROC);
-            var lOrigWndProc = b->origWndProc;
-            if (SetWindowLongA(b->m_hWnd, GWL_WNDPROC, lOrigWndProc) is not 0)
+            _ = GetWindowLongA(__this->m_hWnd, GWL_WNDPROC);
+            var lOrigWndProc = __this->origWndProc;
+            if (SetWindowLongA(__this->m_hWnd, GWL_WNDPROC, lOrigWndProc) is not 0)
             {
-                b->origWndProc = aky;
-                var hwnd = b->m_hWnd;
-                b->m_hWnd = null;
+                __this->origWndProc = aky;
+                var hwnd = __this->m_hWnd;
+                __this->m_hWnd = null;
                 if (hwnd is not null)
                 {
-                    b->m_dwState &= ~16;
+                    __this->m_dwState &= ~16;
                 }
             }
         }
         else
         {
-            _ = DestroyWindow(b->m_hWnd);
+            _ = DestroyWindow(__this->m_hWnd);
         }
     }
-    internal static unsafe CAtlSafeAllocBufferList* bdc(CAtlSafeAllocBufferList* b)
+    internal static unsafe CAtlSafeAllocBufferList* bdc(CAtlSafeAllocBufferList* __this)
     {
-        b->m_pHead = null;
-        return b;
+        __this->m_pHead = null;
+        return __this;
     }
-    internal static unsafe CWindowImplRoot* bdd(CWindowImplRoot* b)
+    internal static unsafe CWindowImplRoot* bdd(CWindowImplRoot* __this)
     {
-        bjg((CWindowImplBaseT<CWindow, CControlWinTraits>*)b);
-        return b;
+        bjg((CWindowImplBaseT<CWindow, CControlWinTraits>*)__this);
+        return __this;
     }
-    internal static unsafe void bde(CWindowImplRoot* b)
+    internal static unsafe void bde(CWindowImplRoot* __this)
     {
-        var pThunk = (uint)b->thunk.pThunk;
+        var pThunk = (uint)__this->thunk.pThunk;
         if (pThunk is not 0)
         {
             bzz(pThunk);
         }
     }
-    internal static unsafe IAxWinHostWindowLic* bdf(IAxWinHostWindowLic* b)
+    internal static unsafe IAxWinHostWindowLic* bdf(IAxWinHostWindowLic* __this)
     {
-        return b;
+        return __this;
     }
-    internal static unsafe IOleClientSite* bdg(IOleClientSite* b)
+    internal static unsafe IOleClientSite* bdg(IOleClientSite* __this)
     {
-        return b;
+        return __this;
     }
-    internal static unsafe IOleInPlaceSiteWindowless* bdh(IOleInPlaceSiteWindowless* b)
+    internal static unsafe IOleInPlaceSiteWindowless* bdh(IOleInPlaceSiteWindowless* __this)
     {
-        return b;
+        return __this;
     }
-    internal static unsafe IOleControlSite* bdi(IOleControlSite* b)
+    internal static unsafe IOleControlSite* bdi(IOleControlSite* __this)
     {
-        return b;
+        return __this;
     }
-    internal static unsafe IOleContainer* bdj(IOleContainer* b)
+    internal static unsafe IOleContainer* bdj(IOleContainer* __this)
     {
-        return b;
+        return __this;
     }
-    internal static unsafe CComContainedObject<IAxWinHostWindowLic>* bdk(CComContainedObject<IAxWinHostWindowLic>* b)
+    internal static unsafe CComContainedObject<IAxWinHostWindowLic>* bdk(CComContainedObject<IAxWinHostWindowLic>* __this)
     {
-        var ptr = (CComPtrBase<IDocHostUIHandlerDispatch>*)((byte*)b + 4L);
+        var ptr = (CComPtrBase<IDocHostUIHandlerDispatch>*)((byte*)__this + 4L);
         *(int*)ptr = 0;
-        return b;
+        return __this;
     }
-    internal static unsafe IServiceProvider* bdl(IServiceProvider* b)
+    internal static unsafe IServiceProvider* bdl(IServiceProvider* __this)
     {
-        return b;
+        return __this;
     }
-    internal static unsafe IAdviseSink* bdm(IAdviseSink* b)
+    internal static unsafe IAdviseSink* bdm(IAdviseSink* __this)
     {
-        return b;
+        return __this;
     }
-    internal static unsafe IDocHostUIHandler* bdn(IDocHostUIHandler* b)
+    internal static unsafe IDocHostUIHandler* bdn(IDocHostUIHandler* __this)
     {
-        return b;
+        return __this;
     }
-    internal static unsafe IDispatchImplBase* bdo(IDispatchImplBase* b)
+    internal static unsafe IDispatchImplBase* bdo(IDispatchImplBase* __this)
     {
-        return b;
+        return __this;
     }
-    internal static unsafe IAxWinHostWindow* bei(IAxWinHostWindow* b)
+    internal static unsafe IAxWinHostWindow* bei(IAxWinHostWindow* __this)
     {
-        return b;
+        return __this;
     }
-    internal static unsafe IOleInPlaceSiteEx* bej(IOleInPlaceSiteEx* b)
+    internal static unsafe IOleInPlaceSiteEx* bej(IOleInPlaceSiteEx* __this)
     {
-        return b;
+        return __this;
     }
-    internal static unsafe IParseDisplayName* bek(IParseDisplayName* b)
+    internal static unsafe IParseDisplayName* bek(IParseDisplayName* __this)
     {
-        return b;
+        return __this;
     }
-    internal static unsafe IObjectWithSite* bel(IObjectWithSite* b)
+    internal static unsafe IObjectWithSite* bel(IObjectWithSite* __this)
     {
-        return b;
+        return __this;
     }
-    internal static unsafe IAxWinAmbientDispatchEx* bem(IAxWinAmbientDispatchEx* b)
+    internal static unsafe IAxWinAmbientDispatchEx* bem(IAxWinAmbientDispatchEx* __this)
     {
-        return b;
+        return __this;
     }
-    internal static unsafe IOleInPlaceSite* bep(IOleInPlaceSite* b)
+    internal static unsafe IOleInPlaceSite* bep(IOleInPlaceSite* __this)
     {
-        return b;
+        return __this;
     }
-    internal static unsafe IAxWinAmbientDispatch* beq(IAxWinAmbientDispatch* b)
+    internal static unsafe IAxWinAmbientDispatch* beq(IAxWinAmbientDispatch* __this)
     {
-        return b;
+        return __this;
     }
-    internal static unsafe IDispatch* ber(IDispatch* b)
+    internal static unsafe IDispatch* ber(IDispatch* __this)
     {
-        return b;
+        return __this;
     }
     internal static unsafe HRSRC__* beu(HINSTANCE__* hModule, sbyte* lpName, sbyte* lpType)
     {
@@ -212,45 +212,45 @@ internal partial class Module1
         lpSizeInHiMetric->cx = MulDiv(HIMETRIC_INCH, lpSizeInPix->cx, deviceCaps);
         lpSizeInHiMetric->cy = MulDiv(HIMETRIC_INCH, lpSizeInPix->cy, deviceCaps2);
     }
-    internal static unsafe void bfg(InvisibleWindow* b)
+    internal static unsafe void bfg(InvisibleWindow* __this)
     {
-        var hwnd = b->Hwnd;
+        var hwnd = __this->Hwnd;
         if (hwnd is not null)
         {
             _ = DestroyWindow(hwnd);
-            b->Hwnd = null;
+            __this->Hwnd = null;
         }
     }
-    internal static unsafe HWND__* bfh(InvisibleWindow* b)
+    internal static unsafe HWND__* bfh(InvisibleWindow* __this)
     {
-        return b->Hwnd;
+        return __this->Hwnd;
     }
-    internal static unsafe CRect* bfj(CRect* e, int l, int t, int r, int b)
+    internal static unsafe CRect* bfj(CRect* __this, int l, int t, int r, int b)
     {
-        e->left = l;
-        e->top = t;
-        e->right = r;
-        e->bottom = b;
-        return e;
+        __this->left = l;
+        __this->top = t;
+        __this->right = r;
+        __this->bottom = b;
+        return __this;
     }
-    internal static unsafe CRect* bfj(CRect* b, tagRECT* lpSrcRect)
+    internal static unsafe CRect* bfj(CRect* __this, tagRECT* lpSrcRect)
     {
-        _ = CopyRect((tagRECT*)b, lpSrcRect);
-        return b;
+        _ = CopyRect((tagRECT*)__this, lpSrcRect);
+        return __this;
     }
-    internal static unsafe int bfk(CRect* b)
+    internal static unsafe int bfk(CRect* __this)
     {
-        return b->right - b->left;
+        return __this->right - __this->left;
     }
-    internal static unsafe int bfl(CRect* b)
+    internal static unsafe int bfl(CRect* __this)
     {
-        return b->bottom - b->top;
+        return __this->bottom - __this->top;
     }
     /// <summary>
     /// Message map for the about box. WM_INITDIALOG returns TRUE so the system sets the default
     /// focus. IDOK and IDCANCEL each end the dialog with their own ID as the result.
     /// </summary>
-    internal static unsafe int bfo(BelnoTra.SpectrumViewNet.CAboutBox* b, HWND__* hWnd, uint uMsg, uint wParam, int lParam, int* lResult, uint dwMsgMapID)
+    internal static unsafe int bfo(BelnoTra.SpectrumViewNet.CAboutBox* __this, HWND__* hWnd, uint uMsg, uint wParam, int lParam, int* lResult, uint dwMsgMapID)
     {
         if (dwMsgMapID is 0)
         {
@@ -265,13 +265,13 @@ internal partial class Module1
                 {
                     case 1:
                     {
-                        _ = EndDialog(b->m_hWnd, 1);
+                        _ = EndDialog(__this->m_hWnd, 1);
                         *lResult = 0;
                         return 1;
                     }
                     case 2:
                     {
-                        _ = EndDialog(b->m_hWnd, 2);
+                        _ = EndDialog(__this->m_hWnd, 2);
                         *lResult = 0;
                         return 1;
                     }
@@ -280,9 +280,9 @@ internal partial class Module1
         }
         return 0;
     }
-    internal static unsafe void bfq(CMessageMap* b)
+    internal static unsafe void bfq(CMessageMap* __this)
     {
-        var pThunk = (uint)b->thunk.pThunk;
+        var pThunk = (uint)__this->thunk.pThunk;
         if (pThunk is not 0)
         {
             bzz(pThunk);
@@ -298,15 +298,15 @@ internal partial class Module1
         var result = (float)System.Math.Log(X);
         return result;
     }
-    internal static unsafe int bfr(BelnoTra.SpectrumViewNet.CSpectrumView* b, int* pVal)
+    internal static unsafe int bfr(BelnoTra.SpectrumViewNet.CSpectrumView* __this, int* pVal)
     {
-        *pVal = b->m_lImageType;
+        *pVal = __this->m_lImageType;
         return 0;
     }
-    internal static unsafe int bfs(BelnoTra.SpectrumViewNet.CSpectrumView* b, int newVal)
+    internal static unsafe int bfs(BelnoTra.SpectrumViewNet.CSpectrumView* __this, int newVal)
     {
-        b->m_lImageType = newVal;
-        bhc(b);
+        __this->m_lImageType = newVal;
+        bhc(__this);
         return 0;
     }
     /// <summary>
@@ -326,38 +326,38 @@ internal partial class Module1
     /// Converts a scaled value to an x pixel, rounding to nearest and offsetting by the left
     /// indent. It is clamped so it never passes m_bmWidth - 19, which keeps the right margin clear.
     /// </summary>
-    internal static unsafe int bfw(BelnoTra.SpectrumViewNet.CSpectrumView* b, double value)
+    internal static unsafe int bfw(BelnoTra.SpectrumViewNet.CSpectrumView* __this, double value)
     {
-        var num = b->m_bmWidth - 19;
-        var num2 = (int)(b->m_bmMul * value + 0.5) + b->m_imgIndent;
+        var num = __this->m_bmWidth - 19;
+        var num2 = (int)(__this->m_bmMul * value + 0.5) + __this->m_imgIndent;
         if (num2 > num)
         {
             num2 = num;
         }
         return num2;
     }
-    internal static unsafe int bgb(BelnoTra.SpectrumViewNet.CSpectrumView* b, uint* pVal)
+    internal static unsafe int bgb(BelnoTra.SpectrumViewNet.CSpectrumView* __this, uint* pVal)
     {
-        *pVal = b->m_clrLeft;
+        *pVal = __this->m_clrLeft;
         return 0;
     }
     /// <summary>
     /// OleTranslateColor resolves system-colour indexes to a plain RGB value before storing it, and
     /// its result is ignored. For this property and the background colour, no redraw follows.
     /// </summary>
-    internal static unsafe int bgc(BelnoTra.SpectrumViewNet.CSpectrumView* b, uint newVal)
+    internal static unsafe int bgc(BelnoTra.SpectrumViewNet.CSpectrumView* __this, uint newVal)
     {
-        _ = OleTranslateColor(newVal, 0, &b->m_clrLeft);
+        _ = OleTranslateColor(newVal, 0, &__this->m_clrLeft);
         return 0;
     }
-    internal static unsafe int bgd(BelnoTra.SpectrumViewNet.CSpectrumView* b, uint* pVal)
+    internal static unsafe int bgd(BelnoTra.SpectrumViewNet.CSpectrumView* __this, uint* pVal)
     {
-        *pVal = b->m_clrBackground;
+        *pVal = __this->m_clrBackground;
         return 0;
     }
-    internal static unsafe int bge(BelnoTra.SpectrumViewNet.CSpectrumView* b, uint newVal)
+    internal static unsafe int bge(BelnoTra.SpectrumViewNet.CSpectrumView* __this, uint newVal)
     {
-        _ = OleTranslateColor(newVal, 0, &b->m_clrBackground);
+        _ = OleTranslateColor(newVal, 0, &__this->m_clrBackground);
         return 0;
     }
     /// <summary>
@@ -365,10 +365,10 @@ internal partial class Module1
     /// (m_bmKilHz / m_bmSizeDiv). With m_bmKilHz 22050 and m_bmSizeDiv 512, 1000 Hz lands at
     /// position about 23.2.
     /// </summary>
-    internal static unsafe double bgf(BelnoTra.SpectrumViewNet.CSpectrumView* b, float* X, float Freq)
+    internal static unsafe double bgf(BelnoTra.SpectrumViewNet.CSpectrumView* __this, float* X, float Freq)
     {
-        var bmSizeDiv = b->m_bmSizeDiv;
-        var bmKilHz = b->m_bmKilHz;
+        var bmSizeDiv = __this->m_bmSizeDiv;
+        var bmKilHz = __this->m_bmKilHz;
         var position = (float)(Freq / (double)(float)(bmKilHz / (double)(float)bmSizeDiv));
         // The integer part picks the sample. Bins 0 and 1 have no left neighbour for the
         // four-point stencil, so they return the raw sample.
@@ -399,41 +399,41 @@ internal partial class Module1
         var result = X[j] * num3 * num4 * num5 * 0.5 - X[i] * num6 * num4 * num5 / 6.0 - X[k] * num3 * num6 * num5 * 0.5 + X[l] * num3 * num6 * num4 / 6.0;
         return result;
     }
-    internal static unsafe int bgh(BelnoTra.SpectrumViewNet.CSpectrumView* b, int* pVal)
+    internal static unsafe int bgh(BelnoTra.SpectrumViewNet.CSpectrumView* __this, int* pVal)
     {
-        *pVal = (int)b->m_bmKilHz;
+        *pVal = (int)__this->m_bmKilHz;
         return 0;
     }
     /// <summary>
     /// A sampling rate of zero or below is rejected, because it later serves as a divisor in the
     /// bin-width calculation.
     /// </summary>
-    internal static unsafe int bgi(BelnoTra.SpectrumViewNet.CSpectrumView* b, int newVal)
+    internal static unsafe int bgi(BelnoTra.SpectrumViewNet.CSpectrumView* __this, int newVal)
     {
         if (newVal <= 0)
         {
             return -2147024809;
         }
 
-        b->m_bmKilHz = newVal;
+        __this->m_bmKilHz = newVal;
         return 0;
     }
-    internal static unsafe int bgj(BelnoTra.SpectrumViewNet.CSpectrumView* b, int* pVal)
+    internal static unsafe int bgj(BelnoTra.SpectrumViewNet.CSpectrumView* __this, int* pVal)
     {
-        *pVal = b->m_lBitsPerPixel;
+        *pVal = __this->m_lBitsPerPixel;
         return 0;
     }
     /// <summary>
     /// Only colour depths 8 and 16 are accepted. Any other value returns E_INVALIDARG and leaves
     /// the setting unchanged.
     /// </summary>
-    internal static unsafe int bgk(BelnoTra.SpectrumViewNet.CSpectrumView* b, int newVal)
+    internal static unsafe int bgk(BelnoTra.SpectrumViewNet.CSpectrumView* __this, int newVal)
     {
         switch (newVal)
         {
             case 8:
             case 16:
-                b->m_lBitsPerPixel = newVal;
+                __this->m_lBitsPerPixel = newVal;
                 return 0;
         }
         return -2147024809;
@@ -463,15 +463,15 @@ internal partial class Module1
     /// a wrapper is never left pointing at a freed DC. Each member is reset to null so a second
     /// call does nothing.
     /// </summary>
-    internal static unsafe void bgo(BelnoTra.SpectrumViewNet.CSpectrumView* b)
+    internal static unsafe void bgo(BelnoTra.SpectrumViewNet.CSpectrumView* __this)
     {
-        var hwnd = b->m_fft1.Hwnd;
+        var hwnd = __this->m_fft1.Hwnd;
         if (hwnd is not null)
         {
             _ = DestroyWindow(hwnd);
-            b->m_fft1.Hwnd = null;
+            __this->m_fft1.Hwnd = null;
         }
-        var rhs = (CDC*)b->m_pMemDCs;
+        var rhs = (CDC*)__this->m_pMemDCs;
         if (rhs is not null)
         {
             var hdc = rhs->m_hDC;
@@ -482,8 +482,8 @@ internal partial class Module1
             }
             delete(rhs);
         }
-        b->m_pMemDCs = null;
-        var rhs2 = (CDC*)b->m_pMemDC;
+        __this->m_pMemDCs = null;
+        var rhs2 = (CDC*)__this->m_pMemDC;
         if (rhs2 is not null)
         {
             var hdc2 = rhs2->m_hDC;
@@ -494,8 +494,8 @@ internal partial class Module1
             }
             delete(rhs2);
         }
-        b->m_pMemDC = null;
-        var rhs3 = (CBitmapHandle*)b->m_pHOldBmp;
+        __this->m_pMemDC = null;
+        var rhs3 = (CBitmapHandle*)__this->m_pHOldBmp;
         if (rhs3 is not null)
         {
             var hBitmap = rhs3->m_hBitmap;
@@ -507,8 +507,8 @@ internal partial class Module1
             }
             delete(rhs3);
         }
-        b->m_pHOldBmp = null;
-        var rhs4 = (CBitmapHandle*)b->m_pHOldBmps;
+        __this->m_pHOldBmp = null;
+        var rhs4 = (CBitmapHandle*)__this->m_pHOldBmps;
         if (rhs4 is not null)
         {
             var hBitmap2 = rhs4->m_hBitmap;
@@ -518,40 +518,40 @@ internal partial class Module1
             }
             delete(rhs4);
         }
-        b->m_pHOldBmps = null;
-        delete(b->m_pBuffer);
-        b->m_pBuffer = null;
+        __this->m_pHOldBmps = null;
+        delete(__this->m_pBuffer);
+        __this->m_pBuffer = null;
     }
     /// <summary>
     /// Bit 0 of e chooses whether the wrapper's memory is freed, after the DC handle itself is
     /// deleted.
     /// </summary>
-    internal static unsafe void* bgp(CDC* b, uint e)
+    internal static unsafe void* bgp(CDC* __this, uint e)
     {
-        var hdc = b->m_hDC;
+        var hdc = __this->m_hDC;
         if (hdc is not null)
         {
-            b->m_hDC = null;
+            __this->m_hDC = null;
             _ = DeleteDC(hdc);
         }
         if ((e & 1u) is not 0)
         {
-            delete(b);
+            delete(__this);
         }
-        return b;
+        return __this;
     }
-    internal static unsafe void* bgq(CBitmapHandle* b, uint e)
+    internal static unsafe void* bgq(CBitmapHandle* __this, uint e)
     {
-        var hBitmap = b->m_hBitmap;
+        var hBitmap = __this->m_hBitmap;
         if (hBitmap is not null && DeleteObject(hBitmap) is not 0)
         {
-            b->m_hBitmap = null;
+            __this->m_hBitmap = null;
         }
         if ((e & 1u) is not 0)
         {
-            delete(b);
+            delete(__this);
         }
-        return b;
+        return __this;
     }
     /// <summary>
     /// Level colour ramp over offsets 0..552, in COLORREF order 0x00BBGGRR. The red channel stays
@@ -584,103 +584,103 @@ internal partial class Module1
     /// E_INVALIDARG. Drawing happens only once the memory DC exists, so calls made before the
     /// control is created succeed without effect.
     /// </summary>
-    internal static unsafe int bgx(BelnoTra.SpectrumViewNet.CSpectrumView* b, float VolumedB)
+    internal static unsafe int bgx(BelnoTra.SpectrumViewNet.CSpectrumView* __this, float VolumedB)
     {
         if (VolumedB > 0f)
         {
             return -2147024809;
         }
-        if (b->m_pMemDC is not null)
+        if (__this->m_pMemDC is not null)
         {
-            bgw(b, -VolumedB);
-            bfi(b);
+            bgw(__this, -VolumedB);
+            bfi(__this);
         }
         return 0;
     }
-    internal static unsafe int bgy(BelnoTra.SpectrumViewNet.CSpectrumView* b, int* pVal)
+    internal static unsafe int bgy(BelnoTra.SpectrumViewNet.CSpectrumView* __this, int* pVal)
     {
-        *pVal = b->m_lAlgorithm;
+        *pVal = __this->m_lAlgorithm;
         return 0;
     }
-    internal static unsafe int bgz(BelnoTra.SpectrumViewNet.CSpectrumView* b, int newVal)
+    internal static unsafe int bgz(BelnoTra.SpectrumViewNet.CSpectrumView* __this, int newVal)
     {
-        b->m_lAlgorithm = newVal;
+        __this->m_lAlgorithm = newVal;
         return 0;
     }
-    internal static unsafe int bha(BelnoTra.SpectrumViewNet.CSpectrumView* b, int* pVal)
+    internal static unsafe int bha(BelnoTra.SpectrumViewNet.CSpectrumView* __this, int* pVal)
     {
-        *pVal = b->m_lWindow;
+        *pVal = __this->m_lWindow;
         return 0;
     }
     /// <summary>
     /// Accepts window types 0..5 only. The unsigned cast also rejects negative values. The display
     /// redraws only when the image type is 3.
     /// </summary>
-    internal static unsafe int bhb(BelnoTra.SpectrumViewNet.CSpectrumView* b, int newVal)
+    internal static unsafe int bhb(BelnoTra.SpectrumViewNet.CSpectrumView* __this, int newVal)
     {
         if ((uint)newVal <= 5u)
         {
-            b->m_lWindow = newVal;
-            if (b->m_lImageType is 3)
+            __this->m_lWindow = newVal;
+            if (__this->m_lImageType is 3)
             {
-                bhc(b);
+                bhc(__this);
             }
             return 0;
         }
         return -2147024809;
     }
-    internal static unsafe int bhe(BelnoTra.SpectrumViewNet.CSpectrumView* b, uint* pclr)
+    internal static unsafe int bhe(BelnoTra.SpectrumViewNet.CSpectrumView* __this, uint* pclr)
     {
-        *pclr = b->m_clrGridLines;
+        *pclr = __this->m_clrGridLines;
         return 0;
     }
     /// <summary>
     /// Grid, thick-line and axis-text colours trigger an immediate redraw after translation.
     /// </summary>
-    internal static unsafe int bhf(BelnoTra.SpectrumViewNet.CSpectrumView* b, uint clr)
+    internal static unsafe int bhf(BelnoTra.SpectrumViewNet.CSpectrumView* __this, uint clr)
     {
-        _ = OleTranslateColor(clr, 0, &b->m_clrGridLines);
-        bhc(b);
+        _ = OleTranslateColor(clr, 0, &__this->m_clrGridLines);
+        bhc(__this);
         return 0;
     }
-    internal static unsafe int bhg(BelnoTra.SpectrumViewNet.CSpectrumView* b, uint* pclr)
+    internal static unsafe int bhg(BelnoTra.SpectrumViewNet.CSpectrumView* __this, uint* pclr)
     {
-        *pclr = b->m_clrThick;
+        *pclr = __this->m_clrThick;
         return 0;
     }
-    internal static unsafe int bhh(BelnoTra.SpectrumViewNet.CSpectrumView* b, uint clr)
+    internal static unsafe int bhh(BelnoTra.SpectrumViewNet.CSpectrumView* __this, uint clr)
     {
-        _ = OleTranslateColor(clr, 0, &b->m_clrThick);
-        bhc(b);
+        _ = OleTranslateColor(clr, 0, &__this->m_clrThick);
+        bhc(__this);
         return 0;
     }
-    internal static unsafe int bhi(BelnoTra.SpectrumViewNet.CSpectrumView* b, uint* pVal)
+    internal static unsafe int bhi(BelnoTra.SpectrumViewNet.CSpectrumView* __this, uint* pVal)
     {
-        *pVal = b->m_clrAxesText;
+        *pVal = __this->m_clrAxesText;
         return 0;
     }
-    internal static unsafe int bhj(BelnoTra.SpectrumViewNet.CSpectrumView* b, uint newVal)
+    internal static unsafe int bhj(BelnoTra.SpectrumViewNet.CSpectrumView* __this, uint newVal)
     {
-        _ = OleTranslateColor(newVal, 0, &b->m_clrAxesText);
-        bhc(b);
+        _ = OleTranslateColor(newVal, 0, &__this->m_clrAxesText);
+        bhc(__this);
         return 0;
     }
-    internal static unsafe int bhk(BelnoTra.SpectrumViewNet.CSpectrumView* b, short* pVal)
+    internal static unsafe int bhk(BelnoTra.SpectrumViewNet.CSpectrumView* __this, short* pVal)
     {
-        *pVal = (short)b->m_lLoFreq;
+        *pVal = (short)__this->m_lLoFreq;
         return 0;
     }
-    internal static unsafe _ATL_SAFE_ALLOCA_IMPL.CAtlSafeAllocBufferManager* bhl(_ATL_SAFE_ALLOCA_IMPL.CAtlSafeAllocBufferManager* b)
+    internal static unsafe _ATL_SAFE_ALLOCA_IMPL.CAtlSafeAllocBufferManager* bhl(_ATL_SAFE_ALLOCA_IMPL.CAtlSafeAllocBufferManager* __this)
     {
-        b->m_pHead = null;
-        return b;
+        __this->m_pHead = null;
+        return __this;
     }
     /// <summary>
     /// Prepends an 8-byte list node to each block so the manager can free the whole chain later.
     /// The caller gets the address just past that header. Sizes within 8 of the maximum would wrap,
     /// so they are rejected with an arithmetic overflow error.
     /// </summary>
-    internal static unsafe void* bhm(_ATL_SAFE_ALLOCA_IMPL.CAtlSafeAllocBufferManager* b, uint nRequestedSize)
+    internal static unsafe void* bhm(_ATL_SAFE_ALLOCA_IMPL.CAtlSafeAllocBufferManager* __this, uint nRequestedSize)
     {
         uint num = 0;
         if (uint.MaxValue - nRequestedSize >= 8u)
@@ -697,89 +697,89 @@ internal partial class Module1
             return null;
         }
 
-        ptr->m_pNext = b->m_pHead;
-        b->m_pHead = ptr;
+        ptr->m_pNext = __this->m_pHead;
+        __this->m_pHead = ptr;
         return (byte*)ptr + 8L;
     }
-    internal static unsafe CComPtr<IDispatch>* arj(CComPtr<IDispatch>* b)
+    internal static unsafe CComPtr<IDispatch>* arj(CComPtr<IDispatch>* __this)
     {
-        *(int*)b = 0;
-        return b;
+        *(int*)__this = 0;
+        return __this;
     }
-    internal static unsafe IDispatch* bho(CComPtr<IDispatch>* b)
+    internal static unsafe IDispatch* bho(CComPtr<IDispatch>* __this)
     {
-        return b->p;
+        return __this->p;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool bhp(CComPtr<IDispatch>* b, IDispatch* pT)
+    internal static unsafe bool bhp(CComPtr<IDispatch>* __this, IDispatch* pT)
     {
-        var result = b->p != pT;
+        var result = __this->p != pT;
         return result;
     }
-    internal static unsafe CComPtrBase<IDocHostUIHandlerDispatch>* arl(CComPtrBase<IDocHostUIHandlerDispatch>* b)
+    internal static unsafe CComPtrBase<IDocHostUIHandlerDispatch>* arl(CComPtrBase<IDocHostUIHandlerDispatch>* __this)
     {
-        *(int*)b = 0;
-        return b;
+        *(int*)__this = 0;
+        return __this;
     }
-    internal static unsafe IUnknown* bhr(CComPtr<IUnknown>* b)
+    internal static unsafe IUnknown* bhr(CComPtr<IUnknown>* __this)
     {
-        return b->p;
+        return __this->p;
     }
-    internal static unsafe IUnknown** bhs(CComPtr<IUnknown>* b)
+    internal static unsafe IUnknown** bhs(CComPtr<IUnknown>* __this)
     {
-        return &b->p;
+        return &__this->p;
     }
-    internal static unsafe _NoAddRefReleaseOnCComPtr<IUnknown>* bht(CComPtr<IUnknown>* b)
+    internal static unsafe _NoAddRefReleaseOnCComPtr<IUnknown>* bht(CComPtr<IUnknown>* __this)
     {
-        return (_NoAddRefReleaseOnCComPtr<IUnknown>*)b->p;
+        return (_NoAddRefReleaseOnCComPtr<IUnknown>*)__this->p;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool bhu(CComPtr<IUnknown>* b, IUnknown* pT)
+    internal static unsafe bool bhu(CComPtr<IUnknown>* __this, IUnknown* pT)
     {
-        var result = b->p != pT;
+        var result = __this->p != pT;
         return result;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool bhv(CComPtr<IUnknown>* b, IUnknown* pT)
+    internal static unsafe bool bhv(CComPtr<IUnknown>* __this, IUnknown* pT)
     {
-        var result = b->p == pT;
+        var result = __this->p == pT;
         return result;
     }
     /// <summary>
     /// Hands the raw pointer to the caller without releasing it, so the caller takes over the
     /// reference.
     /// </summary>
-    internal static unsafe IUnknown* bhx(CComPtr<IUnknown>* b)
+    internal static unsafe IUnknown* bhx(CComPtr<IUnknown>* __this)
     {
-        var p = b->p;
-        b->p = null;
+        var p = __this->p;
+        __this->p = null;
         return p;
     }
-    internal static unsafe CComPtrBase<IDispatch>* bhy(CComPtrBase<IDispatch>* b)
+    internal static unsafe CComPtrBase<IDispatch>* bhy(CComPtrBase<IDispatch>* __this)
     {
-        *(int*)b = 0;
-        return b;
+        *(int*)__this = 0;
+        return __this;
     }
-    internal static unsafe IPersistStream* bia(CComPtr<IPersistStream>* b)
+    internal static unsafe IPersistStream* bia(CComPtr<IPersistStream>* __this)
     {
-        return b->p;
+        return __this->p;
     }
-    internal static unsafe _NoAddRefReleaseOnCComPtr<IPersistStream>* bib(CComPtr<IPersistStream>* b)
+    internal static unsafe _NoAddRefReleaseOnCComPtr<IPersistStream>* bib(CComPtr<IPersistStream>* __this)
     {
-        return (_NoAddRefReleaseOnCComPtr<IPersistStream>*)b->p;
+        return (_NoAddRefReleaseOnCComPtr<IPersistStream>*)__this->p;
     }
     /// <summary>
     /// Grows the array to double its capacity, starting at 1. Adding an element that lives inside
     /// the current buffer while it is full is refused, because reallocation would invalidate it. A
     /// capacity above 2^30 or a failed reallocation returns 0 and leaves the array unchanged.
     /// </summary>
-    internal static unsafe int bic(CAtlArray<ushort>* b, ushort* t)
+    internal static unsafe int bic(CAtlArray<ushort>* __this, ushort* t)
     {
-        var mNumElements = b->m_nElements;
-        var maxElements = b->m_nMaxElements;
+        var mNumElements = __this->m_nElements;
+        var maxElements = __this->m_nMaxElements;
         if (mNumElements == maxElements)
         {
-            var ptr = b->m_pData;
+            var ptr = __this->m_pData;
             if (t >= ptr && t < ptr + maxElements)
             {
                 ape(-2147467259);
@@ -803,53 +803,53 @@ internal partial class Module1
                 return 0;
             }
 
-            b->m_nMaxElements = result;
-            b->m_pData = ptr2;
+            __this->m_nMaxElements = result;
+            __this->m_pData = ptr2;
         }
-        ArraySetAt((ATL.ef*)b, b->m_nElements, t);
-        b->m_nElements++;
+        ArraySetAt((ATL.ef*)__this, __this->m_nElements, t);
+        __this->m_nElements++;
         return 1;
     }
-    internal static unsafe DynamicCAtlMap<uint, tagDISPID, CElementTraits<uint>, CElementTraits<tagDISPID>>* bid(DynamicCAtlMap<uint, tagDISPID, CElementTraits<uint>, CElementTraits<tagDISPID>>* b)
+    internal static unsafe DynamicCAtlMap<uint, tagDISPID, CElementTraits<uint>, CElementTraits<tagDISPID>>* bid(DynamicCAtlMap<uint, tagDISPID, CElementTraits<uint>, CElementTraits<tagDISPID>>* __this)
     {
-        b->m_pHead = null;
-        return b;
+        __this->m_pHead = null;
+        return __this;
     }
-    internal static unsafe IConnectionPointContainer** bif(CComQIPtr<IConnectionPointContainer>* b)
+    internal static unsafe IConnectionPointContainer** bif(CComQIPtr<IConnectionPointContainer>* __this)
     {
-        return &b->p;
+        return &__this->p;
     }
-    internal static unsafe _NoAddRefReleaseOnCComPtr<IConnectionPointContainer>* big(CComQIPtr<IConnectionPointContainer>* b)
+    internal static unsafe _NoAddRefReleaseOnCComPtr<IConnectionPointContainer>* big(CComQIPtr<IConnectionPointContainer>* __this)
     {
-        return (_NoAddRefReleaseOnCComPtr<IConnectionPointContainer>*)b->p;
+        return (_NoAddRefReleaseOnCComPtr<IConnectionPointContainer>*)__this->p;
     }
-    internal static unsafe CComQIThunk* bih(CComQIThunk* b)
+    internal static unsafe CComQIThunk* bih(CComQIThunk* __this)
     {
-        *(int*)b = 0;
-        return b;
+        *(int*)__this = 0;
+        return __this;
     }
-    internal static unsafe IConnectionPoint** bij(CComQIPtr<IConnectionPoint>* b)
+    internal static unsafe IConnectionPoint** bij(CComQIPtr<IConnectionPoint>* __this)
     {
-        return &b->p;
+        return &__this->p;
     }
-    internal static unsafe _NoAddRefReleaseOnCComPtr<IConnectionPoint>* bik(CComQIPtr<IConnectionPoint>* b)
+    internal static unsafe _NoAddRefReleaseOnCComPtr<IConnectionPoint>* bik(CComQIPtr<IConnectionPoint>* __this)
     {
-        return (_NoAddRefReleaseOnCComPtr<IConnectionPoint>*)b->p;
+        return (_NoAddRefReleaseOnCComPtr<IConnectionPoint>*)__this->p;
     }
-    internal static unsafe void bil(CWindowImpl<CAxDialogImpl<BelnoTra.SpectrumViewNet.CAboutBox>, CWindow, CControlWinTraits>* b)
+    internal static unsafe void bil(CWindowImpl<CAxDialogImpl<BelnoTra.SpectrumViewNet.CAboutBox>, CWindow, CControlWinTraits>* __this)
     {
-        var pThunk = (uint)b->thunk.pThunk;
+        var pThunk = (uint)__this->thunk.pThunk;
         if (pThunk is not 0)
         {
             bzz(pThunk);
         }
     }
-    internal static unsafe void bim(CWindowImpl<CAxDialogImpl<BelnoTra.SpectrumViewNet.CAboutBox>, CWindow, CControlWinTraits>* b, HWND__* hWnd)
+    internal static unsafe void bim(CWindowImpl<CAxDialogImpl<BelnoTra.SpectrumViewNet.CAboutBox>, CWindow, CControlWinTraits>* __this, HWND__* hWnd)
     {
     }
-    internal static unsafe void bin(CWindowImpl<CAxHostWindow, CWindow, CControlWinTraits>* b)
+    internal static unsafe void bin(CWindowImpl<CAxHostWindow, CWindow, CControlWinTraits>* __this)
     {
-        var pThunk = (uint)b->thunk.pThunk;
+        var pThunk = (uint)__this->thunk.pThunk;
         if (pThunk is not 0)
         {
             bzz(pThunk);
@@ -859,57 +859,57 @@ internal partial class Module1
     /// The converted string is first placed in an inline buffer 4 bytes into the object. Code page
     /// 3 is CP_THREAD_ACP.
     /// </summary>
-    internal static unsafe CW2A* bio(CW2A* b, char* psz)
+    internal static unsafe CW2A* bio(CW2A* __this, char* psz)
     {
-        b->m_psz = (sbyte*)((byte*)b + 4L);
-        W2AInit((ATL.fe*)b, psz, 3u);
-        return b;
+        __this->m_psz = (sbyte*)((byte*)__this + 4L);
+        W2AInit((ATL.fe*)__this, psz, 3u);
+        return __this;
     }
     /// <summary>
     /// Only a heap-allocated result is freed. The inline buffer belongs to the object itself.
     /// </summary>
-    internal static unsafe void bip(CW2A* b)
+    internal static unsafe void bip(CW2A* __this)
     {
-        var ptr = b->m_psz;
-        if (ptr != (sbyte*)((byte*)b + 4L))
+        var ptr = __this->m_psz;
+        if (ptr != (sbyte*)((byte*)__this + 4L))
         {
             free(ptr);
         }
     }
-    internal static unsafe sbyte* biq(CW2A* b)
+    internal static unsafe sbyte* biq(CW2A* __this)
     {
-        return b->m_psz;
+        return __this->m_psz;
     }
-    internal static unsafe CFixedStringT<CAtlString>* arn(CFixedStringT<CAtlString>* b)
+    internal static unsafe CFixedStringT<CAtlString>* arn(CFixedStringT<CAtlString>* __this)
     {
-        *(int*)b = 0;
-        return b;
+        *(int*)__this = 0;
+        return __this;
     }
-    internal static unsafe ITypeInfo* bir(CComPtr<ITypeInfo>* b)
+    internal static unsafe ITypeInfo* bir(CComPtr<ITypeInfo>* __this)
     {
-        return b->p;
+        return __this->p;
     }
-    internal static unsafe ITypeInfo** bis(CComPtr<ITypeInfo>* b)
+    internal static unsafe ITypeInfo** bis(CComPtr<ITypeInfo>* __this)
     {
-        return &b->p;
+        return &__this->p;
     }
-    internal static unsafe _NoAddRefReleaseOnCComPtr<ITypeInfo>* bit(CComPtr<ITypeInfo>* b)
+    internal static unsafe _NoAddRefReleaseOnCComPtr<ITypeInfo>* bit(CComPtr<ITypeInfo>* __this)
     {
-        return (_NoAddRefReleaseOnCComPtr<ITypeInfo>*)b->p;
+        return (_NoAddRefReleaseOnCComPtr<ITypeInfo>*)__this->p;
     }
-    internal static unsafe ITypeInfo* biu(CComPtr<ITypeInfo>* b)
+    internal static unsafe ITypeInfo* biu(CComPtr<ITypeInfo>* __this)
     {
-        var p = b->p;
-        b->p = null;
+        var p = __this->p;
+        __this->p = null;
         return p;
     }
     /// <summary>
     /// The byte 24 bytes into the section records whether it was initialised. It is cleared before
     /// deletion so the section is deleted only once.
     /// </summary>
-    internal static unsafe void biv(CComCriticalSectionHolder* b)
+    internal static unsafe void biv(CComCriticalSectionHolder* __this)
     {
-        var ptr = (CComAutoDeleteCriticalSection*)((byte*)b + 4L);
+        var ptr = (CComAutoDeleteCriticalSection*)((byte*)__this + 4L);
         var ptr2 = (byte*)ptr + 24L;
         if (*ptr2 is not 0)
         {
@@ -917,32 +917,32 @@ internal partial class Module1
             DeleteCriticalSection((_RTL_CRITICAL_SECTION*)ptr);
         }
     }
-    internal static unsafe Cache* biw(Cache* b)
+    internal static unsafe Cache* biw(Cache* __this)
     {
-        b->m_pHead = null;
-        return b;
+        __this->m_pHead = null;
+        return __this;
     }
-    internal static unsafe ITypeInfo2** biy(CComPtr<ITypeInfo2>* b)
+    internal static unsafe ITypeInfo2** biy(CComPtr<ITypeInfo2>* __this)
     {
-        return &b->p;
+        return &__this->p;
     }
-    internal static unsafe CComPtrBase<ITypeInfo2>* bjb(CComPtrBase<ITypeInfo2>* b)
+    internal static unsafe CComPtrBase<ITypeInfo2>* bjb(CComPtrBase<ITypeInfo2>* __this)
     {
-        *(int*)b = 0;
-        return b;
+        *(int*)__this = 0;
+        return __this;
     }
-    internal static unsafe IClassFactory2** bjd(CComPtr<IClassFactory2>* b)
+    internal static unsafe IClassFactory2** bjd(CComPtr<IClassFactory2>* __this)
     {
-        return &b->p;
+        return &__this->p;
     }
-    internal static unsafe _NoAddRefReleaseOnCComPtr<IClassFactory2>* bje(CComPtr<IClassFactory2>* b)
+    internal static unsafe _NoAddRefReleaseOnCComPtr<IClassFactory2>* bje(CComPtr<IClassFactory2>* __this)
     {
-        return (_NoAddRefReleaseOnCComPtr<IClassFactory2>*)b->p;
+        return (_NoAddRefReleaseOnCComPtr<IClassFactory2>*)__this->p;
     }
-    internal static unsafe int bji(CWindowImplBaseT<CWindow, CControlWinTraits>* b)
+    internal static unsafe int bji(CWindowImplBaseT<CWindow, CControlWinTraits>* __this)
     {
         int result;
-        if (DestroyWindow(b->m_hWnd) is not 0)
+        if (DestroyWindow(__this->m_hWnd) is not 0)
         {
             result = 1;
         }
@@ -956,37 +956,37 @@ internal partial class Module1
     /// Forwards the message currently being handled to the superclass procedure. Outside message
     /// dispatch the current message is null, and this returns 0.
     /// </summary>
-    internal static unsafe int bjj(CWindowImplBaseT<CWindow, CControlWinTraits>* b)
+    internal static unsafe int bjj(CWindowImplBaseT<CWindow, CControlWinTraits>* __this)
     {
-        var ptr = b->m_pCurrentMsg;
+        var ptr = __this->m_pCurrentMsg;
         var result = 0;
         if (ptr is not null)
         {
-            result = CallWindowProcA(b->m_pfnSuperWindowProc, b->m_hWnd, ptr->message, ptr->wParam, ptr->lParam);
+            result = CallWindowProcA(__this->m_pfnSuperWindowProc, __this->m_hWnd, ptr->message, ptr->wParam, ptr->lParam);
         }
         return result;
     }
-    internal static unsafe int bjj(CWindowImplBaseT<CWindow, CControlWinTraits>* b, uint uMsg, uint wParam, int lParam)
+    internal static unsafe int bjj(CWindowImplBaseT<CWindow, CControlWinTraits>* __this, uint uMsg, uint wParam, int lParam)
     {
-        return CallWindowProcA(b->m_pfnSuperWindowProc, b->m_hWnd, uMsg, wParam, lParam);
+        return CallWindowProcA(__this->m_pfnSuperWindowProc, __this->m_hWnd, uMsg, wParam, lParam);
     }
-    internal static unsafe void bjk(CWindowImplBaseT<CWindow, CControlWinTraits>* b, HWND__* hWnd)
+    internal static unsafe void bjk(CWindowImplBaseT<CWindow, CControlWinTraits>* __this, HWND__* hWnd)
     {
     }
-    internal static unsafe CThunk<CAtlWinModule>* bjl(CThunk<CAtlWinModule>* b)
+    internal static unsafe CThunk<CAtlWinModule>* bjl(CThunk<CAtlWinModule>* __this)
     {
-        b->m_pfnACF = null;
-        return b;
+        __this->m_pfnACF = null;
+        return __this;
     }
-    internal static unsafe IOleInPlaceActiveObject* bjo(CComPtr<IOleInPlaceActiveObject>* b)
+    internal static unsafe IOleInPlaceActiveObject* bjo(CComPtr<IOleInPlaceActiveObject>* __this)
     {
-        return b->p;
+        return __this->p;
     }
-    internal static unsafe _NoAddRefReleaseOnCComPtr<IOleInPlaceActiveObject>* bjp(CComPtr<IOleInPlaceActiveObject>* b)
+    internal static unsafe _NoAddRefReleaseOnCComPtr<IOleInPlaceActiveObject>* bjp(CComPtr<IOleInPlaceActiveObject>* __this)
     {
-        return (_NoAddRefReleaseOnCComPtr<IOleInPlaceActiveObject>*)b->p;
+        return (_NoAddRefReleaseOnCComPtr<IOleInPlaceActiveObject>*)__this->p;
     }
-    internal static unsafe int bju(IDispatchImplBase* b, uint* pctinfo)
+    internal static unsafe int bju(IDispatchImplBase* __this, uint* pctinfo)
     {
         int result;
         if (pctinfo is null)
@@ -1000,174 +1000,174 @@ internal partial class Module1
         }
         return result;
     }
-    internal static unsafe CComPtr<IDocHostUIHandlerDispatch2>* bjx(CComPtr<IDocHostUIHandlerDispatch2>* b)
+    internal static unsafe CComPtr<IDocHostUIHandlerDispatch2>* bjx(CComPtr<IDocHostUIHandlerDispatch2>* __this)
     {
-        *(int*)b = 0;
-        return b;
+        *(int*)__this = 0;
+        return __this;
     }
-    internal static unsafe IOleObject* bjz(CComPtr<IOleObject>* b)
+    internal static unsafe IOleObject* bjz(CComPtr<IOleObject>* __this)
     {
-        return b->p;
+        return __this->p;
     }
-    internal static unsafe IOleObject** bka(CComPtr<IOleObject>* b)
+    internal static unsafe IOleObject** bka(CComPtr<IOleObject>* __this)
     {
-        return &b->p;
+        return &__this->p;
     }
-    internal static unsafe _NoAddRefReleaseOnCComPtr<IOleObject>* bkb(CComPtr<IOleObject>* b)
+    internal static unsafe _NoAddRefReleaseOnCComPtr<IOleObject>* bkb(CComPtr<IOleObject>* __this)
     {
-        return (_NoAddRefReleaseOnCComPtr<IOleObject>*)b->p;
-    }
-    [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool bkc(CComPtr<IOleObject>* b, IOleObject* pT)
-    {
-        var result = b->p != pT;
-        return result;
-    }
-    internal static unsafe CComQIThunk_unique_ptr<IStorage>* bke(CComQIThunk_unique_ptr<IStorage>* b)
-    {
-        *(int*)b = 0;
-        return b;
-    }
-    internal static unsafe CComQIThunk_unique_ptr<IOleCommandTarget>* bkh(CComQIThunk_unique_ptr<IOleCommandTarget>* b)
-    {
-        *(int*)b = 0;
-        return b;
-    }
-    internal static unsafe CComQIThunk_unique_ptr<IOleInPlaceSiteEx>* bkk(CComQIThunk_unique_ptr<IOleInPlaceSiteEx>* b)
-    {
-        *(int*)b = 0;
-        return b;
-    }
-    internal static unsafe IViewObjectEx* bkm(CComPtr<IViewObjectEx>* b)
-    {
-        return b->p;
-    }
-    internal static unsafe IViewObjectEx** bkn(CComPtr<IViewObjectEx>* b)
-    {
-        return &b->p;
-    }
-    internal static unsafe _NoAddRefReleaseOnCComPtr<IViewObjectEx>* bko(CComPtr<IViewObjectEx>* b)
-    {
-        return (_NoAddRefReleaseOnCComPtr<IViewObjectEx>*)b->p;
+        return (_NoAddRefReleaseOnCComPtr<IOleObject>*)__this->p;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool bkp(CComPtr<IViewObjectEx>* b, IViewObjectEx* pT)
+    internal static unsafe bool bkc(CComPtr<IOleObject>* __this, IOleObject* pT)
     {
-        var result = b->p != pT;
+        var result = __this->p != pT;
+        return result;
+    }
+    internal static unsafe CComQIThunk_unique_ptr<IStorage>* bke(CComQIThunk_unique_ptr<IStorage>* __this)
+    {
+        *(int*)__this = 0;
+        return __this;
+    }
+    internal static unsafe CComQIThunk_unique_ptr<IOleCommandTarget>* bkh(CComQIThunk_unique_ptr<IOleCommandTarget>* __this)
+    {
+        *(int*)__this = 0;
+        return __this;
+    }
+    internal static unsafe CComQIThunk_unique_ptr<IOleInPlaceSiteEx>* bkk(CComQIThunk_unique_ptr<IOleInPlaceSiteEx>* __this)
+    {
+        *(int*)__this = 0;
+        return __this;
+    }
+    internal static unsafe IViewObjectEx* bkm(CComPtr<IViewObjectEx>* __this)
+    {
+        return __this->p;
+    }
+    internal static unsafe IViewObjectEx** bkn(CComPtr<IViewObjectEx>* __this)
+    {
+        return &__this->p;
+    }
+    internal static unsafe _NoAddRefReleaseOnCComPtr<IViewObjectEx>* bko(CComPtr<IViewObjectEx>* __this)
+    {
+        return (_NoAddRefReleaseOnCComPtr<IViewObjectEx>*)__this->p;
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool bkp(CComPtr<IViewObjectEx>* __this, IViewObjectEx* pT)
+    {
+        var result = __this->p != pT;
         return result;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool bkq(CComPtr<IViewObjectEx>* b, IViewObjectEx* pT)
+    internal static unsafe bool bkq(CComPtr<IViewObjectEx>* __this, IViewObjectEx* pT)
     {
-        var result = b->p == pT;
+        var result = __this->p == pT;
         return result;
     }
-    internal static unsafe CComPtr<IOleInPlaceObjectWindowless>* bks(CComPtr<IOleInPlaceObjectWindowless>* b)
+    internal static unsafe CComPtr<IOleInPlaceObjectWindowless>* bks(CComPtr<IOleInPlaceObjectWindowless>* __this)
     {
-        *(int*)b = 0;
-        return b;
+        *(int*)__this = 0;
+        return __this;
     }
-    internal static unsafe IOleInPlaceObjectWindowless* bku(CComPtr<IOleInPlaceObjectWindowless>* b)
+    internal static unsafe IOleInPlaceObjectWindowless* bku(CComPtr<IOleInPlaceObjectWindowless>* __this)
     {
-        return b->p;
+        return __this->p;
     }
-    internal static unsafe _NoAddRefReleaseOnCComPtr<IOleInPlaceObjectWindowless>* bkv(CComPtr<IOleInPlaceObjectWindowless>* b)
+    internal static unsafe _NoAddRefReleaseOnCComPtr<IOleInPlaceObjectWindowless>* bkv(CComPtr<IOleInPlaceObjectWindowless>* __this)
     {
-        return (_NoAddRefReleaseOnCComPtr<IOleInPlaceObjectWindowless>*)b->p;
+        return (_NoAddRefReleaseOnCComPtr<IOleInPlaceObjectWindowless>*)__this->p;
     }
-    internal static unsafe CComPtrBase<IDocHostUIHandlerDispatch>* bkx(CComPtrBase<IDocHostUIHandlerDispatch>* b)
+    internal static unsafe CComPtrBase<IDocHostUIHandlerDispatch>* bkx(CComPtrBase<IDocHostUIHandlerDispatch>* __this)
     {
-        *(int*)b = 0;
-        return b;
+        *(int*)__this = 0;
+        return __this;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool bla(CComPtr<IDocHostUIHandlerDispatch>* b, IDocHostUIHandlerDispatch* pT)
+    internal static unsafe bool bla(CComPtr<IDocHostUIHandlerDispatch>* __this, IDocHostUIHandlerDispatch* pT)
     {
-        var result = b->p != pT;
+        var result = __this->p != pT;
         return result;
     }
-    internal static unsafe CComPtrBase<IFont>* blb(CComPtrBase<IFont>* b)
+    internal static unsafe CComPtrBase<IFont>* blb(CComPtrBase<IFont>* __this)
     {
-        *(int*)b = 0;
-        return b;
+        *(int*)__this = 0;
+        return __this;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool ble(CComPtr<IFontDisp>* b, IFontDisp* pT)
+    internal static unsafe bool ble(CComPtr<IFontDisp>* __this, IFontDisp* pT)
     {
-        var result = b->p == pT;
+        var result = __this->p == pT;
         return result;
     }
-    internal static unsafe CComPtrBase<IFontDisp>* blf(CComPtrBase<IFontDisp>* b)
+    internal static unsafe CComPtrBase<IFontDisp>* blf(CComPtrBase<IFontDisp>* __this)
     {
-        *(int*)b = 0;
-        return b;
+        *(int*)__this = 0;
+        return __this;
     }
-    internal static unsafe CComBSTR* bli(CComBSTR* b)
+    internal static unsafe CComBSTR* bli(CComBSTR* __this)
     {
-        *(int*)b = 0;
-        return b;
+        *(int*)__this = 0;
+        return __this;
     }
-    internal static unsafe IObjectWithSite** blk(CComPtr<IObjectWithSite>* b)
+    internal static unsafe IObjectWithSite** blk(CComPtr<IObjectWithSite>* __this)
     {
-        return &b->p;
+        return &__this->p;
     }
-    internal static unsafe _NoAddRefReleaseOnCComPtr<IObjectWithSite>* bll(CComPtr<IObjectWithSite>* b)
+    internal static unsafe _NoAddRefReleaseOnCComPtr<IObjectWithSite>* bll(CComPtr<IObjectWithSite>* __this)
     {
-        return (_NoAddRefReleaseOnCComPtr<IObjectWithSite>*)b->p;
+        return (_NoAddRefReleaseOnCComPtr<IObjectWithSite>*)__this->p;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool blm(CComPtr<IObjectWithSite>* b, IObjectWithSite* pT)
+    internal static unsafe bool blm(CComPtr<IObjectWithSite>* __this, IObjectWithSite* pT)
     {
-        var result = b->p != pT;
+        var result = __this->p != pT;
         return result;
     }
-    internal static unsafe CComPtrBase<CComAggObject<IAxWinHostWindowLic>>* bln(CComPtrBase<CComAggObject<IAxWinHostWindowLic>>* b)
+    internal static unsafe CComPtrBase<CComAggObject<IAxWinHostWindowLic>>* bln(CComPtrBase<CComAggObject<IAxWinHostWindowLic>>* __this)
     {
-        *(int*)b = 0;
-        return b;
+        *(int*)__this = 0;
+        return __this;
     }
-    internal static unsafe IOleClientSite* blp(CComPtr<IOleClientSite>* b)
+    internal static unsafe IOleClientSite* blp(CComPtr<IOleClientSite>* __this)
     {
-        return b->p;
+        return __this->p;
     }
-    internal static unsafe IOleClientSite** blq(CComPtr<IOleClientSite>* b)
+    internal static unsafe IOleClientSite** blq(CComPtr<IOleClientSite>* __this)
     {
-        return &b->p;
+        return &__this->p;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool blr(CComPtr<IOleClientSite>* b, IOleClientSite* pT)
+    internal static unsafe bool blr(CComPtr<IOleClientSite>* __this, IOleClientSite* pT)
     {
-        var result = b->p != pT;
+        var result = __this->p != pT;
         return result;
     }
-    internal static unsafe CComPtrBase<IParseDisplayName>* bls(CComPtrBase<IParseDisplayName>* b)
+    internal static unsafe CComPtrBase<IParseDisplayName>* bls(CComPtrBase<IParseDisplayName>* __this)
     {
-        *(int*)b = 0;
-        return b;
+        *(int*)__this = 0;
+        return __this;
     }
-    internal static unsafe IStream* blu(CComPtr<IStream>* b)
+    internal static unsafe IStream* blu(CComPtr<IStream>* __this)
     {
-        return b->p;
+        return __this->p;
     }
-    internal static unsafe IStream** blv(CComPtr<IStream>* b)
+    internal static unsafe IStream** blv(CComPtr<IStream>* __this)
     {
-        return &b->p;
+        return &__this->p;
     }
-    internal static unsafe CComPtrBase<IStream>* blw(CComPtrBase<IStream>* b)
+    internal static unsafe CComPtrBase<IStream>* blw(CComPtrBase<IStream>* __this)
     {
-        *(int*)b = 0;
-        return b;
+        *(int*)__this = 0;
+        return __this;
     }
-    internal static unsafe IPersistStreamInit* bly(CComPtr<IPersistStreamInit>* b)
+    internal static unsafe IPersistStreamInit* bly(CComPtr<IPersistStreamInit>* __this)
     {
-        return b->p;
+        return __this->p;
     }
-    internal static unsafe _NoAddRefReleaseOnCComPtr<IPersistStreamInit>* blz(CComPtr<IPersistStreamInit>* b)
+    internal static unsafe _NoAddRefReleaseOnCComPtr<IPersistStreamInit>* blz(CComPtr<IPersistStreamInit>* __this)
     {
-        return (_NoAddRefReleaseOnCComPtr<IPersistStreamInit>*)b->p;
+        return (_NoAddRefReleaseOnCComPtr<IPersistStreamInit>*)__this->p;
     }
-    internal static unsafe _NoAddRefReleaseOnCComPtr<IUnknown>* bmd(CComPtr<IUnknown>* b)
+    internal static unsafe _NoAddRefReleaseOnCComPtr<IUnknown>* bmd(CComPtr<IUnknown>* __this)
     {
-        return (_NoAddRefReleaseOnCComPtr<IUnknown>*)b->p;
+        return (_NoAddRefReleaseOnCComPtr<IUnknown>*)__this->p;
     }
 }

@@ -11,8 +11,8 @@ internal partial class Module1 {
     /// <summary>
     /// In-place forward complex FFT of size points (a power of two), unscaled, with e^-i.
     /// </summary>
-    internal static unsafe void bva(FFT* b, tag_C* X) {
-        int n = b->size;
+    internal static unsafe void bva(FFT* __this, tag_C* X) {
+        int n = __this->size;
         for (int i = 1, j = 0; i < n; i++) {
             int bit = n >> 1;
             for (; (j & bit) != 0; bit >>= 1) {
@@ -46,9 +46,9 @@ internal partial class Module1 {
     /// X[0..n/2) is left in the first half and Y in the second, each with its DC value in .re and
     /// its top bin in .im of its first entry.
     /// </summary>
-    internal static unsafe void bvb(FFT* b, tag_C* X) {
-        int n = b->size, h = n >> 1;
-        bva(b, X);
+    internal static unsafe void bvb(FFT* __this, tag_C* X) {
+        int n = __this->size, h = n >> 1;
+        bva(__this, X);
         tag_C[] z = new System.ReadOnlySpan<tag_C>(X, n).ToArray();
         for (int k = 1; k < h; k++) {
             tag_C p = z[k], q = z[n - k];
@@ -63,17 +63,17 @@ internal partial class Module1 {
     /// The view's constructor: a valid value for every property, and no drawing surface yet. Image
     /// type, algorithm and window start at 0, the background black.
     /// </summary>
-    internal static unsafe CSpectrumView* SpectrumViewInit(CSpectrumView* b) {
-        *b = default;
-        b->m_clrLeft = 0x0000FF00;
-        b->m_clrGridLines = 0x00404040;
-        b->m_clrThick = 0x00808080;
-        b->m_clrAxesText = 0x00FFFFFF;
-        b->m_bmKilHz = 22050f;
-        b->m_bmSizeDiv = 512;
-        b->m_lBitsPerPixel = 16;
-        b->m_lLoFreq = GetFreq(0);
-        return b;
+    internal static unsafe CSpectrumView* SpectrumViewInit(CSpectrumView* __this) {
+        *__this = default;
+        __this->m_clrLeft = 0x0000FF00;
+        __this->m_clrGridLines = 0x00404040;
+        __this->m_clrThick = 0x00808080;
+        __this->m_clrAxesText = 0x00FFFFFF;
+        __this->m_bmKilHz = 22050f;
+        __this->m_bmSizeDiv = 512;
+        __this->m_lBitsPerPixel = 16;
+        __this->m_lLoFreq = GetFreq(0);
+        return __this;
     }
 
     /// <summary>
@@ -83,20 +83,20 @@ internal partial class Module1 {
     /// bfw(log(f / lo)) runs from the indent at the low frequency to the right margin at half the
     /// sample rate.
     /// </summary>
-    internal static unsafe void SpectrumViewCreate(CSpectrumView* b, HWND__* hWnd) {
+    internal static unsafe void SpectrumViewCreate(CSpectrumView* __this, HWND__* hWnd) {
         tagRECT rc;
-        b->m_hWnd = hWnd;
+        __this->m_hWnd = hWnd;
         GetClientRect(hWnd, &rc);
         int w = rc.right - rc.left, h = rc.bottom - rc.top;
         HDC__* dc = GetDC(hWnd);
-        b->m_pMemDCs = MemDcCreate(dc, w, h, &b->m_pHOldBmps);
-        b->m_pMemDC = MemDcCreate(dc, w, h, &b->m_pHOldBmp);
+        __this->m_pMemDCs = MemDcCreate(dc, w, h, &__this->m_pHOldBmps);
+        __this->m_pMemDC = MemDcCreate(dc, w, h, &__this->m_pHOldBmp);
         ReleaseDC(hWnd, dc);
-        b->m_pBuffer = calloc((uint)(b->m_bmSizeDiv / 2 + 1), 4u);
-        b->m_bmWidth = w;
-        b->m_bmHeight = h;
-        b->m_imgIndent = ViewIndent;
-        bhc(b);
+        __this->m_pBuffer = calloc((uint)(__this->m_bmSizeDiv / 2 + 1), 4u);
+        __this->m_bmWidth = w;
+        __this->m_bmHeight = h;
+        __this->m_imgIndent = ViewIndent;
+        bhc(__this);
     }
 
     private static unsafe WTL.CDC* MemDcCreate(HDC__* dc, int w, int h, WTL.CBitmapHandle** bitmap) {
@@ -112,34 +112,34 @@ internal partial class Module1 {
     /// the sample rate, thick labelled lines at the decades), copies it to m_pMemDC and presents
     /// it. Image type 3, whose image depends on the window, also names the window.
     /// </summary>
-    internal static unsafe void bhc(CSpectrumView* b) {
-        if (b->m_pMemDC == null) {
+    internal static unsafe void bhc(CSpectrumView* __this) {
+        if (__this->m_pMemDC == null) {
             return;
         }
-        var dc = (WTL.ou*)b->m_pMemDCs;
-        int w = b->m_bmWidth, h = b->m_bmHeight, bottom = h - LabelHeight;
+        var dc = (WTL.ou*)__this->m_pMemDCs;
+        int w = __this->m_bmWidth, h = __this->m_bmHeight, bottom = h - LabelHeight;
         // The axis scale follows the sample rate, which may have changed since the last redraw.
-        b->m_bmMul = (w - 19 - b->m_imgIndent) / (double)log(b->m_bmKilHz / 2 / b->m_lLoFreq);
+        __this->m_bmMul = (w - 19 - __this->m_imgIndent) / (double)log(__this->m_bmKilHz / 2 / __this->m_lLoFreq);
         tagRECT rc = new tagRECT { right = w, bottom = h };
-        Fill(dc, &rc, b->m_clrBackground);
-        DcSetTextColor(dc, b->m_clrAxesText);
-        DcSetBkColor(dc, b->m_clrBackground);
-        for (int i = 0, f; (f = GetFreq(i)) <= b->m_bmKilHz / 2; i++) {
-            int x = bfw(b, log(f / (float)b->m_lLoFreq));
+        Fill(dc, &rc, __this->m_clrBackground);
+        DcSetTextColor(dc, __this->m_clrAxesText);
+        DcSetBkColor(dc, __this->m_clrBackground);
+        for (int i = 0, f; (f = GetFreq(i)) <= __this->m_bmKilHz / 2; i++) {
+            int x = bfw(__this, log(f / (float)__this->m_lLoFreq));
             // GetFreq gives the decades 10, 100, 1000 and 10000 at indices 0, 9, 18 and 27. Lines
             // are filled one (grid) or two (thick) pixels wide, so no pen stays selected into the DC.
             bool decade = i % 9 == 0 && i <= 27;
             rc = new tagRECT { left = x, right = x + (decade ? 2 : 1), bottom = bottom };
-            Fill(dc, &rc, decade ? b->m_clrThick : b->m_clrGridLines);
+            Fill(dc, &rc, decade ? __this->m_clrThick : __this->m_clrGridLines);
             if (decade) {
                 DrawLabel(dc, x, bottom + 2, f.ToString());
             }
         }
-        if (b->m_lImageType == 3) {
-            DrawLabel(dc, ViewIndent, 2, "window " + b->m_lWindow);
+        if (__this->m_lImageType == 3) {
+            DrawLabel(dc, ViewIndent, 2, "window " + __this->m_lWindow);
         }
-        DcBitBlt((WTL.ou*)b->m_pMemDC, 0, 0, w, h, b->m_pMemDCs->m_hDC, 0, 0, SRCCOPY);
-        bfi(b);
+        DcBitBlt((WTL.ou*)__this->m_pMemDC, 0, 0, w, h, __this->m_pMemDCs->m_hDC, 0, 0, SRCCOPY);
+        bfi(__this);
     }
 
     private static unsafe void Fill(WTL.ou* dc, tagRECT* rc, uint color) {
@@ -159,11 +159,11 @@ internal partial class Module1 {
     /// m_pMemDCs. At 0 dB it fills the height; each dB of attenuation shortens it by 1/60 of that.
     /// Pixel k from the bottom has the colour GetColor(k * 552 / (height - 1)).
     /// </summary>
-    internal static unsafe void bgw(CSpectrumView* b, float level) {
-        var dc = (WTL.ou*)b->m_pMemDC;
-        int w = b->m_bmWidth, h = b->m_bmHeight;
+    internal static unsafe void bgw(CSpectrumView* __this, float level) {
+        var dc = (WTL.ou*)__this->m_pMemDC;
+        int w = __this->m_bmWidth, h = __this->m_bmHeight;
         int n = Round(h * (1.0 - level / LevelRange));
-        DcBitBlt(dc, w - 19, 0, 19, h, b->m_pMemDCs->m_hDC, w - 19, 0, SRCCOPY);
+        DcBitBlt(dc, w - 19, 0, 19, h, __this->m_pMemDCs->m_hDC, w - 19, 0, SRCCOPY);
         for (int k = 0; k < n; k++) {
             tagRECT rc = new tagRECT { left = w - 15, top = h - 1 - k, right = w - 4, bottom = h - k };
             Fill(dc, &rc, GetColor(k * 552 / (h - 1)));
@@ -173,11 +173,11 @@ internal partial class Module1 {
     /// <summary>
     /// Copies m_pMemDC to the view's window.
     /// </summary>
-    internal static unsafe void bfi(CSpectrumView* b) {
+    internal static unsafe void bfi(CSpectrumView* __this) {
         WTL.oz window;
-        DcHandleInit(&window, GetDC(b->m_hWnd));
-        DcHandleBitBlt(&window, 0, 0, b->m_bmWidth, b->m_bmHeight, b->m_pMemDC->m_hDC, 0, 0, SRCCOPY);
-        ReleaseDC(b->m_hWnd, DcHandleGet(&window));
+        DcHandleInit(&window, GetDC(__this->m_hWnd));
+        DcHandleBitBlt(&window, 0, 0, __this->m_bmWidth, __this->m_bmHeight, __this->m_pMemDC->m_hDC, 0, 0, SRCCOPY);
+        ReleaseDC(__this->m_hWnd, DcHandleGet(&window));
         DcHandleDestroy(&window);
     }
 }

@@ -23,12 +23,12 @@ internal unsafe partial class Module1
     internal static void bzz(void* pThunk) => free(pThunk);
     internal static void bzz(uint pThunk) => free((void*)pThunk);
 
-    internal static void bjg(ATL.CWindowImplBaseT<ATL.CWindow, ATL.CControlWinTraits>* b)
+    internal static void bjg(ATL.CWindowImplBaseT<ATL.CWindow, ATL.CControlWinTraits>* __this)
     {
-        b->m_hWnd = null;
-        b->thunk.pThunk = null;
-        b->m_pCurrentMsg = null;
-        b->m_pfnSuperWindowProc = aky;
+        __this->m_hWnd = null;
+        __this->thunk.pThunk = null;
+        __this->m_pCurrentMsg = null;
+        __this->m_pfnSuperWindowProc = aky;
     }
 
     /// <summary>
@@ -88,13 +88,13 @@ internal unsafe partial class Module1
     }
 
     /// <summary>CAxHostWindow's final release: lets go of the host window, through bcz.</summary>
-    internal static void ayt(ATL.CAxHostWindow* b)
+    internal static void ayt(ATL.CAxHostWindow* __this)
     {
-        if (b->m_hWnd != null)
+        if (__this->m_hWnd != null)
         {
-            bcz(b);
+            bcz(__this);
         }
     }
 
-    internal static void ayn(ATL.CAxHostWindow* b) => ayt(b);
+    internal static void ayn(ATL.CAxHostWindow* __this) => ayt(__this);
 }
