@@ -76,8 +76,8 @@ internal partial class Module1
     }
     internal static unsafe CComContainedObject<IAxWinHostWindowLic>* bdk(CComContainedObject<IAxWinHostWindowLic>* __this)
     {
-        var ptr = (CComPtrBase<IDocHostUIHandlerDispatch>*)((byte*)__this + 4L);
-        *(int*)ptr = 0;
+        var uiHandler = (CComPtrBase<IDocHostUIHandlerDispatch>*)((byte*)__this + 4L);
+        *(int*)uiHandler = 0;
         return __this;
     }
     internal static unsafe IServiceProvider* bdl(IServiceProvider* __this)
@@ -142,8 +142,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool bew(int nRet)
     {
-        var result = nRet is not 0 and not -1;
-        return result;
+        return nRet is not 0 and not -1;
     }
     /// <summary>
     /// Asks the host window for its IUnknown through the registered message. A zero reply leaves
@@ -155,9 +154,9 @@ internal partial class Module1
         {
             return -2147467261;
         }
-        var result = SendMessageA(h, td, 0u, 0);
-        *(int*)pp = result;
-        return result is 0
+        var host = SendMessageA(h, td, 0u, 0);
+        *(int*)pp = host;
+        return host is 0
             ? -2147467259
             : 0;
     }
@@ -185,12 +184,12 @@ internal partial class Module1
         }
         // The screen DC is released as soon as both DPI values are read, so no DC is held during
         // the arithmetic.
-        var dC = GetDC(null);
-        var deviceCaps = GetDeviceCaps(dC, LOGPIXELSX);
-        var deviceCaps2 = GetDeviceCaps(dC, LOGPIXELSY);
-        _ = ReleaseDC(null, dC);
-        lpSizeInPix->cx = MulDiv(deviceCaps, lpSizeInHiMetric->cx, HIMETRIC_INCH);
-        lpSizeInPix->cy = MulDiv(deviceCaps2, lpSizeInHiMetric->cy, HIMETRIC_INCH);
+        var screenDc = GetDC(null);
+        var dpiX = GetDeviceCaps(screenDc, LOGPIXELSX);
+        var dpiY = GetDeviceCaps(screenDc, LOGPIXELSY);
+        _ = ReleaseDC(null, screenDc);
+        lpSizeInPix->cx = MulDiv(dpiX, lpSizeInHiMetric->cx, HIMETRIC_INCH);
+        lpSizeInPix->cy = MulDiv(dpiY, lpSizeInHiMetric->cy, HIMETRIC_INCH);
     }
     /// <summary>
     /// The inverse conversion, pixels to HIMETRIC. At 96 DPI, 96 px gives 2540.
@@ -205,12 +204,12 @@ internal partial class Module1
         {
             ape(-2147467261);
         }
-        var dC = GetDC(null);
-        var deviceCaps = GetDeviceCaps(dC, LOGPIXELSX);
-        var deviceCaps2 = GetDeviceCaps(dC, LOGPIXELSY);
-        _ = ReleaseDC(null, dC);
-        lpSizeInHiMetric->cx = MulDiv(HIMETRIC_INCH, lpSizeInPix->cx, deviceCaps);
-        lpSizeInHiMetric->cy = MulDiv(HIMETRIC_INCH, lpSizeInPix->cy, deviceCaps2);
+        var screenDc = GetDC(null);
+        var dpiX = GetDeviceCaps(screenDc, LOGPIXELSX);
+        var dpiY = GetDeviceCaps(screenDc, LOGPIXELSY);
+        _ = ReleaseDC(null, screenDc);
+        lpSizeInHiMetric->cx = MulDiv(HIMETRIC_INCH, lpSizeInPix->cx, dpiX);
+        lpSizeInHiMetric->cy = MulDiv(HIMETRIC_INCH, lpSizeInPix->cy, dpiY);
     }
     internal static unsafe void bfg(InvisibleWindow* __this)
     {
@@ -290,13 +289,11 @@ internal partial class Module1
     }
     internal static float logf(float X)
     {
-        var result = (float)System.Math.Log(X);
-        return result;
+        return (float)System.Math.Log(X);
     }
     internal static float log(float X)
     {
-        var result = (float)System.Math.Log(X);
-        return result;
+        return (float)System.Math.Log(X);
     }
     internal static unsafe int bfr(BelnoTra.SpectrumViewNet.CSpectrumView* __this, int* pVal)
     {
@@ -328,13 +325,13 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int bfw(BelnoTra.SpectrumViewNet.CSpectrumView* __this, double value)
     {
-        var num = __this->m_bmWidth - 19;
-        var num2 = (int)(__this->m_bmMul * value + 0.5) + __this->m_imgIndent;
-        if (num2 > num)
+        var maxX = __this->m_bmWidth - 19;
+        var x = (int)(__this->m_bmMul * value + 0.5) + __this->m_imgIndent;
+        if (x > maxX)
         {
-            num2 = num;
+            x = maxX;
         }
-        return num2;
+        return x;
     }
     internal static unsafe int bgb(BelnoTra.SpectrumViewNet.CSpectrumView* __this, uint* pVal)
     {
@@ -369,35 +366,34 @@ internal partial class Module1
     {
         var bmSizeDiv = __this->m_bmSizeDiv;
         var bmKilHz = __this->m_bmKilHz;
-        var position = (float)(Freq / (double)(float)(bmKilHz / (double)(float)bmSizeDiv));
+        var position = Freq / (bmKilHz / bmSizeDiv);
         // The integer part picks the sample. Bins 0 and 1 have no left neighbour for the
         // four-point stencil, so they return the raw sample.
-        var num = (int)position;
-        if (num <= 1)
+        var bin = (int)position;
+        if (bin <= 1)
         {
-            return X[num];
+            return X[bin];
         }
         // Near half of m_bmSizeDiv the stencil would read past the last valid bin, so those
-        // positions also return X[num] unchanged. The caller must keep Freq within half the
-        // sampling rate, because nothing here bounds num above num2.
-        var num2 = bmSizeDiv >> 1;
-        if (num >= num2 - 1 && num <= num2)
+        // positions also return X[bin] unchanged. The caller must keep Freq within half the
+        // sampling rate, because nothing here bounds bin above half.
+        var half = bmSizeDiv >> 1;
+        if (bin >= half - 1 && bin <= half)
         {
-            return X[num];
+            return X[bin];
         }
-        // Cubic Lagrange interpolation over the four samples i, j, k, l, which are num-1 through
-        // num+2. The weights 1/2 and 1/6 come from the node spacing of 1. At an exact node, for
+        // Cubic Lagrange interpolation over the four samples i, j, k, l, which are bin-1 through
+        // bin+2. The weights 1/2 and 1/6 come from the node spacing of 1. At an exact node, for
         // example position == j, the result equals X[j].
-        var i = num - 1;
+        var i = bin - 1;
         var j = i + 1;
         var k = j + 1;
         var l = k + 1;
-        var num3 = (double)position - (float)i;
-        var num4 = (double)position - (float)k;
-        var num5 = (double)position - (float)l;
-        var num6 = (double)position - (float)j;
-        var result = X[j] * num3 * num4 * num5 * 0.5 - X[i] * num6 * num4 * num5 / 6.0 - X[k] * num3 * num6 * num5 * 0.5 + X[l] * num3 * num6 * num4 / 6.0;
-        return result;
+        var di = (double)position - (float)i;
+        var dk = (double)position - (float)k;
+        var dl = (double)position - (float)l;
+        var dj = (double)position - (float)j;
+        return X[j] * di * dk * dl * 0.5 - X[i] * dj * dk * dl / 6.0 - X[k] * di * dj * dl * 0.5 + X[l] * di * dj * dk / 6.0;
     }
     internal static unsafe int bgh(BelnoTra.SpectrumViewNet.CSpectrumView* __this, int* pVal)
     {
@@ -445,18 +441,18 @@ internal partial class Module1
     /// </summary>
     internal static int GetFixedSize(int count)
     {
-        var num = 0;
-        var num2 = 128;
+        var doublings = 0;
+        var size = 128;
         do
         {
-            num2 *= 2;
-            if (num2 > count)
+            size *= 2;
+            if (size > count)
             {
                 break;
             }
-            num++;
-        } while (num < 9);
-        return num2 >> 1;
+            doublings++;
+        } while (doublings < 9);
+        return size >> 1;
     }
     /// <summary>
     /// Releases GDI objects before deleting their wrappers. The handle is nulled before DeleteDC so
@@ -471,62 +467,62 @@ internal partial class Module1
             _ = DestroyWindow(hwnd);
             __this->m_fft1.Hwnd = null;
         }
-        var rhs = (CDC*)__this->m_pMemDCs;
-        if (rhs is not null)
+        var memDcs = __this->m_pMemDCs;
+        if (memDcs is not null)
         {
-            var hdc = rhs->m_hDC;
+            var hdc = memDcs->m_hDC;
             if (hdc is not null)
             {
-                rhs->m_hDC = null;
+                memDcs->m_hDC = null;
                 _ = DeleteDC(hdc);
             }
-            delete(rhs);
+            delete(memDcs);
         }
         __this->m_pMemDCs = null;
-        var rhs2 = (CDC*)__this->m_pMemDC;
-        if (rhs2 is not null)
+        var memDc = __this->m_pMemDC;
+        if (memDc is not null)
         {
-            var hdc2 = rhs2->m_hDC;
-            if (hdc2 is not null)
+            var hdc = memDc->m_hDC;
+            if (hdc is not null)
             {
-                rhs2->m_hDC = null;
-                _ = DeleteDC(hdc2);
+                memDc->m_hDC = null;
+                _ = DeleteDC(hdc);
             }
-            delete(rhs2);
+            delete(memDc);
         }
         __this->m_pMemDC = null;
-        var rhs3 = (CBitmapHandle*)__this->m_pHOldBmp;
-        if (rhs3 is not null)
+        var oldBmp = __this->m_pHOldBmp;
+        if (oldBmp is not null)
         {
-            var hBitmap = rhs3->m_hBitmap;
+            var hBitmap = oldBmp->m_hBitmap;
             // The bitmap handle is cleared only when DeleteObject succeeds. A handle still
             // selected into a DC can fail to delete and then stays recorded.
             if (hBitmap is not null && DeleteObject(hBitmap) is not 0)
             {
-                rhs3->m_hBitmap = null;
+                oldBmp->m_hBitmap = null;
             }
-            delete(rhs3);
+            delete(oldBmp);
         }
         __this->m_pHOldBmp = null;
-        var rhs4 = (CBitmapHandle*)__this->m_pHOldBmps;
-        if (rhs4 is not null)
+        var oldBmps = __this->m_pHOldBmps;
+        if (oldBmps is not null)
         {
-            var hBitmap2 = rhs4->m_hBitmap;
-            if (hBitmap2 is not null && DeleteObject(hBitmap2) is not 0)
+            var hBitmap = oldBmps->m_hBitmap;
+            if (hBitmap is not null && DeleteObject(hBitmap) is not 0)
             {
-                rhs4->m_hBitmap = null;
+                oldBmps->m_hBitmap = null;
             }
-            delete(rhs4);
+            delete(oldBmps);
         }
         __this->m_pHOldBmps = null;
         delete(__this->m_pBuffer);
         __this->m_pBuffer = null;
     }
     /// <summary>
-    /// Bit 0 of e chooses whether the wrapper's memory is freed, after the DC handle itself is
+    /// Bit 0 of flags chooses whether the wrapper's memory is freed, after the DC handle itself is
     /// deleted.
     /// </summary>
-    internal static unsafe void* bgp(CDC* __this, uint e)
+    internal static unsafe void* bgp(CDC* __this, uint flags)
     {
         var hdc = __this->m_hDC;
         if (hdc is not null)
@@ -534,20 +530,20 @@ internal partial class Module1
             __this->m_hDC = null;
             _ = DeleteDC(hdc);
         }
-        if ((e & 1u) is not 0)
+        if ((flags & 1u) is not 0)
         {
             delete(__this);
         }
         return __this;
     }
-    internal static unsafe void* bgq(CBitmapHandle* __this, uint e)
+    internal static unsafe void* bgq(CBitmapHandle* __this, uint flags)
     {
         var hBitmap = __this->m_hBitmap;
         if (hBitmap is not null && DeleteObject(hBitmap) is not 0)
         {
             __this->m_hBitmap = null;
         }
-        if ((e & 1u) is not 0)
+        if ((flags & 1u) is not 0)
         {
             delete(__this);
         }
@@ -682,24 +678,24 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void* bhm(_ATL_SAFE_ALLOCA_IMPL.CAtlSafeAllocBufferManager* __this, uint nRequestedSize)
     {
-        uint num = 0;
+        uint blockSize = 0;
         if (uint.MaxValue - nRequestedSize >= 8u)
         {
-            num = nRequestedSize + 8u;
+            blockSize = nRequestedSize + 8u;
         }
         else
         {
             ape(-2147024362);
         }
-        var ptr = (_ATL_SAFE_ALLOCA_IMPL.CAtlSafeAllocBufferManager.CAtlSafeAllocBufferNode*)malloc(num);
-        if (ptr is null)
+        var node = (_ATL_SAFE_ALLOCA_IMPL.CAtlSafeAllocBufferManager.CAtlSafeAllocBufferNode*)malloc(blockSize);
+        if (node is null)
         {
             return null;
         }
 
-        ptr->m_pNext = __this->m_pHead;
-        __this->m_pHead = ptr;
-        return (byte*)ptr + 8L;
+        node->m_pNext = __this->m_pHead;
+        __this->m_pHead = node;
+        return (byte*)node + 8L;
     }
     internal static unsafe CComPtr<IDispatch>* arj(CComPtr<IDispatch>* __this)
     {
@@ -713,8 +709,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool bhp(CComPtr<IDispatch>* __this, IDispatch* pT)
     {
-        var result = __this->p != pT;
-        return result;
+        return __this->p != pT;
     }
     internal static unsafe CComPtrBase<IDocHostUIHandlerDispatch>* arl(CComPtrBase<IDocHostUIHandlerDispatch>* __this)
     {
@@ -736,14 +731,12 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool bhu(CComPtr<IUnknown>* __this, IUnknown* pT)
     {
-        var result = __this->p != pT;
-        return result;
+        return __this->p != pT;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool bhv(CComPtr<IUnknown>* __this, IUnknown* pT)
     {
-        var result = __this->p == pT;
-        return result;
+        return __this->p == pT;
     }
     /// <summary>
     /// Hands the raw pointer to the caller without releasing it, so the caller takes over the
@@ -775,36 +768,36 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int bic(CAtlArray<ushort>* __this, ushort* t)
     {
-        var mNumElements = __this->m_nElements;
+        var nElements = __this->m_nElements;
         var maxElements = __this->m_nMaxElements;
-        if (mNumElements == maxElements)
+        if (nElements == maxElements)
         {
-            var ptr = __this->m_pData;
-            if (t >= ptr && t < ptr + maxElements)
+            var data = __this->m_pData;
+            if (t >= data && t < data + maxElements)
             {
                 ape(-2147467259);
             }
-            int result;
+            int newMaxElements;
             if (maxElements is 0)
             {
-                result = 1;
+                newMaxElements = 1;
             }
             else
             {
-                result = mNumElements << 1;
-                if (result < 0 || (uint)result > 1073741823u)
+                newMaxElements = nElements << 1;
+                if (newMaxElements < 0 || (uint)newMaxElements > 1073741823u)
                 {
                     return 0;
                 }
             }
-            var ptr2 = (ushort*)_recalloc(ptr, (uint)result, 2u);
-            if (ptr2 is null)
+            var newData = (ushort*)_recalloc(data, (uint)newMaxElements, 2u);
+            if (newData is null)
             {
                 return 0;
             }
 
-            __this->m_nMaxElements = result;
-            __this->m_pData = ptr2;
+            __this->m_nMaxElements = newMaxElements;
+            __this->m_pData = newData;
         }
         ArraySetAt((ATL.ef*)__this, __this->m_nElements, t);
         __this->m_nElements++;
@@ -870,10 +863,10 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void bip(CW2A* __this)
     {
-        var ptr = __this->m_psz;
-        if (ptr != (sbyte*)((byte*)__this + 4L))
+        var psz = __this->m_psz;
+        if (psz != (sbyte*)((byte*)__this + 4L))
         {
-            free(ptr);
+            free(psz);
         }
     }
     internal static unsafe sbyte* biq(CW2A* __this)
@@ -909,12 +902,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void biv(CComCriticalSectionHolder* __this)
     {
-        var ptr = (CComAutoDeleteCriticalSection*)((byte*)__this + 4L);
-        var ptr2 = (byte*)ptr + 24L;
-        if (*ptr2 is not 0)
+        var section = (CComAutoDeleteCriticalSection*)((byte*)__this + 4L);
+        var initialized = (byte*)section + 24L;
+        if (*initialized is not 0)
         {
-            *ptr2 = 0;
-            DeleteCriticalSection((_RTL_CRITICAL_SECTION*)ptr);
+            *initialized = 0;
+            DeleteCriticalSection((_RTL_CRITICAL_SECTION*)section);
         }
     }
     internal static unsafe Cache* biw(Cache* __this)
@@ -958,11 +951,11 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int bjj(CWindowImplBaseT<CWindow, CControlWinTraits>* __this)
     {
-        var ptr = __this->m_pCurrentMsg;
+        var msg = __this->m_pCurrentMsg;
         var result = 0;
-        if (ptr is not null)
+        if (msg is not null)
         {
-            result = CallWindowProcA(__this->m_pfnSuperWindowProc, __this->m_hWnd, ptr->message, ptr->wParam, ptr->lParam);
+            result = CallWindowProcA(__this->m_pfnSuperWindowProc, __this->m_hWnd, msg->message, msg->wParam, msg->lParam);
         }
         return result;
     }
@@ -1020,8 +1013,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool bkc(CComPtr<IOleObject>* __this, IOleObject* pT)
     {
-        var result = __this->p != pT;
-        return result;
+        return __this->p != pT;
     }
     internal static unsafe CComQIThunk_unique_ptr<IStorage>* bke(CComQIThunk_unique_ptr<IStorage>* __this)
     {
@@ -1053,14 +1045,12 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool bkp(CComPtr<IViewObjectEx>* __this, IViewObjectEx* pT)
     {
-        var result = __this->p != pT;
-        return result;
+        return __this->p != pT;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool bkq(CComPtr<IViewObjectEx>* __this, IViewObjectEx* pT)
     {
-        var result = __this->p == pT;
-        return result;
+        return __this->p == pT;
     }
     internal static unsafe CComPtr<IOleInPlaceObjectWindowless>* bks(CComPtr<IOleInPlaceObjectWindowless>* __this)
     {
@@ -1083,8 +1073,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool bla(CComPtr<IDocHostUIHandlerDispatch>* __this, IDocHostUIHandlerDispatch* pT)
     {
-        var result = __this->p != pT;
-        return result;
+        return __this->p != pT;
     }
     internal static unsafe CComPtrBase<IFont>* blb(CComPtrBase<IFont>* __this)
     {
@@ -1094,8 +1083,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool ble(CComPtr<IFontDisp>* __this, IFontDisp* pT)
     {
-        var result = __this->p == pT;
-        return result;
+        return __this->p == pT;
     }
     internal static unsafe CComPtrBase<IFontDisp>* blf(CComPtrBase<IFontDisp>* __this)
     {
@@ -1118,8 +1106,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool blm(CComPtr<IObjectWithSite>* __this, IObjectWithSite* pT)
     {
-        var result = __this->p != pT;
-        return result;
+        return __this->p != pT;
     }
     internal static unsafe CComPtrBase<CComAggObject<IAxWinHostWindowLic>>* bln(CComPtrBase<CComAggObject<IAxWinHostWindowLic>>* __this)
     {
@@ -1137,8 +1124,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool blr(CComPtr<IOleClientSite>* __this, IOleClientSite* pT)
     {
-        var result = __this->p != pT;
-        return result;
+        return __this->p != pT;
     }
     internal static unsafe CComPtrBase<IParseDisplayName>* bls(CComPtrBase<IParseDisplayName>* __this)
     {
