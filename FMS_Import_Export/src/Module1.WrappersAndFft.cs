@@ -1,7 +1,7 @@
 internal partial class Module1 {
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool ComPtrNotEquals(ATL.gq* __this, IOleControl* pT) {
-        return (byte)((byte)(*(int*)__this == (nint)pT ? 1 : 0) == 0 ? 1 : 0) != 0;
+        return *(int*)__this != (nint)pT;
     }
 
     internal static unsafe uint ObjectAddRef(ATL.gs* __this) {
@@ -35,11 +35,11 @@ internal partial class Module1 {
     /// pointer is zeroed in every case, so a second call does nothing.
     /// </summary>
     internal static unsafe void MallocaBufferFree(ATL.gx* __this) {
-        void* e = (void*)*(int*)__this;
-        if (e != null) {
-            e = (void*)((nint)e - 8);
-            if (*(int*)e == 56797) {
-                free(e);
+        void* block = (void*)*(int*)__this;
+        if (block != null) {
+            block = (void*)((nint)block - 8);
+            if (*(int*)block == 56797) {
+                free(block);
             }
         }
         *(int*)__this = 0;
@@ -71,11 +71,10 @@ internal partial class Module1 {
     /// The field is cleared before DeleteDC, so a repeat call is a no-op even if the delete fails.
     /// </summary>
     internal static unsafe void DcDestroy(WTL.ou* __this) {
-        uint e = (uint)(*(int*)__this);
-        if (e != 0u) {
-            uint f = e;
+        uint hdc = (uint)(*(int*)__this);
+        if (hdc != 0u) {
             *(int*)__this = 0;
-            DeleteDC((HDC__*)f);
+            DeleteDC((HDC__*)hdc);
         }
     }
 
@@ -83,15 +82,15 @@ internal partial class Module1 {
     /// Hands ownership to the caller. DcDestroy afterwards deletes nothing.
     /// </summary>
     internal static unsafe HDC__* DcDetach(WTL.ou* __this) {
-        int e = *(int*)__this;
+        int hdc = *(int*)__this;
         *(int*)__this = 0;
-        return (HDC__*)e;
+        return (HDC__*)hdc;
     }
 
     internal static unsafe HDC__* DcCreateCompatible(WTL.ou* __this, HDC__* hDC) {
-        HDC__* e = CreateCompatibleDC(hDC);
-        *(int*)__this = (int)e;
-        return e;
+        HDC__* hdc = CreateCompatibleDC(hDC);
+        *(int*)__this = (int)hdc;
+        return hdc;
     }
 
     internal static unsafe HPEN__* DcSelectPen(WTL.ou* __this, HPEN__* hPen) {
@@ -158,24 +157,24 @@ internal partial class Module1 {
     /// stays stored.
     /// </summary>
     internal static unsafe void BitmapDestroy(WTL.ov* __this) {
-        uint e = (uint)(*(int*)__this);
-        if (e != 0u && DeleteObject((void*)e) != 0) {
+        uint hBitmap = (uint)(*(int*)__this);
+        if (hBitmap != 0u && DeleteObject((void*)hBitmap) != 0) {
             *(int*)__this = 0;
         }
     }
 
     internal static unsafe HBITMAP__* BitmapCreateCompatible(WTL.ov* __this, HDC__* hDC, int nWidth, int nHeight) {
-        HBITMAP__* e = CreateCompatibleBitmap(hDC, nWidth, nHeight);
-        *(int*)__this = (int)e;
-        return e;
+        HBITMAP__* hBitmap = CreateCompatibleBitmap(hDC, nWidth, nHeight);
+        *(int*)__this = (int)hBitmap;
+        return hBitmap;
     }
 
     internal static unsafe int BitmapDelete(WTL.ov* __this) {
-        int e = DeleteObject((void*)*(int*)__this);
-        if (e != 0) {
+        int deleted = DeleteObject((void*)*(int*)__this);
+        if (deleted != 0) {
             *(int*)__this = 0;
         }
-        return e;
+        return deleted;
     }
 
     internal static unsafe WTL.oz* DcHandleInit(WTL.oz* __this, HDC__* hDC) {
@@ -200,8 +199,8 @@ internal partial class Module1 {
     }
 
     internal static unsafe void PenDestroy(WTL.pa* __this) {
-        uint e = (uint)(*(int*)__this);
-        if (e != 0u && DeleteObject((void*)e) != 0) {
+        uint hPen = (uint)(*(int*)__this);
+        if (hPen != 0u && DeleteObject((void*)hPen) != 0) {
             *(int*)__this = 0;
         }
     }
@@ -211,17 +210,17 @@ internal partial class Module1 {
     }
 
     internal static unsafe HPEN__* PenCreate(WTL.pa* __this, int nPenStyle, int nWidth, uint crColor) {
-        HPEN__* e = CreatePen(nPenStyle, nWidth, crColor);
-        *(int*)__this = (int)e;
-        return e;
+        HPEN__* hPen = CreatePen(nPenStyle, nWidth, crColor);
+        *(int*)__this = (int)hPen;
+        return hPen;
     }
 
     internal static unsafe int PenDelete(WTL.pa* __this) {
-        int e = DeleteObject((void*)*(int*)__this);
-        if (e != 0) {
+        int deleted = DeleteObject((void*)*(int*)__this);
+        if (deleted != 0) {
             *(int*)__this = 0;
         }
-        return e;
+        return deleted;
     }
 
     internal static unsafe WTL.pb* BrushInit(WTL.pb* __this, HBRUSH__* hBrush) {
@@ -230,8 +229,8 @@ internal partial class Module1 {
     }
 
     internal static unsafe void BrushDestroy(WTL.pb* __this) {
-        uint e = (uint)(*(int*)__this);
-        if (e != 0u && DeleteObject((void*)e) != 0) {
+        uint hBrush = (uint)(*(int*)__this);
+        if (hBrush != 0u && DeleteObject((void*)hBrush) != 0) {
             *(int*)__this = 0;
         }
     }
@@ -241,17 +240,17 @@ internal partial class Module1 {
     }
 
     internal static unsafe HBRUSH__* BrushCreateSolid(WTL.pb* __this, uint crColor) {
-        HBRUSH__* e = CreateSolidBrush(crColor);
-        *(int*)__this = (int)e;
-        return e;
+        HBRUSH__* hBrush = CreateSolidBrush(crColor);
+        *(int*)__this = (int)hBrush;
+        return hBrush;
     }
 
     internal static unsafe int BrushDelete(WTL.pb* __this) {
-        int e = DeleteObject((void*)*(int*)__this);
-        if (e != 0) {
+        int deleted = DeleteObject((void*)*(int*)__this);
+        if (deleted != 0) {
             *(int*)__this = 0;
         }
-        return e;
+        return deleted;
     }
 
     internal static unsafe WTL.pc* FontInit(WTL.pc* __this, HFONT__* hFont) {
@@ -260,8 +259,8 @@ internal partial class Module1 {
     }
 
     internal static unsafe void FontDestroy(WTL.pc* __this) {
-        uint e = (uint)(*(int*)__this);
-        if (e != 0u && DeleteObject((void*)e) != 0) {
+        uint hFont = (uint)(*(int*)__this);
+        if (hFont != 0u && DeleteObject((void*)hFont) != 0) {
             *(int*)__this = 0;
         }
     }
@@ -273,15 +272,15 @@ internal partial class Module1 {
     internal static unsafe void ThunkDestroy(ATL.CWndProcThunk* __this) {
         // A nonzero value at offset 12 is passed to bzz. ThunkInit zeroes it, so a thunk that was
         // never set up skips the call.
-        uint e = (uint)(*(int*)((nint)__this + 12));
-        if (e != 0u) {
-            bzz(e);
+        uint pThunk = (uint)(*(int*)((nint)__this + 12));
+        if (pThunk != 0u) {
+            bzz(pThunk);
         }
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool ComPtrEquals(ATL.dx* __this, IDispatch* pT) {
-        return (byte)(*(int*)__this == (nint)pT ? 1 : 0) != 0;
+        return *(int*)__this == (nint)pT;
     }
 
     internal static unsafe ATL.dz* ComPtrInit(ATL.dz* __this) {
@@ -297,17 +296,17 @@ internal partial class Module1 {
     internal static unsafe void ArraySetAt(ATL.ef* __this, int nIndex, ushort* t) {
         // Writes one 2-byte element at nIndex. Because WrapperDestroy has an empty body, the
         // finally block has no effect.
-        ATL.ef.Wrapper* e = (ATL.ef.Wrapper*)(nIndex * 2 + *(int*)__this);
+        ATL.ef.Wrapper* element = (ATL.ef.Wrapper*)(nIndex * 2 + *(int*)__this);
         bool constructed = false;
         try {
-            if (e != null) {
-                *(ushort*)e = *t;
+            if (element != null) {
+                *(ushort*)element = *t;
             }
             constructed = true;
         }
         finally {
             if (!constructed) {
-                WrapperDestroy((void*)e, (ushort*)(*(int*)__this + nIndex * 2));
+                WrapperDestroy((void*)element, (ushort*)(*(int*)__this + nIndex * 2));
             }
         }
     }
@@ -326,18 +325,18 @@ internal partial class Module1 {
             *(int*)__this = 0;
             return;
         }
-        int t = lstrlenW(psz) + 1;
+        int wideLength = lstrlenW(psz) + 1;
         // Reserves 4 output bytes per UTF‑16 unit, counting the terminator. For example, "abc"
-        // gives t = 4 and 16 bytes, which fits the 128-byte buffer at offset 4.
-        int e = t << 2;
-        AllocBuffer((sbyte**)__this, e, (sbyte*)((nint)__this + 4), 128);
-        if (0 == WideCharToMultiByte(nConvertCodePage, 0u, psz, t, (sbyte*)*(int*)__this, e, null, null)) {
+        // gives wideLength = 4 and 16 bytes, which fits the 128-byte buffer at offset 4.
+        int byteLength = wideLength << 2;
+        AllocBuffer((sbyte**)__this, byteLength, (sbyte*)((nint)__this + 4), 128);
+        if (0 == WideCharToMultiByte(nConvertCodePage, 0u, psz, wideLength, (sbyte*)*(int*)__this, byteLength, null, null)) {
             // On error 122, this asks the converter for the exact byte count, resizes and converts
             // once more. Any other failure goes straight to arx.
             if (GetLastError() == 122u) {
-                e = WideCharToMultiByte(nConvertCodePage, 0u, psz, t, null, 0, null, null);
-                AllocBuffer((sbyte**)__this, e, (sbyte*)((nint)__this + 4), 128);
-                if (0 != WideCharToMultiByte(nConvertCodePage, 0u, psz, t, (sbyte*)*(int*)__this, e, null, null)) {
+                byteLength = WideCharToMultiByte(nConvertCodePage, 0u, psz, wideLength, null, 0, null, null);
+                AllocBuffer((sbyte**)__this, byteLength, (sbyte*)((nint)__this + 4), 128);
+                if (0 != WideCharToMultiByte(nConvertCodePage, 0u, psz, wideLength, (sbyte*)*(int*)__this, byteLength, null, null)) {
                     return;
                 }
             }
@@ -364,15 +363,15 @@ internal partial class Module1 {
     }
 
     internal static uint GetWndStyle(uint dwStyle) {
-        int style;
+        uint style;
         // A zero style selects the fixed default. Any nonzero value passes through unchanged.
         if (dwStyle == 0u) {
-            style = 1442840576;
+            style = 1442840576u;
         }
         else {
-            style = (int)dwStyle;
+            style = dwStyle;
         }
-        return (uint)style;
+        return style;
     }
 
     internal static uint GetWndExStyle(uint dwExStyle) {
@@ -386,7 +385,7 @@ internal partial class Module1 {
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool ComPtrNotEquals(ATL.ft* __this, IOleInPlaceActiveObject* pT) {
-        return (byte)((byte)(*(int*)__this == (nint)pT ? 1 : 0) == 0 ? 1 : 0) != 0;
+        return *(int*)__this != (nint)pT;
     }
     internal static unsafe sbyte* GetDefaultTitle() {
         return null;
@@ -399,7 +398,7 @@ internal partial class Module1 {
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool ComPtrEquals(ATL.fv* __this, IOleObject* pT) {
-        return (byte)(*(int*)__this == (nint)pT ? 1 : 0) != 0;
+        return *(int*)__this == (nint)pT;
     }
     internal static unsafe ATL.fx* ComPtrInit(ATL.fx* __this) {
         *(int*)__this = 0;
@@ -432,7 +431,7 @@ internal partial class Module1 {
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool ComPtrEquals(ATL.gd* __this, IDocHostUIHandlerDispatch* pT) {
-        return (byte)(*(int*)__this == (nint)pT ? 1 : 0) != 0;
+        return *(int*)__this == (nint)pT;
     }
     internal static unsafe ATL.gf* ComPtrInit(ATL.gf* __this) {
         *(int*)__this = 0;
@@ -445,7 +444,7 @@ internal partial class Module1 {
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool ComPtrNotEquals(ATL.gf* __this, IFontDisp* pT) {
-        return (byte)((byte)(*(int*)__this == (nint)pT ? 1 : 0) == 0 ? 1 : 0) != 0;
+        return *(int*)__this != (nint)pT;
     }
 
     internal static unsafe ATL.gg* ComPtrInit(ATL.gg* __this) {
@@ -459,7 +458,7 @@ internal partial class Module1 {
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool ComPtrEquals(ATL.gi* __this, IObjectWithSite* pT) {
-        return (byte)(*(int*)__this == (nint)pT ? 1 : 0) != 0;
+        return *(int*)__this == (nint)pT;
     }
 
     internal static unsafe ATL.gk* ComPtrInit(ATL.gk* __this) {
@@ -469,7 +468,7 @@ internal partial class Module1 {
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool ComPtrEquals(ATL.gk* __this, IOleClientSite* pT) {
-        return (byte)(*(int*)__this == (nint)pT ? 1 : 0) != 0;
+        return *(int*)__this == (nint)pT;
     }
 
     internal static unsafe ATL.gl* ComPtrInit(ATL.gl* __this) {
@@ -489,7 +488,7 @@ internal partial class Module1 {
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool ComPtrEquals(ATL.gq* __this, IOleControl* pT) {
-        return (byte)(*(int*)__this == (nint)pT ? 1 : 0) != 0;
+        return *(int*)__this == (nint)pT;
     }
     internal static unsafe ATL.dr* ComPtrInit(ATL.dr* __this) {
         *(int*)__this = 0;
@@ -497,11 +496,11 @@ internal partial class Module1 {
     }
 
     internal static unsafe void MallocaBufferRelease(ATL.gx* __this) {
-        void* e = (void*)*(int*)__this;
-        if (e != null) {
-            e = (void*)((nint)e - 8);
-            if (*(int*)e == 56797) {
-                free(e);
+        void* block = (void*)*(int*)__this;
+        if (block != null) {
+            block = (void*)((nint)block - 8);
+            if (*(int*)block == 56797) {
+                free(block);
             }
         }
         *(int*)__this = 0;
@@ -513,17 +512,17 @@ internal partial class Module1 {
     }
 
     internal static unsafe HDC__* DcHandleDetach(WTL.oz* __this) {
-        int e = *(int*)__this;
+        int hdc = *(int*)__this;
         *(int*)__this = 0;
-        return (HDC__*)e;
+        return (HDC__*)hdc;
     }
 
     internal static unsafe int FontDelete(WTL.pc* __this) {
-        int e = DeleteObject((void*)*(int*)__this);
-        if (e != 0) {
+        int deleted = DeleteObject((void*)*(int*)__this);
+        if (deleted != 0) {
             *(int*)__this = 0;
         }
-        return e;
+        return deleted;
     }
 
     internal static unsafe void* SafeAllocNodeData(ATL._ATL_SAFE_ALLOCA_IMPL.dv.CAtlSafeAllocBufferNode* __this) {
@@ -570,7 +569,7 @@ internal partial class Module1 {
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool ComPtrEquals(ATL.ft* __this, IOleInPlaceActiveObject* pT) {
-        return (byte)(*(int*)__this == (nint)pT ? 1 : 0) != 0;
+        return *(int*)__this == (nint)pT;
     }
     internal static unsafe ATL.gq* ComPtrInit(ATL.gq* __this) {
         *(int*)__this = 0;
@@ -581,9 +580,9 @@ internal partial class Module1 {
         return __this;
     }
     internal static unsafe HFONT__* FontCreateIndirect(WTL.pc* __this, tagLOGFONTA* lpLogFont) {
-        HFONT__* e = CreateFontIndirectA(lpLogFont);
-        *(int*)__this = (int)e;
-        return e;
+        HFONT__* hFont = CreateFontIndirectA(lpLogFont);
+        *(int*)__this = (int)hFont;
+        return hFont;
     }
     internal static unsafe void AxHostInvokeOffset(ATL.he* __this) {
         ayt((ATL.CAxHostWindow*)((nint)__this + 8));
@@ -595,14 +594,14 @@ internal partial class Module1 {
     }
 
     internal static uint GetControlWndStyle(uint dwStyle) {
-        int style;
+        uint style;
         if (dwStyle == 0u) {
-            style = 1442840576;
+            style = 1442840576u;
         }
         else {
-            style = (int)dwStyle;
+            style = dwStyle;
         }
-        return (uint)style;
+        return style;
     }
 
     internal static uint GetControlWndExStyle(uint dwExStyle) {
@@ -615,7 +614,7 @@ internal partial class Module1 {
         if (uint.MaxValue - tLeft < tRight) {
             return -2147024362;
         }
-        *(int*)ptResult = (int)(tLeft + tRight);
+        *ptResult = tLeft + tRight;
         return 0;
     }
 
@@ -655,22 +654,22 @@ internal partial class Module1 {
     }
 
     internal static unsafe int EnumSkip(ATL.gv* __this, uint celt) {
-        uint e;
-        int h = *(int*)((nint)__this + 16);
+        uint skipped;
+        int current = *(int*)((nint)__this + 16);
         // Offset 12 is the end and offset 16 the current position. Entries are 4 bytes, so the
         // byte distance shifted right by 2 is the count left.
-        uint remaining = (uint)((long)(*(int*)((nint)__this + 12) - h) >> 2);
+        uint remaining = (uint)((*(int*)((nint)__this + 12) - current) >> 2);
         if (celt > remaining) {
-            e = remaining;
+            skipped = remaining;
         }
         else {
-            e = celt;
+            skipped = celt;
         }
-        *(int*)((nint)__this + 16) = (int)e * 4 + h;
+        *(int*)((nint)__this + 16) = (int)skipped * 4 + current;
         int result;
         // Returns 1 when fewer than celt entries were skipped. For example, with 3 left and celt
         // 5, it advances 3 and returns 1. Asking for exactly the count left returns 0.
-        if (celt != e) {
+        if (celt != skipped) {
             result = 1;
         }
         else {
@@ -703,7 +702,7 @@ internal partial class Module1 {
     internal static unsafe void* PlacementNew(uint size, ushort* p) {
         return (void*)p;
     }
-    internal static unsafe void WrapperDestroy(void* __this, ushort* e) {
+    internal static unsafe void WrapperDestroy(void* memory, ushort* p) {
     }
 
     /// <summary>
@@ -725,11 +724,11 @@ internal partial class Module1 {
         uint buffer = (uint)(*(int*)ppBuff);
         if (buffer != (uint)pszFixedBuffer) {
             if (nLength > nFixedBufferLength) {
-                sbyte* e = (sbyte*)_recalloc((void*)buffer, (uint)nLength, 1u);
-                if (e == null) {
+                sbyte* resized = (sbyte*)_recalloc((void*)buffer, (uint)nLength, 1u);
+                if (resized == null) {
                     ape(-2147024882);
                 }
-                *(int*)ppBuff = (int)e;
+                *(int*)ppBuff = (int)resized;
             }
             else {
                 free((void*)buffer);
@@ -750,20 +749,19 @@ internal partial class Module1 {
     }
 
     internal static unsafe int CriticalSectionInit(ATL.cl* __this) {
-        var l = (ATL.CComSafeDeleteCriticalSection*)((nint)__this + 4);
-        int h = 0;
-        if (InitializeCriticalSectionAndSpinCount((_RTL_CRITICAL_SECTION*)l, 0u) == 0) {
-            uint f = GetLastError();
+        var section = (ATL.CComSafeDeleteCriticalSection*)((nint)__this + 4);
+        int hr = 0;
+        if (InitializeCriticalSectionAndSpinCount((_RTL_CRITICAL_SECTION*)section, 0u) == 0) {
+            uint error = GetLastError();
             // Maps a positive Win32 error into failure form: low 16 bits OR 0x80070000. For
-            // example, error 8 gives 0x80070008. A zero error leaves h at 0.
-            int e = (int)f <= 0 ? (int)f : ((int)f & 65535) | -2147024896;
-            h = e;
-            if (e < 0) {
-                return h;
+            // example, error 8 gives 0x80070008. A zero error leaves hr at 0.
+            hr = (int)error <= 0 ? (int)error : ((int)error & 65535) | -2147024896;
+            if (hr < 0) {
+                return hr;
             }
         }
-        *(sbyte*)((nint)l + 24) = 1;
-        return h;
+        *(sbyte*)((nint)section + 24) = 1;
+        return hr;
     }
 
     internal static unsafe ITypeInfo2* ComPtrGet(ATL.fh* __this) {
@@ -777,8 +775,8 @@ internal partial class Module1 {
         // factor = 20/ln 10 ≈ 8.6859, so Log(amp)·factor equals 20·log10(amp). Here ln 10 is first
         // rounded to float, so the factor carries float precision.
         double factor = 20.0 / (float)System.Math.Log(10.0);
-        *(double*)__this = factor;
-        *(double*)((nint)__this + 8) = 1.0 / factor;
+        __this->factor = factor;
+        __this->inverse = 1.0 / factor;
         return __this;
     }
 
@@ -788,11 +786,11 @@ internal partial class Module1 {
         if (amp < 1E-30) {
             return -600.0;
         }
-        return System.Math.Log(amp) * *(double*)__this;
+        return System.Math.Log(amp) * __this->factor;
     }
 
     internal static unsafe double DbToAmp(DB* __this, double db) {
-        return System.Math.Exp(*(double*)((nint)__this + 8) * db);
+        return System.Math.Exp(__this->inverse * db);
     }
     internal static double sqrtl(double _X) {
         return System.Math.Sqrt(_X);
@@ -812,15 +810,15 @@ internal partial class Module1 {
     }
 
     internal static unsafe FFT* FftInit(FFT* __this) {
-        DbInit((DB*)((nint)__this + 24));
-        *(int*)((nint)__this + 12) = 0;
-        *(int*)((nint)__this + 16) = 0;
+        DbInit(&__this->db);
+        __this->table1 = 0;
+        __this->table2 = 0;
         return __this;
     }
 
     internal static unsafe void FftDestroy(FFT* __this) {
-        delete(*(int*)((nint)__this + 12));
-        delete(*(int*)((nint)__this + 16));
+        delete(__this->table1);
+        delete(__this->table2);
     }
 
     /// <summary>
@@ -829,26 +827,26 @@ internal partial class Module1 {
     /// energy. With n = 8: A[0] = X[0].re/8, A[1..3] = |X[k]|/4, and A[4] = X[4].re/8.
     /// </summary>
     internal static unsafe void FftAmplitude(FFT* __this, tag_C* X, float* A) {
-        int f;
-        int p = *(int*)__this;
+        int k;
+        int size = __this->size;
         bva(__this, X);
-        double n = p;
-        double x = 2.0 / n;
-        int l = p >> 1;
-        *A = (float)(*(double*)X / n);
-        f = 1;
+        double n = size;
+        double scale = 2.0 / n;
+        int half = size >> 1;
+        *A = (float)(X->re / n);
+        k = 1;
         // With a size below 4 there are no middle bins, and only the two end values are written.
-        if (1 < l) {
-            var bin = (tag_C*)((nint)X + 16);
+        if (1 < half) {
+            var bin = X + 1;
             do {
-                double re = *(double*)bin;
-                double im = *(double*)((nint)bin + 8);
-                A[f] = (float)(System.Math.Sqrt(im * im + re * re) * x);
-                f = f + 1;
-                bin = (tag_C*)((nint)bin + 16);
-            } while (f < l);
+                double re = bin->re;
+                double im = bin->im;
+                A[k] = (float)(System.Math.Sqrt(im * im + re * re) * scale);
+                k = k + 1;
+                bin++;
+            } while (k < half);
         }
-        A[l] = (float)(*(double*)((nint)X + (nint)l * 16) / n);
+        A[half] = (float)(X[half].re / n);
     }
 
     /// <summary>
@@ -857,38 +855,38 @@ internal partial class Module1 {
     /// need size/2 + 1 floats.
     /// </summary>
     internal static unsafe void FftAmplitudePair(FFT* __this, tag_C* X, float* AR, float* AI) {
-        int e = *(int*)__this;
+        int size = __this->size;
 
-        double f = e;
+        double n = size;
         bvb(__this, X);
-        double x = 2.0 / f;
-        int l = e >> 1;
-        *AR = (float)(*(double*)X / f);
-        var X2 = (tag_C*)((nint)X + (nint)l * 16);
-        *AI = (float)(*(double*)X2 / f);
-        if (1 < l) {
-            float* p = (float*)((nint)AI + 4);
-            var X1 = (tag_C*)((nint)X + 16);
-            var X2_ = (tag_C*)((nint)X2 + 16);
+        double scale = 2.0 / n;
+        int half = size >> 1;
+        *AR = (float)(X->re / n);
+        var X2 = X + half;
+        *AI = (float)(X2->re / n);
+        if (1 < half) {
+            float* p = AI + 1;
+            var bin1 = X + 1;
+            var bin2 = X2 + 1;
             // p walks AI, and p + offset addresses the same index in AR, so one pointer fills both
             // arrays.
             nint offset = (nint)AR - (nint)AI;
-            int count = l - 1;
+            int count = half - 1;
             do {
-                double re1 = *(double*)X1;
-                double im1 = *(double*)((nint)X1 + 8);
-                *(float*)((nint)p + offset) = (float)(System.Math.Sqrt(im1 * im1 + re1 * re1) * x);
-                double re2 = *(double*)X2_;
-                double im2 = *(double*)((nint)X2_ + 8);
-                *p = (float)(System.Math.Sqrt(im2 * im2 + re2 * re2) * x);
-                X1 = (tag_C*)((nint)X1 + 16);
-                X2_ = (tag_C*)((nint)X2_ + 16);
-                p = (float*)((nint)p + 4);
+                double re1 = bin1->re;
+                double im1 = bin1->im;
+                *(float*)((nint)p + offset) = (float)(System.Math.Sqrt(im1 * im1 + re1 * re1) * scale);
+                double re2 = bin2->re;
+                double im2 = bin2->im;
+                *p = (float)(System.Math.Sqrt(im2 * im2 + re2 * re2) * scale);
+                bin1++;
+                bin2++;
+                p++;
                 count = count - 1;
             } while (count != 0);
         }
-        *(float*)((nint)AR + (nint)l * 4) = (float)(*(double*)((nint)X + 8) / f);
-        *(float*)((nint)AI + (nint)l * 4) = (float)(*(double*)((nint)X2 + 8) / f);
+        AR[half] = (float)(X->im / n);
+        AI[half] = (float)(X2->im / n);
     }
 
     /// <summary>
@@ -896,49 +894,49 @@ internal partial class Module1 {
     /// length written by FftAmplitude.
     /// </summary>
     internal static unsafe void FftToDb(FFT* __this, float* X) {
-        int e = 0;
-        if (0 <= (*(int*)__this & -2)) {
-            var f = (DB*)((nint)__this + 24);
+        int i = 0;
+        if (0 <= (__this->size & -2)) {
+            var db = &__this->db;
             do {
-                X[e] = (float)AmpToDb(f, X[e]);
-                e = e + 1;
-            } while (e <= (*(int*)__this >> 1));
+                X[i] = (float)AmpToDb(db, X[i]);
+                i = i + 1;
+            } while (i <= (__this->size >> 1));
         }
     }
 
     internal static unsafe double FftInterpolate(FFT* __this, float* X, float Freq) {
-        int e;
+        int bin;
 
-        int cs = *(int*)__this;
-        // f is a fractional bin index: Freq divided by the bin width, where the bin width is the
-        // float at offset 4 divided by the size. For example, 8000 at offset 4, a size of 1024 and
-        // Freq 1000 give a width of 7.8125 and f = 128.0.
-        float f = (float)((double)Freq / (double)(float)((double)(*(float*)((nint)__this + 4)) / (double)(float)cs));
-        e = (int)(double)f;
-        // The four-point window needs bin e−1, so bins 0 and 1 return the stored level with no
+        int size = __this->size;
+        // position is a fractional bin index: Freq divided by the bin width, where the bin width is
+        // the sample rate divided by the size. For example, a sample rate of 8000, a size of 1024
+        // and Freq 1000 give a width of 7.8125 and position = 128.0.
+        float position = Freq / (__this->sampleRate / size);
+        bin = (int)position;
+        // The four-point window needs bin−1, so bins 0 and 1 return the stored level with no
         // interpolation.
-        if (e <= 1) {
-            return X[e];
+        if (bin <= 1) {
+            return X[bin];
         }
-        int by = cs >> 1;
-        // The window also reads e+2, which would pass the last bin at size/2. The top two bins
+        int half = size >> 1;
+        // The window also reads bin+2, which would pass the last bin at size/2. The top two bins
         // therefore return the stored level directly.
-        if (e >= by - 1 && e <= by) {
-            return X[e];
+        if (bin >= half - 1 && bin <= half) {
+            return X[bin];
         }
-        int y = e - 1;
-        int u = y + 1;
-        int t = u + 1;
-        int @as = t + 1;
-        double r = (double)f - (double)(float)y;
-        double p = (double)f - (double)(float)t;
-        double l = (double)f - (double)(float)@as;
-        double h = (double)f - (double)(float)u;
-        // Cubic Lagrange interpolation through bins y..y+3, where r, h, p and l are Freq's
-        // distances from bins y, y+1, y+2 and y+3. The weight of bin y+1 is r·p·l/((1)(−1)(−2)) =
-        // r·p·l/2. The weight of bin y is h·p·l/((−1)(−2)(−3)) = −h·p·l/6. The other two weights
-        // follow the same way. At an integer position, such as f = 23.0 with y = 22, only the
-        // X[23] term is nonzero and the result is X[23].
-        return X[u] * r * p * l * 0.5 - X[y] * h * p * l / 6.0 - X[t] * r * h * l * 0.5 + X[@as] * r * h * p / 6.0;
+        int i = bin - 1;
+        int j = i + 1;
+        int k = j + 1;
+        int l = k + 1;
+        double di = (double)position - (float)i;
+        double dk = (double)position - (float)k;
+        double dl = (double)position - (float)l;
+        double dj = (double)position - (float)j;
+        // Cubic Lagrange interpolation through bins i..i+3, where di, dj, dk and dl are Freq's
+        // distances from bins i, j = i+1, k = i+2 and l = i+3. The weight of bin j is
+        // di·dk·dl/((1)(−1)(−2)) = di·dk·dl/2. The weight of bin i is dj·dk·dl/((−1)(−2)(−3)) =
+        // −dj·dk·dl/6. The other two weights follow the same way. At an integer position, such as
+        // position = 23.0 with i = 22, only the X[23] term is nonzero and the result is X[23].
+        return X[j] * di * dk * dl * 0.5 - X[i] * dj * dk * dl / 6.0 - X[k] * di * dj * dl * 0.5 + X[l] * di * dj * dk / 6.0;
     }
 }
