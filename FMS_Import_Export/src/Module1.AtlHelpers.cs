@@ -91,9 +91,9 @@ using System;
 		/// </summary>
 		unsafe static ATL.CHandle* aqw(ATL.CHandle* __this, ATL.CHandle* h)
 		{
-			void* handle = (void*)*(int*)h;
+			int handle = *(int*)h;
 			*(int*)h = 0;
-			*(int*)__this = (int)handle;
+			*(int*)__this = handle;
 			return __this;
 		}
 		unsafe static void aqx(ATL.CHandle* __this, void* h)
@@ -120,11 +120,11 @@ using System;
 		/// </summary>
 		unsafe static ATL.CRegKey* are(ATL.CRegKey* __this, ATL.CRegKey* key)
 		{
-			HKEY__* handle = (HKEY__*)*(int*)key;
+			int handle = *(int*)key;
 			*(int*)key = 0;
 			*(int*)((byte*)key + 4) = 0;
 			*(int*)((byte*)key + 8) = 0;
-			*(int*)__this = (int)handle;
+			*(int*)__this = handle;
 			*(int*)((byte*)__this + 4) = 0;
 			*(int*)((byte*)__this + 8) = 0;
 			return __this;
@@ -385,17 +385,15 @@ using System;
 			if (InitializeCriticalSectionAndSpinCount((_RTL_CRITICAL_SECTION*)__this, 0u) == 0)
 			{
 				uint error = GetLastError();
-				int result;
 				if ((int)error <= 0)
 				{
-					result = (int)error;
+					hr = (int)error;
 				}
 				else
 				{
-					result = ((int)error & 65535) | -2147024896;
+					hr = ((int)error & 65535) | -2147024896;
 				}
-				hr = result;
-				if (result < 0)
+				if (hr < 0)
 				{
 					return hr;
 				}
@@ -724,7 +722,7 @@ using System;
 		{
 			return (void*)__this;
 		}
-		unsafe static void* ave(uint b)
+		unsafe static void* ave(uint size)
 		{
 			return caa();
 		}
