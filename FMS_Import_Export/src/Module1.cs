@@ -550,9 +550,9 @@ internal partial class Module1
         return __this;
     }
     /// <summary>
-    /// Level colour ramp over offsets 0..552, in COLORREF order 0x00BBGGRR. The red channel stays
-    /// 0xFF throughout while green and blue shift across three segments, and anything beyond 552 is
-    /// clamped to the final colour.
+    /// Level colour ramp over offsets 0..552, in COLORREF order 0x00BBGGRR, with blue fixed at 0x14:
+    /// green brightens, then red rises to yellow, then green falls away to red. Anything beyond 552
+    /// is clamped to the final colour.
     /// </summary>
     internal static uint GetColor(int offset)
     {
@@ -567,8 +567,8 @@ internal partial class Module1
         }
         if (offset > 42)
         {
-            // Between 43 and 297, offset-42 is ORed into the red byte. Because that byte is
-            // already 0xFF, the result stays constant across this segment.
+            // Between 43 and 297, green is 0xFF and offset-42 is ORed into the red byte, which is
+            // 0 here, so red rises from 1 to 255.
             return (uint)(offset - 42 | 1376000);
         }
         // For offsets up to 42 the green byte is offset+213, so offset 0 gives green 213 and
